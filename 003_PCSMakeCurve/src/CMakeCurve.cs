@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-using Bticino.ModBusLibrary;
+using Calravia.ModBusLibrary;
 
 namespace PCSMakeCurve
 {
