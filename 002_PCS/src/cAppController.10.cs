@@ -12,22 +12,6 @@ namespace PCS
 {
     public partial class cAppController
     {
-        #region Private Variabiles
-
-        private cMapItems lcMapItems;
-        private BindingList<cItemView> lcDataItemView;
-        private string lcDeviceName;
-        private BindingList<cFirmwareData> lcFirmwares;
-        private BindingList<cHierarchies> lcListHierarchies;
-        private BindingList<cItemViewGUI> lcDataItemViewGUI;
-        private List<cAN_HIERARCHIES> lcAn_Hierarchies;
-        #endregion
-        #region Properties Variabiles
-
-        public cDeviceData DeviceData { get; private set; }
-
-        #endregion
-
         #region Private Methods
 
         /// <summary>

@@ -13,31 +13,9 @@ using Bticino.ModBusLibrary;
 
 namespace PCS
 {
-    public class cAppController
+    public partial class cAppController
     {
-        #region private field
-        private frmMain lcfrmMain;
-        private Form lcCurrentForm;
-
-        private CAnCrossDev lcCAnCrossDev;
-        private CAnCrossDevS10 lcCAnCrossDevS10Current;
-        private PCSMakeCurve.CMakeCurve lcCMakeCurve;
-        private PCSMakeCurve.CMakeCurve lcCMakeCurveWork;
-
-        private List<double> lcYRangeChart;
-        private List<double> lcXRangeChart;
-
-        private cDeviceData lcDeviceData;
-        #endregion
         #region Method
-        public PCSMakeCurve.CMakeCurve CMakeCurve
-        {
-            get
-            {
-                return lcCMakeCurve;
-            }
-        }
-
         /// <summary>
         /// Recalculates the reference curve and sends its points and the Icu range to the main form
         /// under CMakeCurve_DrawData. Returns false only when an exception was caught. The form is

@@ -58,18 +58,6 @@ namespace PCS
             NoInitCom = 2
         }
 
-
-        /// <summary>
-        /// Zero means Error here, the reverse of ENModBusLib_InitLib, where zero means Success, so
-        /// a bare zero reads differently for each enum.
-        /// </summary>
-        public enum EnCMakeCurve_InsertNewData
-        {
-            Error = 0,
-            Success = 1,
-            MustRefresh = 1
-        }
-
         #region "Variables"
 
         cCommon.enLogLevel glLoggingLevel = cCommon.enLogLevel.Information;
