@@ -281,12 +281,12 @@ namespace PCS
 		/// Constant_diff..
 		/// </summary>
 		[XmlIgnore]
-		public System.Collections.Generic.List<Bticino.ModBusLibrary.cConstantDiff> CONSTANT_DIFF { get; set; } = new System.Collections.Generic.List<Bticino.ModBusLibrary.cConstantDiff>();
+		public System.Collections.Generic.List<Calravia.ModBusLibrary.cConstantDiff> CONSTANT_DIFF { get; set; } = new System.Collections.Generic.List<Calravia.ModBusLibrary.cConstantDiff>();
 		/// <summary>
 		/// Factory reset table
 		/// </summary>
 		[XmlIgnore]
-		public Bticino.ModBusLibrary.CFactoryResetParam FactoryResetParam { get; set; } = new Bticino.ModBusLibrary.CFactoryResetParam();
+		public Calravia.ModBusLibrary.CFactoryResetParam FactoryResetParam { get; set; } = new Calravia.ModBusLibrary.CFactoryResetParam();
 		/// <summary>
 		/// parametri hp...
 		/// </summary>

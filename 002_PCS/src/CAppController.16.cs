@@ -4,11 +4,11 @@ using System.Linq;
 using System.Text;
 using PCS.Properties;
 using System.Reflection;
-using cCommon;
+using static PCS.cCommon;
 using System.IO;
 using System.Windows.Forms;
 using Ionic.Zip;
-using Bticino.ModBusLibrary;
+using Calravia.ModBusLibrary;
 
 namespace PCS
 {
@@ -595,7 +595,7 @@ namespace PCS
                 if (Directory.Exists(lcAppPaths[enPathName.FolderTemp]))
                 {
                     DirectoryInfo TempDir = new DirectoryInfo(lcAppPaths[enPathName.FolderTemp]);
-                    foreach (FileInfo file in TempDir.GetFiles())
+                    foreach (System.IO.FileInfo file in TempDir.GetFiles())
                     {
                         file.Delete();
                     }

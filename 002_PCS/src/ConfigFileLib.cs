@@ -2,17 +2,9 @@ using Calravia.ModBusLibrary;
 using System;
 using System.IO.Compression;
 using System.Windows.Forms;
-using Calravia.PCSMakeCurve;
-using Ionic.Zip;
-using Hashtable_EN = System.Data.Common.DbEnumerator;
+using PCSMakeCurve;
 using System.Diagnostics;
-using DevExpress.Skins;
-using DevExpress.XtraEditors;
 using Calravia.AFDIM;
-using PCS_SKIN;
-using PCS.Service;
-using static PCS.cChartDataFeed;
-using DevExpress.DataProcessing.InMemoryDataProcessor;
 
 namespace PCS
 {

@@ -1,15 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraGrid;
-using DevExpress.Utils;
-using DevExpress.Utils.Drawing;
-using DevExpress.Utils.Menu;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraEditors.Controls;
 using Calravia.ModBusLibrary;
-using DevExpress.XtraCharts;
-using static PCS.cChartDataFeed;
 using Calravia.AFDIM;
 
 namespace PCS

@@ -1,8 +1,6 @@
-using Bticino;
-using Bticino.AFDIM;
-using Bticino.ModBusLibrary;
-using DevExpress.XtraBars;
-using DevExpress.XtraTreeList;
+using Calravia;
+using Calravia.AFDIM;
+using Calravia.ModBusLibrary;
 using PCSMakeCurve;
 using System;
 using System.Collections.Generic;

@@ -10,28 +10,14 @@ using System.Reflection.Emit;
 using System.Resources;
 using System.Runtime;
 using System.Threading;
-using Bticino.AFDIM;
-using DevExpress.Skins;
-using DevExpress.Utils;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraNavBar;
-using DevExpress.XtraTab.Buttons;
-using DevExpress.XtraTreeList.Nodes;
+using Calravia.AFDIM;
 using System.Drawing.Text;
 using System.Globalization;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using Bticino.ModBusLibrary;
-using DevExpress.XtraBars;
-using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
-using DevExpress.XtraEditors.Mask;
-using Ionic.Zip;
-using OfficeOpenXml;
+using Calravia.ModBusLibrary;
 using System.Security.Cryptography.X509Certificates;
 using System.ComponentModel;
-using DevExpress.XtraTreeList;
 
 namespace PCS
 {
@@ -241,7 +227,7 @@ namespace PCS
                                     // ErrorCurrentDate must be present on both branches. A missing
                                     // key throws KeyNotFoundException and the window is never told
                                     // the outcome.
-                                    parameters.Add(cCommon.enTypeObject.ErrorCurrentDateTime, (Bticino.ModBusLibrary.Library.enNackErrorCode)lcParameters[cProgressData.EnTypeInfoProgressData.ErrorCurrentDate]);
+                                    parameters.Add(cCommon.enTypeObject.ErrorCurrentDateTime, (Calravia.ModBusLibrary.Library.enNackErrorCode)lcParameters[cProgressData.EnTypeInfoProgressData.ErrorCurrentDate]);
 
                                     // Read results use NewDataGetCurrentDateTime and set results
                                     // use NewDataSetCurrentDateTime, and the window tells them
@@ -258,7 +244,7 @@ namespace PCS
                                      // A rejected read still forwards the error code but sends no
                                      // NewDateTime entry, so the window must check
                                      // NewDateTimeStatus before it reads the value.
-                                     parameters.Add(cCommon.enTypeObject.ErrorCurrentDateTime, (Bticino.ModBusLibrary.Library.enNackErrorCode)lcParameters[cProgressData.EnTypeInfoProgressData.ErrorCurrentDate]);
+                                     parameters.Add(cCommon.enTypeObject.ErrorCurrentDateTime, (Calravia.ModBusLibrary.Library.enNackErrorCode)lcParameters[cProgressData.EnTypeInfoProgressData.ErrorCurrentDate]);
 
                                     lcfrmUpdDate.ActionCompleted(cCommon.enRunAction.ViewUpdDate, cCommon.enActionResult.NewDataGetCurrentDateTime, parameters);
                                 }
@@ -277,7 +263,7 @@ namespace PCS
                                     // NewDateTimeStatus. The window has to look for a different
                                     // key depending on the result type.
                                     parameters.Add(cCommon.enTypeObject.SetCurrentDateTime, true);
-                                    parameters.Add(cCommon.enTypeObject.ErrorCurrentDateTime, (Bticino.ModBusLibrary.Library.enNackErrorCode)lcParameters[cProgressData.EnTypeInfoProgressData.ErrorCurrentDate]);
+                                    parameters.Add(cCommon.enTypeObject.ErrorCurrentDateTime, (Calravia.ModBusLibrary.Library.enNackErrorCode)lcParameters[cProgressData.EnTypeInfoProgressData.ErrorCurrentDate]);
 
                                     lcfrmUpdDate.ActionCompleted(cCommon.enRunAction.ViewUpdDate, cCommon.enActionResult.NewDataSetCurrentDateTime, parameters);
 
@@ -290,7 +276,7 @@ namespace PCS
                                     Dictionary<cCommon.enTypeObject, System.Object> parameters = new Dictionary<cCommon.enTypeObject, System.Object>();
 
                                     parameters.Add(cCommon.enTypeObject.SetCurrentDateTime, false);
-                                    parameters.Add(cCommon.enTypeObject.ErrorCurrentDateTime, (Bticino.ModBusLibrary.Library.enNackErrorCode)lcParameters[cProgressData.EnTypeInfoProgressData.ErrorCurrentDate]);
+                                    parameters.Add(cCommon.enTypeObject.ErrorCurrentDateTime, (Calravia.ModBusLibrary.Library.enNackErrorCode)lcParameters[cProgressData.EnTypeInfoProgressData.ErrorCurrentDate]);
 
                                     lcfrmUpdDate.ActionCompleted(cCommon.enRunAction.ViewUpdDate, cCommon.enActionResult.NewDataSetCurrentDateTime, parameters);
 

@@ -3,23 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Diagnostics;
-using Bticino.AFDIM;
+using Calravia.AFDIM;
 using System.Security.Cryptography;
 using System.Linq;
 using System.ComponentModel;
 using System.Reflection.Emit;
 using System.Threading;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraEditors;
-using DevExpress.Data.Filtering;
-using DevExpress.XtraNavBar;
 using System.Runtime.InteropServices;
-using DevExpress.XtraTab;
 using System.Windows.Forms;
-using Bticino.ModBusLibrary;
-using Ionic.Zip;
+using Calravia.ModBusLibrary;
 
 
 namespace PCS
@@ -480,8 +472,8 @@ namespace PCS
 
                             if (lcDeviceData.IsHPDevice)
                             {
-                                Bticino.ModBusLibrary.Library.enErrorHPValue lcErrHPValue = ModBusLib_GetHPValue();
-                                if (lcErrHPValue == Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_FAILED)
+                                Calravia.ModBusLibrary.Library.enErrorHPValue lcErrHPValue = ModBusLib_GetHPValue();
+                                if (lcErrHPValue == Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_FAILED)
                                 {
                                     e.Result = cCommon.enActionResult.ErrorModBusLib_GetReadableMonitoredItemsValue;
                                     lcMonitoringInAction = false;
@@ -575,7 +567,7 @@ namespace PCS
                         }
                         else
                         {
-                            switch ((Bticino.ModBusLibrary.cTest.enTestType)lcTestParams.ID_Test)
+                            switch ((Calravia.ModBusLibrary.cTest.enTestType)lcTestParams.ID_Test)
                             {
                                 case cTest.enTestType.TestButtons:
                                 case cTest.enTestType.TestFromClick:
@@ -588,11 +580,11 @@ namespace PCS
                             if (lcCheckMsb)
                             {
                                 lcBackgroundWorker.ReportProgress(50, new cProgressData() { Message = "MODBUSLIB_GETDEVICESTATUS" });
-                                Bticino.ModBusLibrary.Library.enGetDeviceStatus lcErrTestStatus = ModBusLib_GetDeviceStatus();
+                                Calravia.ModBusLibrary.Library.enGetDeviceStatus lcErrTestStatus = ModBusLib_GetDeviceStatus();
                                 // When the device is not closed, the test is not sent and
                                 // ErrorDeviceWrongStatus is returned. The session is still closed
                                 // and cleaned up at the end of the case.
-                                if (lcErrTestStatus != Bticino.ModBusLibrary.Library.enGetDeviceStatus.Device_status_close)
+                                if (lcErrTestStatus != Calravia.ModBusLibrary.Library.enGetDeviceStatus.Device_status_close)
                                 {
                                     lcSendTest = false;
                                     e.Result = cCommon.enActionResult.ErrorDeviceWrongStatus;
@@ -611,12 +603,12 @@ namespace PCS
                             {
                                 // The forced path sends lcTest, while the normal path sends the
                                 // ID, type, MSB and LSB taken from lcTestParams.
-                                Bticino.ModBusLibrary.Library.enErrorSendForcedTest lcErrSendForcedTest = ModBusLib_SendTestForced(lcTest);
-                                if (lcErrSendForcedTest == Bticino.ModBusLibrary.Library.enErrorSendForcedTest.SendForcedTest_WRONG_STATUS)
+                                Calravia.ModBusLibrary.Library.enErrorSendForcedTest lcErrSendForcedTest = ModBusLib_SendTestForced(lcTest);
+                                if (lcErrSendForcedTest == Calravia.ModBusLibrary.Library.enErrorSendForcedTest.SendForcedTest_WRONG_STATUS)
                                 {
                                     e.Result = cCommon.enActionResult.ErrorDeviceWrongStatus;
                                 }
-                                else if (lcErrSendForcedTest != Bticino.ModBusLibrary.Library.enErrorSendForcedTest.SendForcedTest_OK)
+                                else if (lcErrSendForcedTest != Calravia.ModBusLibrary.Library.enErrorSendForcedTest.SendForcedTest_OK)
                                 {
                                     e.Result = cCommon.enActionResult.ErrorTestFailed;
                                 }
@@ -627,24 +619,24 @@ namespace PCS
                             }
                             else
                             {
-                                Bticino.ModBusLibrary.Library.enErrorSendTest lcErrSendTest = ModBusLib_SendTest(lcTestParams.ID_Test, lcTestParams.TypeTest, lcTestParams.MSB, lcTestParams.LSB);
-                                if (lcErrSendTest != Bticino.ModBusLibrary.Library.enErrorSendTest.SendTest_OK)
+                                Calravia.ModBusLibrary.Library.enErrorSendTest lcErrSendTest = ModBusLib_SendTest(lcTestParams.ID_Test, lcTestParams.TypeTest, lcTestParams.MSB, lcTestParams.LSB);
+                                if (lcErrSendTest != Calravia.ModBusLibrary.Library.enErrorSendTest.SendTest_OK)
                                 {
                                     switch (lcErrSendTest)
                                     {
-                                        case Bticino.ModBusLibrary.Library.enErrorSendTest.SendTest_WRONG_ADDRESS:
+                                        case Calravia.ModBusLibrary.Library.enErrorSendTest.SendTest_WRONG_ADDRESS:
                                             e.Result = cCommon.enActionResult.ErrorTestAddressDeviceNotDefined;
                                             break;
-                                        case Bticino.ModBusLibrary.Library.enErrorSendTest.SendTest_DENIED:
+                                        case Calravia.ModBusLibrary.Library.enErrorSendTest.SendTest_DENIED:
                                             e.Result = cCommon.enActionResult.ErrorTestCommandNotAvailableforUser;
                                             break;
-                                        case Bticino.ModBusLibrary.Library.enErrorSendTest.SendTest_COMMAND_NOTSUPPORTED:
+                                        case Calravia.ModBusLibrary.Library.enErrorSendTest.SendTest_COMMAND_NOTSUPPORTED:
                                             e.Result = cCommon.enActionResult.ErrorTestCommandNotFoundforDevice;
                                             break;
-                                        case Bticino.ModBusLibrary.Library.enErrorSendTest.SendTest_ERR:
+                                        case Calravia.ModBusLibrary.Library.enErrorSendTest.SendTest_ERR:
                                             e.Result = cCommon.enActionResult.ErrorTestCommandNotSendCorrectly;
                                             break;
-                                        case Bticino.ModBusLibrary.Library.enErrorSendTest.SendTest_ERR_DEVICE_NOT_MANAGED:
+                                        case Calravia.ModBusLibrary.Library.enErrorSendTest.SendTest_ERR_DEVICE_NOT_MANAGED:
                                             e.Result = cCommon.enActionResult.ErrorTestDeviceNotIdentified;
                                             break;
                                         default:
@@ -668,17 +660,17 @@ namespace PCS
                                         {
                                             Thread.Sleep(2000);
                                             lcBackgroundWorker.ReportProgress(50, new cProgressData() { Message = "MODBUSLIB_GETDEVICESTATUS" });
-                                            Bticino.ModBusLibrary.Library.enGetDeviceStatus lcErrTestStatus = ModBusLib_GetDeviceStatus();
+                                            Calravia.ModBusLibrary.Library.enGetDeviceStatus lcErrTestStatus = ModBusLib_GetDeviceStatus();
                                             switch (lcErrTestStatus)
                                             {
-                                                case Bticino.ModBusLibrary.Library.enGetDeviceStatus.Test_passed:
-                                                case Bticino.ModBusLibrary.Library.enGetDeviceStatus.Test_failed:
+                                                case Calravia.ModBusLibrary.Library.enGetDeviceStatus.Test_passed:
+                                                case Calravia.ModBusLibrary.Library.enGetDeviceStatus.Test_failed:
                                                     lcTestChechSuccess = true;
                                                     break;
-                                                case Bticino.ModBusLibrary.Library.enGetDeviceStatus.Device_status_open:
+                                                case Calravia.ModBusLibrary.Library.enGetDeviceStatus.Device_status_open:
                                                     lcBackgroundWorker.ReportProgress(60, new cProgressData() { Message = "MODBUSLIB_GETDEVICESTATUS_OPEN" });
                                                     break;
-                                                case Bticino.ModBusLibrary.Library.enGetDeviceStatus.Device_status_close:
+                                                case Calravia.ModBusLibrary.Library.enGetDeviceStatus.Device_status_close:
                                                     lcBackgroundWorker.ReportProgress(60, new cProgressData() { Message = "MODBUSLIB_GETDEVICESTATUS_CLOSE" });
                                                     break;
                                             }
@@ -744,18 +736,18 @@ namespace PCS
                             break;
                         }
                         lcBackgroundWorker.ReportProgress(50, new cProgressData() { Message = "MODBUSLIB_GETHPVALUE" });
-                        Bticino.ModBusLibrary.Library.enErrorHPValue lcErrHPValue = ModBusLib_GetHPValue();
+                        Calravia.ModBusLibrary.Library.enErrorHPValue lcErrHPValue = ModBusLib_GetHPValue();
                         // Read results are mapped onto the test error codes: object not found
                         // becomes the address error, wrong object becomes the not-identified
                         // error, and everything else becomes the generic error.
-                        if (lcErrHPValue != Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_OK)
+                        if (lcErrHPValue != Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_OK)
                         {
                             switch (lcErrHPValue)
                             {
-                                case Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Not_Founded:
+                                case Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Not_Founded:
                                     e.Result = cCommon.enActionResult.ErrorTestAddressDeviceNotDefined;
                                     break;
-                                case Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Wrong:
+                                case Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Wrong:
                                     e.Result = cCommon.enActionResult.ErrorTestDeviceNotIdentified;
                                     break;
                                 default:
@@ -775,7 +767,7 @@ namespace PCS
                     case cCommon.enRunAction.SetHPData:
                     {
 
-                        Bticino.ModBusLibrary.HPData lcHPDataFromDev;
+                        Calravia.ModBusLibrary.HPData lcHPDataFromDev;
                         lcHPDataFromDev = new HPData();
 
                         // HPData_OUT starts as a clone of the values read from the device, so any
@@ -842,15 +834,15 @@ namespace PCS
                         lcBackgroundWorker.ReportProgress(50, new cProgressData() { Message = "MODBUSLIB_SETHPVALUE" });
                         // SetHPValue reports its result through enErrorHPValue, and the code
                         // compares it with ModBusLibrary_READ_OK to decide success.
-                        Bticino.ModBusLibrary.Library.enErrorHPValue lcErrHPValue = ModBusLib_SetHPValue();
-                        if (lcErrHPValue != Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_OK)
+                        Calravia.ModBusLibrary.Library.enErrorHPValue lcErrHPValue = ModBusLib_SetHPValue();
+                        if (lcErrHPValue != Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_OK)
                         {
                             switch (lcErrHPValue)
                             {
-                                case Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Not_Founded:
+                                case Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Not_Founded:
                                     e.Result = cCommon.enActionResult.ErrorTestAddressDeviceNotDefined;
                                     break;
-                                case Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Wrong:
+                                case Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Wrong:
                                     e.Result = cCommon.enActionResult.ErrorTestDeviceNotIdentified;
                                     break;
                                 default:
@@ -947,8 +939,8 @@ namespace PCS
                         // The new password comes from lcNewPwd. Any result other than OK is
                         // reported as ErrorDuringChangeCustomerPassword, and the stored password
                         // is not changed here.
-                        Bticino.ModBusLibrary.Library.enErrorChangeCustomerPassword lcIErrorChangeCustomerPassword = ModBusLib_ChangeCustomerPassword(lcNewPwd);
-                        if (lcIErrorChangeCustomerPassword != Bticino.ModBusLibrary.Library.enErrorChangeCustomerPassword.ChangeCustomerPassword_OK)
+                        Calravia.ModBusLibrary.Library.enErrorChangeCustomerPassword lcIErrorChangeCustomerPassword = ModBusLib_ChangeCustomerPassword(lcNewPwd);
+                        if (lcIErrorChangeCustomerPassword != Calravia.ModBusLibrary.Library.enErrorChangeCustomerPassword.ChangeCustomerPassword_OK)
                         {
                             e.Result = cCommon.enActionResult.ErrorDuringChangeCustomerPassword;
                         }
@@ -984,7 +976,7 @@ namespace PCS
                         // commissioning-software user. The configured user is swapped in only for
                         // the open call and restored right after. InitLib below therefore runs
                         // with the configured user again.
-                        Bticino.ModBusLibrary.Library.enWorkinSessionType lcWorkingSesionType = cCommon.AppConfigData.ModBusLib_User;
+                        Calravia.ModBusLibrary.Library.enWorkinSessionType lcWorkingSesionType = cCommon.AppConfigData.ModBusLib_User;
                         cCommon.AppConfigData.ModBusLib_User = Library.enWorkinSessionType.BTicino_CommissioningSoftware;
                         lcResultSingle = ModBusLib_OpenWorkingSession(cCommon.AppConfigData.ModBusLib_User);
                         cCommon.AppConfigData.ModBusLib_User = lcWorkingSesionType;
@@ -1008,8 +1000,8 @@ namespace PCS
                         }
 
                         lcBackgroundWorker.ReportProgress(50, new cProgressData() { Message = "MODBUSLIB_RESETPASSWORD" });
-                        Bticino.ModBusLibrary.Library.enErrorResetCustomerPassword lcErrPasswordReset = ModBusLib_ResetPassword();
-                        if (lcErrPasswordReset != Bticino.ModBusLibrary.Library.enErrorResetCustomerPassword.ResetCustomerPassword_OK)
+                        Calravia.ModBusLibrary.Library.enErrorResetCustomerPassword lcErrPasswordReset = ModBusLib_ResetPassword();
+                        if (lcErrPasswordReset != Calravia.ModBusLibrary.Library.enErrorResetCustomerPassword.ResetCustomerPassword_OK)
                         {
                             e.Result = cCommon.enActionResult.NoPasswordReset;
                         }
@@ -1137,15 +1129,15 @@ namespace PCS
                             lcBackgroundWorker.ReportProgress(50, new cProgressData() { Message = "MODBUSLIB_SETHPVALUE" });
                             // SetMonitoredItemsValue writes every parameter flagged with
                             // ForceWrite. At this point that is only the energy-flow parameter.
-                            Bticino.ModBusLibrary.Library.enErrorSetMonitoredItemsValue lcErrSetValue = ModBusLib_SetMonitoredItemsValue(ref lcDeviceData);
-                            if (lcErrSetValue != Bticino.ModBusLibrary.Library.enErrorSetMonitoredItemsValue.SetMonitoredItemsValue_OK)
+                            Calravia.ModBusLibrary.Library.enErrorSetMonitoredItemsValue lcErrSetValue = ModBusLib_SetMonitoredItemsValue(ref lcDeviceData);
+                            if (lcErrSetValue != Calravia.ModBusLibrary.Library.enErrorSetMonitoredItemsValue.SetMonitoredItemsValue_OK)
                             {
                                 switch (lcErrSetValue)
                                 {
-                                    case Bticino.ModBusLibrary.Library.enErrorSetMonitoredItemsValue.SetMonitoredItemsValue_WRONG_ADDRESS:
+                                    case Calravia.ModBusLibrary.Library.enErrorSetMonitoredItemsValue.SetMonitoredItemsValue_WRONG_ADDRESS:
                                         e.Result = cCommon.enActionResult.ErrorTestAddressDeviceNotDefined;
                                         break;
-                                    case Bticino.ModBusLibrary.Library.enErrorSetMonitoredItemsValue.SetMonitoredItemsValue_ERR_COMMAND:
+                                    case Calravia.ModBusLibrary.Library.enErrorSetMonitoredItemsValue.SetMonitoredItemsValue_ERR_COMMAND:
                                         e.Result = cCommon.enActionResult.ErrorTestDeviceNotIdentified;
                                         break;
                                     default:
@@ -1272,18 +1264,18 @@ namespace PCS
                         // reset the password, then read the HP values back. A failure at any step
                         // skips the later ones. A failure to build the factory data is reported as
                         // ErrorTestDeviceNotIdentified.
-                        Bticino.ModBusLibrary.Library.enErrorHPValue lcErrHPValue = ModBusLib_SetHPFActoryResetData(ref lcDeviceData);
-                        if (lcErrHPValue == Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_OK)
+                        Calravia.ModBusLibrary.Library.enErrorHPValue lcErrHPValue = ModBusLib_SetHPFActoryResetData(ref lcDeviceData);
+                        if (lcErrHPValue == Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_OK)
                         {
                             lcErrHPValue = ModBusLib_SetHPValue();
-                            if (lcErrHPValue != Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_OK)
+                            if (lcErrHPValue != Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_OK)
                             {
                                 switch (lcErrHPValue)
                                 {
-                                    case Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Not_Founded:
+                                    case Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Not_Founded:
                                         e.Result = cCommon.enActionResult.ErrorTestAddressDeviceNotDefined;
                                         break;
-                                    case Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Wrong:
+                                    case Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Wrong:
                                         e.Result = cCommon.enActionResult.ErrorTestDeviceNotIdentified;
                                         break;
                                     default:
@@ -1296,8 +1288,8 @@ namespace PCS
                                 Thread.Sleep(3000);
                                 //reset password session
                                 lcBackgroundWorker.ReportProgress(50, new cProgressData() { Message = "MODBUSLIB_RESETPASSWORD" });
-                                Bticino.ModBusLibrary.Library.enErrorResetCustomerPassword lcErrPasswordReset = ModBusLib_ResetPassword();
-                                if (lcErrPasswordReset != Bticino.ModBusLibrary.Library.enErrorResetCustomerPassword.ResetCustomerPassword_OK)
+                                Calravia.ModBusLibrary.Library.enErrorResetCustomerPassword lcErrPasswordReset = ModBusLib_ResetPassword();
+                                if (lcErrPasswordReset != Calravia.ModBusLibrary.Library.enErrorResetCustomerPassword.ResetCustomerPassword_OK)
                                 {
                                     e.Result = cCommon.enActionResult.NoPasswordReset;
                                 }
@@ -1308,14 +1300,14 @@ namespace PCS
                                     cCommon.AppConfigData.ModBusLib_Pwd = "99999";
                                     lcBackgroundWorker.ReportProgress(50, new cProgressData() { Message = "MODBUSLIB_GETHPVALUE" });
                                     lcErrHPValue = ModBusLib_GetHPValue();
-                                    if (lcErrHPValue != Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_OK)
+                                    if (lcErrHPValue != Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_READ_OK)
                                     {
                                         switch (lcErrHPValue)
                                         {
-                                            case Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Not_Founded:
+                                            case Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Not_Founded:
                                                 e.Result = cCommon.enActionResult.ErrorTestAddressDeviceNotDefined;
                                                 break;
-                                            case Bticino.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Wrong:
+                                            case Calravia.ModBusLibrary.Library.enErrorHPValue.ModBusLibrary_Object_Wrong:
                                                 e.Result = cCommon.enActionResult.ErrorTestDeviceNotIdentified;
                                                 break;
                                             default:
@@ -1382,18 +1374,18 @@ namespace PCS
                         // The password under test comes from lcPwd2Test. The HP flag is passed
                         // because the check differs for HP devices. A device still on its default
                         // password comes back as NoErrorPasswordDefault rather than Success.
-                        Bticino.ModBusLibrary.Library.enErrorTestCustomerSession lcErrCustomer = ModBusLib_TestCutomerSession(lcPwd2Test, lcDeviceData.IsHPDevice);
-                        if (lcErrCustomer != Bticino.ModBusLibrary.Library.enErrorTestCustomerSession.TestCustomerSession_OK)
+                        Calravia.ModBusLibrary.Library.enErrorTestCustomerSession lcErrCustomer = ModBusLib_TestCutomerSession(lcPwd2Test, lcDeviceData.IsHPDevice);
+                        if (lcErrCustomer != Calravia.ModBusLibrary.Library.enErrorTestCustomerSession.TestCustomerSession_OK)
                         {
                             switch (lcErrCustomer)
                             {
-                                case Bticino.ModBusLibrary.Library.enErrorTestCustomerSession.TestCustomerSession_WRONG_ADDRESS:
+                                case Calravia.ModBusLibrary.Library.enErrorTestCustomerSession.TestCustomerSession_WRONG_ADDRESS:
                                     e.Result = cCommon.enActionResult.ErrorTestAddressDeviceNotDefined;
                                     break;
-                                case Bticino.ModBusLibrary.Library.enErrorTestCustomerSession.TestCustomerSession_NO_ERR_PWD_DEF:
+                                case Calravia.ModBusLibrary.Library.enErrorTestCustomerSession.TestCustomerSession_NO_ERR_PWD_DEF:
                                     e.Result = cCommon.enActionResult.NoErrorPasswordDefault;
                                     break;
-                                case Bticino.ModBusLibrary.Library.enErrorTestCustomerSession.TestCustomerSession_WRONG_PWD:
+                                case Calravia.ModBusLibrary.Library.enErrorTestCustomerSession.TestCustomerSession_WRONG_PWD:
                                     e.Result = cCommon.enActionResult.WrongCustomerPassword;
                                     break;
                                 default:
@@ -1647,7 +1639,7 @@ namespace PCS
                         while (lcMonitoringInAction)
                         {
                             Library.enCurrentDateTime lcResCurrentDateTime;
-                            Bticino.ModBusLibrary.Library.enNackErrorCode lcNackErrorCode = Bticino.ModBusLibrary.Library.enNackErrorCode.NOT_ENABLED;
+                            Calravia.ModBusLibrary.Library.enNackErrorCode lcNackErrorCode = Calravia.ModBusLibrary.Library.enNackErrorCode.NOT_ENABLED;
                             // A pending write is taken from lcNewCurrentDateTime, which is set
                             // outside the worker. It is cleared right after one attempt, so a
                             // failed write is reported once and not retried.

@@ -1,4 +1,3 @@
-using DevExpress.Utils.Menu;
 using PCS.Properties;
 using System;
 using System.Collections.Generic;
@@ -14,8 +13,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using Calravia.AFDIM;
 using Calravia.ModBusLibrary;
-using Calravia.ModBusLibrary.Extensions;
-using Calravia.ModBusLibrary.Library;
+using static Calravia.ModBusLibrary.Library;
 using PCSMakeCurve;
 using static PCS.cCommon;
 

@@ -7,8 +7,8 @@ using System.Xml.Linq;
 using System.Data;
 using System.Reflection;
 using PCSMakeCurve;
-using cCommon;
-using Bticino.ModBusLibrary;
+using static PCS.cCommon;
+using Calravia.ModBusLibrary;
 
 
 namespace PCS
@@ -529,26 +529,26 @@ namespace PCS
             LogWriteEntry(GetType().Name, MethodBase.GetCurrentMethod().Name, "Start method", cCommon.enLogLevel.Information);
             try
             {
-                foreach (Bticino.ModBusLibrary.CParameter_HP item in lcDeviceData.PARAMETERS_HP)
+                foreach (Calravia.ModBusLibrary.CParameter_HP item in lcDeviceData.PARAMETERS_HP)
                 {
                     PCSMakeCurve.CParameter_HP lcNewParameter = new PCSMakeCurve.CParameter_HP();
                     lcNewParameter.TypeParameter = item.TypeParameter;
                     switch (item.TypeParameter)
                     {
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_ICU:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_CPS:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_CPSPLUS_DIN:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_ICU:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_CPS:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_CPSPLUS_DIN:
                             lcNewParameter.SingleValue = item.SingleValue;
                             lcClimitHP.Add(lcNewParameter);
                             break;
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ir:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_I2T_TC:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tr:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Im:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tm:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ig:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_I2T_TG:
-                        case Bticino.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tg:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ir:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_I2T_TC:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tr:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Im:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tm:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ig:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_I2T_TG:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tg:
                             lcNewParameter.ValueMin = item.ValueMin;
                             lcNewParameter.ValueMax = item.ValueMax;
                             lcNewParameter.Step = item.Step;

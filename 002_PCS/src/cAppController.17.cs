@@ -37,7 +37,7 @@ namespace PCS
                     DirectoryInfo di = new DirectoryInfo(lcAppPaths[cCommon.enPathName.FolderTemp]);
                     // Only files are deleted, not subfolders, so nothing from an earlier run is
                     // left beside the new records.
-                    foreach (FileInfo file in di.GetFiles())
+                    foreach (System.IO.FileInfo file in di.GetFiles())
                     {
                          file.Delete();
                     }
@@ -110,7 +110,7 @@ namespace PCS
                 {
                     // If Directory exists, delete all files
                     DirectoryInfo di = new DirectoryInfo(lcAppPaths[cCommon.enPathName.FolderTemp]);
-                    foreach (FileInfo file in di.GetFiles())
+                    foreach (System.IO.FileInfo file in di.GetFiles())
                     {
                         file.Delete();
                     }

@@ -4,19 +4,11 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraEditors;
-using DevExpress.XtraTab;
-using PCS.Common;
 using System.Drawing;
 using System.Data;
 
-using Bticino.ModBusLibrary;
-using Bticino.ModBus;
-using Bticino.ModBus.FCManager;
-using Bticino.ModBus.FC;
+using Calravia.ModBusLibrary;
 
-using PCS.User_Control;
 
 namespace PCS
 {
@@ -34,11 +26,11 @@ namespace PCS
             try
             {
                 string fileName = FileExport;
-                FileInfo excelFileInfo = new FileInfo(fileName);
+                System.IO.FileInfo excelFileInfo = new System.IO.FileInfo(fileName);
                 // Deleting an existing file first makes EPPlus start a new workbook; otherwise the
                 // package would open and add to the old file, and adding a second "REPORT" sheet
                 // would fail.
-                if (System.IO.File.Exists(fileName)) { System.IO.File.Delete(fileName); excelFileInfo = new FileInfo(fileName); };
+                if (System.IO.File.Exists(fileName)) { System.IO.File.Delete(fileName); excelFileInfo = new System.IO.FileInfo(fileName); };
 
                 OfficeOpenXml.ExcelPackage excelPackage = new OfficeOpenXml.ExcelPackage(excelFileInfo);
                 OfficeOpenXml.ExcelWorksheet workSheet = excelPackage.Workbook.Worksheets.Add("REPORT");

@@ -18,20 +18,20 @@ namespace PCS
         /// Returns false on any exception without logging it. A leftover file may then already be
         /// deleted.
         /// </summary>
-        private bool ExportToExcelTest(ref Bticino.ModBusLibrary.cDeviceData DeviceData, string FileExport, string TestName, string EsitoTest, string MessageReport, bool TestFail)
+        private bool ExportToExcelTest(ref Calravia.ModBusLibrary.cDeviceData DeviceData, string FileExport, string TestName, string EsitoTest, string MessageReport, bool TestFail)
         {
             try
             {
 
                 int StartRow = 1;
-                FileInfo fexcel = new FileInfo(FileExport);
+                System.IO.FileInfo fexcel = new System.IO.FileInfo(FileExport);
                 bool fileexist = System.IO.File.Exists(FileExport);
                 // The old file is removed first, so EPPlus starts a new package instead of opening
                 // and appending to the existing workbook.
                 if (fileexist == true)
                 {
                     System.IO.File.Delete(FileExport);
-                    fexcel = new FileInfo(FileExport);
+                    fexcel = new System.IO.FileInfo(FileExport);
                 }
 
                 var package = new OfficeOpenXml.ExcelPackage(fexcel);
@@ -122,7 +122,7 @@ namespace PCS
                 }
                 // One row per sub-device, showing its version as Major.Minor.Revision, for example
                 // "Ver. 1.2.3".
-                foreach ( Bticino.ModBusLibrary.cSubDeviceData c in DeviceData.SubDevice)
+                foreach ( Calravia.ModBusLibrary.cSubDeviceData c in DeviceData.SubDevice)
                 {
                     row++;
                     index = 1;
@@ -427,7 +427,7 @@ namespace PCS
                 LogWriteEntry(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, "Start method", cCommon.enLogLevel.Information);
                 switch (cCommon.AppConfigData.ModBusLib_User)
                 {
-                    case Bticino.ModBusLibrary.Library.enWorkinSessionType.Modbus_PIN_level_User:
+                    case Calravia.ModBusLibrary.Library.enWorkinSessionType.Modbus_PIN_level_User:
                         string  StrPin = cCommon.AppConfigData.ModBusLib_Pwd;
                         // When the stored PIN is 99999, a plain confirmation is not enough for a
                         // normal write. The user must also agree to change the PIN and complete
@@ -527,7 +527,7 @@ namespace PCS
                     // For customer sessions the PIN is typed only the first time. After a
                     // non-99999 PIN has been accepted, PINWriteAsked is true and later writes
                     // reuse ModBusLib_Pwd without asking.
-                    case Bticino.ModBusLibrary.Library.enWorkinSessionType.Modbus_PIN_level_CUSTOMER:
+                    case Calravia.ModBusLibrary.Library.enWorkinSessionType.Modbus_PIN_level_CUSTOMER:
                         DialogResult RsPin;
                         if (WriteType == EnWriteAccessDevice.ResetDevice)
                         {
@@ -606,7 +606,7 @@ namespace PCS
                     // In production sessions the PIN form is pre-filled with 99999 and made to
                     // fetch the PIN itself through ACTGetPwd before it is shown. The wait splash
                     // is shown over the main form for the whole exchange.
-                    case Bticino.ModBusLibrary.Library.enWorkinSessionType.Modbus_PIN_level_ManifacturerProduction:
+                    case Calravia.ModBusLibrary.Library.enWorkinSessionType.Modbus_PIN_level_ManifacturerProduction:
                         DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(this.lcfrmMain, typeof(frmWaitFor), false, true, false);
                         string strPin1 = "99999";
                         DialogResult resultPin = DialogResult.Cancel;

@@ -4,9 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
-using Bticino.ModBusLibrary;
+using Calravia.ModBusLibrary;
 using PCSMakeCurve;
-using static Bticino.ModBusLibrary.Library;
+using static Calravia.ModBusLibrary.Library;
 using static PCS.cItemView;
 using static PCS.cCommon;
 

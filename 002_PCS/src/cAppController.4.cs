@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Reflection;
 using System.IO;
-using DevExpress.XtraCharts;
-using Ionic.Zip;
-using Bticino.ModBusLibrary;
+using Calravia.ModBusLibrary;
 
 namespace PCS
 {

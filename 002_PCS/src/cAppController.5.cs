@@ -1,13 +1,11 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using AFDIM;
-using Bticino.ModBusLibrary;
+using Calravia.AFDIM;
+using Calravia.ModBusLibrary;
 using System.Collections.Generic;
 using System.Reflection;
 using DevExpress.LookAndFeel;
-using DevExpress.Skins;
-using Library_PCS;
 
 namespace PCS
 {
@@ -186,7 +184,7 @@ namespace PCS
              UPDFRW lcAFDimLib = new UPDFRW();             
                 // NoCheck is set only for the Factory working session; every other session type
                 // runs with checks.
-                if (cCommon.AppConfigData.ModBusLib_User == Bticino.ModBusLibrary.Library.enWorkinSessionType.Factory)
+                if (cCommon.AppConfigData.ModBusLib_User == Calravia.ModBusLibrary.Library.enWorkinSessionType.Factory)
                 {                 
                     lcAFDimLib.NoCheck = true;
                 }

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using System.Text.RegularExpressions;
 using System.Reflection;
 using System.Windows.Forms;
-using static PCS.cFunzioni;
 
 
 namespace PCS

@@ -2,11 +2,10 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Reflection;
-using Bticino.ModBusLibrary;
-using Bticino.ModBusLibrary.Library;
+using Calravia.ModBusLibrary;
+using static Calravia.ModBusLibrary.Library;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 
 namespace PCS

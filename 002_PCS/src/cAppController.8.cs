@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using static PCS.Common.GeneralUtils;
 
 namespace PCS
 {

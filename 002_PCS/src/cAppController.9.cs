@@ -1,6 +1,4 @@
-using Bticino.ModBusLibrary;
-using PCS.EnumPages;
-using PCSComunication;
+using Calravia.ModBusLibrary;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,11 +11,8 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using static PCS.cCommon;
-using static Globals;
 using static System.Windows.Forms.AxHost;
-using Ionic.Zip;
 using PCSMakeCurve;
-using PCS.Class;
 
 namespace PCS
 {

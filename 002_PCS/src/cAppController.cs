@@ -1,4 +1,3 @@
-using DevExpress.LookAndFeel;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-using Bticino.ModBusLibrary;
+using Calravia.ModBusLibrary;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -11,7 +11,6 @@ using static PCS.cCommon;
 using System.Linq;
 using System.Reflection;
 using DevExpress.XtraSplashScreen;
-using DevExpress.LookAndFeel;
 using System.Reflection.Emit;
 using System.Drawing.Imaging;
 using System.Runtime.Remoting.Messaging;

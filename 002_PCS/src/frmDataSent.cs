@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.Controls;
-using Bticino.ModBusLibrary;
-using Bticino.AFDIM.RegisterParameterControl;
+using Calravia.ModBusLibrary;
 using PCSMakeCurve;
-using DevExpress.XtraGauges.Base;
-using DevExpress.XtraGauges.Win;
 
 namespace PCS
 {

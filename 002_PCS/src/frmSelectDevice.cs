@@ -5,10 +5,9 @@ using System.Reflection;
 using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
-using Bticino.ModBusLibrary;
+using Calravia.ModBusLibrary;
 using System.Windows.Forms;
 using DevExpress.Utils.Svg;
-using DevExpress.Utils.Design;
 using PCS.Properties;
 
 
@@ -145,7 +144,7 @@ namespace PCS
                 // stays true.
                 this.lcLoadUser = true;
                 bool bresult;
-                Bticino.ModBusLibrary.Library.enWorkinSessionType myU;
+                Calravia.ModBusLibrary.Library.enWorkinSessionType myU;
                 myU = cCommon.AppConfigData.ModBusLib_User;
                 this.cmbUser.Properties.DataSource = null;
                 List<cValueDescription> myUser = null;
@@ -160,9 +159,9 @@ namespace PCS
                     this.cmbUser.EditValue = myU;
                     switch (myU)
                     {
-                        case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserCustomer:
-                        case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserFactory:
-                        case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserPrivate:
+                        case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserCustomer:
+                        case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserFactory:
+                        case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserPrivate:
                             this.lblLock.Visible = true;
                             break;
                         default:
@@ -214,7 +213,7 @@ namespace PCS
                 this.cmdCancel.Image = Resources.close1;
                 // The change-password button stays visible only for the customer level. For every
                 // other level it is hidden before the device is queried.
-                if (cCommon.AppConfigData.ModBusLib_User != Bticino.ModBusLibrary.Library.enWorkinSessionType.UserCustomer)
+                if (cCommon.AppConfigData.ModBusLib_User != Calravia.ModBusLibrary.Library.enWorkinSessionType.UserCustomer)
                     this.cmdChangePwd.Visible = false;
                 this.ResumeLayout();
                 // A wait form is shown here while GetBrand runs. The steps in ActionCompleted
@@ -307,11 +306,11 @@ namespace PCS
                         if (this.cmbUser.EditValue != null)
                         {
                             bool bResult = false;
-                            Bticino.ModBusLibrary.Library.enWorkinSessionType myU = (Bticino.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
+                            Calravia.ModBusLibrary.Library.enWorkinSessionType myU = (Calravia.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
                             cCommon.AppConfigData.ModBusLib_User = myU;
                             switch (myU)
                             {
-                                case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserCustomer:
+                                case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserCustomer:
                                     // The "ENTER" tag is set after a customer password has been
                                     // accepted once on an HP device. A second confirm then goes
                                     // straight on, without asking for the password again.
@@ -351,7 +350,7 @@ namespace PCS
                                             // skip the password dialog. It is only ever reset to
                                             // an empty string in the constructor.
                                             this.cmdCancel.Tag = "ENTER";
-                                            cCommon.AppConfigData.ModBusLib_User = (Bticino.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue; 
+                                            cCommon.AppConfigData.ModBusLib_User = (Calravia.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue; 
                                             bResult = true;
                                         }
                                         else
@@ -362,12 +361,12 @@ namespace PCS
                                             frm.ShowDialog();
                                             if (frm.DialogResult == System.Windows.Forms.DialogResult.Cancel) break;
                                             cCommon.AppConfigData.ModBusLib_Pwd = "12345";
-                                            cCommon.AppConfigData.ModBusLib_User = (Bticino.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
+                                            cCommon.AppConfigData.ModBusLib_User = (Calravia.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
                                             bResult = true;
                                         }
                                     }
                                     break;
-                                case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserPrivate:
+                                case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserPrivate:
                                     this.lblLock.Visible = true;
                                     // Ask password private
                                     frmInsPwd frmPri = new frmInsPwd();
@@ -376,11 +375,11 @@ namespace PCS
                                     string myPwdPri = frmPri.NewPwd;
                                     if (frmPri.DialogResult == System.Windows.Forms.DialogResult.OK)
                                     {
-                                        cCommon.AppConfigData.ModBusLib_User = (Bticino.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
+                                        cCommon.AppConfigData.ModBusLib_User = (Calravia.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
                                         bResult = true;
                                     }
                                     break;
-                                case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserFactory:
+                                case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserFactory:
                                     if (this.cmdCancel.Tag.ToString() == "ENTER")
                                     {
                                         bResult = true;
@@ -395,14 +394,14 @@ namespace PCS
                                         string myPwdFac = frmFac.NewPwd;
                                         if (frmFac.DialogResult == System.Windows.Forms.DialogResult.OK)
                                         {
-                                            cCommon.AppConfigData.ModBusLib_User = (Bticino.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
+                                            cCommon.AppConfigData.ModBusLib_User = (Calravia.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
                                             bResult = true;
                                         }
                                     }
                                     break;
                                 default:
                                     this.lblLock.Visible = false;
-                                    cCommon.AppConfigData.ModBusLib_User = (Bticino.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
+                                    cCommon.AppConfigData.ModBusLib_User = (Calravia.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
                                     bResult = true;
                                     break;
                             }
@@ -438,10 +437,10 @@ namespace PCS
         {
             // The cast assumes cmbUser holds a session-type value. That is the case once LoadUser
             // has bound the combo.
-            Bticino.ModBusLibrary.Library.enWorkinSessionType myU = (Bticino.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
+            Calravia.ModBusLibrary.Library.enWorkinSessionType myU = (Calravia.ModBusLibrary.Library.enWorkinSessionType)this.cmbUser.EditValue;
             switch (myU)
             {
-                case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserPrivate:
+                case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserPrivate:
                     {
                         // Ask password private
                         frmInsPwd frmPri = new frmInsPwd();
@@ -450,7 +449,7 @@ namespace PCS
                         string myPwdPri = frmPri.NewPwd;
                         if (frmPri.DialogResult == System.Windows.Forms.DialogResult.OK)
                         {
-                            cCommon.AppConfigData.ModBusLib_User = Bticino.ModBusLibrary.Library.enWorkinSessionType.UserPrivate;
+                            cCommon.AppConfigData.ModBusLib_User = Calravia.ModBusLibrary.Library.enWorkinSessionType.UserPrivate;
                             // Abort is the result used to tell the caller to start a firmware
                             // update rather than enter the device. It is only returned after a
                             // private or factory password has been confirmed.
@@ -459,7 +458,7 @@ namespace PCS
                         }
                     }
                     break;
-                case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserFactory:
+                case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserFactory:
                     {
                         // Ask password factory
                         frmInsPwd frmPri = new frmInsPwd();
@@ -468,7 +467,7 @@ namespace PCS
                         string myPwdPri = frmPri.NewPwd;
                         if (frmPri.DialogResult == System.Windows.Forms.DialogResult.OK)
                         {
-                            cCommon.AppConfigData.ModBusLib_User = Bticino.ModBusLibrary.Library.enWorkinSessionType.UserFactory;
+                            cCommon.AppConfigData.ModBusLib_User = Calravia.ModBusLibrary.Library.enWorkinSessionType.UserFactory;
                             this.DialogResult = System.Windows.Forms.DialogResult.Abort;
                             this.Close();
                         }
@@ -587,7 +586,7 @@ namespace PCS
                                 // device label and functions stay empty, and bHP stays false.
                                 if (ObjectResult.ContainsKey(cCommon.enTypeObject.DeviceData))
                                 {
-                                    Bticino.ModBusLibrary.cDeviceData dev = (Bticino.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
+                                    Calravia.ModBusLibrary.cDeviceData dev = (Calravia.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
                                     bHP = dev.IsHPDevice;
                                     this.lcIsHPDevice = bHP;
                                     mySN = dev.SerialNumber;
@@ -675,7 +674,7 @@ namespace PCS
                                     // This branch, and the three below it, read DeviceData by
                                     // direct index. They assume the key is present for these
                                     // results.
-                                    Bticino.ModBusLibrary.cDeviceData dev = (Bticino.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
+                                    Calravia.ModBusLibrary.cDeviceData dev = (Calravia.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
                                     // Only a non-empty critical note is shown. With an empty note,
                                     // the warning label stays cleared.
                                     if (dev.CriticalNote != String.Empty)
@@ -689,7 +688,7 @@ namespace PCS
                                     this.lblOpeStep2.Text = cCommon.AppController.GetString("DEVICE_FOUND");
                                     this.cmdCancel.Text = cCommon.AppController.GetString("CMD_CANCEL");
                                     this.cmdCancel.Image = Resources.close1;
-                                    Bticino.ModBusLibrary.cDeviceData dev = (Bticino.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
+                                    Calravia.ModBusLibrary.cDeviceData dev = (Calravia.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
                                     this.lblWarning.Text = cCommon.AppController.GetString("IDS_FW_WARNING");
                                     this.cmdUpdFrw.Visible = true;
                                 }
@@ -698,7 +697,7 @@ namespace PCS
                                     this.lblOpeStep2.Text = cCommon.AppController.GetString("DEVICE_FOUND");
                                     this.cmdCancel.Text = cCommon.AppController.GetString("CMD_CANCEL");
                                     this.cmdCancel.Image = Resources.close1;
-                                    Bticino.ModBusLibrary.cDeviceData dev = (Bticino.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
+                                    Calravia.ModBusLibrary.cDeviceData dev = (Calravia.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
                                     this.lblWarning.Text = cCommon.AppController.GetString("IDS_FW_WARNING");
                                     this.cmdUpdFrw.Visible = true;
                                 }
@@ -707,7 +706,7 @@ namespace PCS
                                     this.lblOpeStep2.Text = cCommon.AppController.GetString("DEVICE_FOUND");
                                     this.cmdCancel.Text = cCommon.AppController.GetString("CMD_CANCEL");
                                     this.cmdCancel.Image = Resources.close1;
-                                    Bticino.ModBusLibrary.cDeviceData dev = (Bticino.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
+                                    Calravia.ModBusLibrary.cDeviceData dev = (Calravia.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
                                     this.lblWarning.Text = cCommon.AppController.GetString("IDS_FW_WARNING");
                                     this.cmdUpdFrw.Visible = true;
                                 }
@@ -821,7 +820,7 @@ namespace PCS
                                 }
                                 // DeviceData is read by direct index here, so this line assumes
                                 // every result in this group returns it.
-                                Bticino.ModBusLibrary.cDeviceData objDeviceData = (Bticino.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
+                                Calravia.ModBusLibrary.cDeviceData objDeviceData = (Calravia.ModBusLibrary.cDeviceData)ObjectResult[cCommon.enTypeObject.DeviceData];
                                 // Any non-zero POWER_SUPPLY value adds a warning line under the
                                 // help text. Otherwise the help text is reset, so an earlier
                                 // warning is removed.
@@ -895,11 +894,11 @@ namespace PCS
 
                     // The lock icon marks the access levels that require a password: customer,
                     // factory and private.
-                    switch ((Bticino.ModBusLibrary.Library.enWorkinSessionType)e.NewValue)
+                    switch ((Calravia.ModBusLibrary.Library.enWorkinSessionType)e.NewValue)
                     {
-                        case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserCustomer:
-                        case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserFactory:
-                        case Bticino.ModBusLibrary.Library.enWorkinSessionType.UserPrivate:
+                        case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserCustomer:
+                        case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserFactory:
+                        case Calravia.ModBusLibrary.Library.enWorkinSessionType.UserPrivate:
                             this.lblLock.Visible = true;
                             break;
                         default:

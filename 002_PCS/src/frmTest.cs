@@ -9,10 +9,9 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using PCS.Properties;
-using Bticino.ModBusLibrary;
+using Calravia.ModBusLibrary;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTreeList;
 
@@ -144,7 +143,7 @@ namespace PCS
                         string strTestName = "";
                         // These defaults are used when the selected id is no longer in lcTests: an
                         // empty name and ASSE_MOTORE.
-                        Bticino.ModBusLibrary.cTest.enTestType myTipoTest = cTest.enTestType.ASSE_MOTORE;
+                        Calravia.ModBusLibrary.cTest.enTestType myTipoTest = cTest.enTestType.ASSE_MOTORE;
                         // If several tests share the id, the last match supplies the name and
                         // type.
                         var Mmy = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
@@ -279,7 +278,7 @@ namespace PCS
         {
             try
             {
-                Bticino.ModBusLibrary.cTest myTest = null;
+                Calravia.ModBusLibrary.cTest myTest = null;
                 // If several tests share the id, the last match is the one sent.
                 var Mmy = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
                 if (Mmy.Count() > 0)
@@ -564,7 +563,7 @@ namespace PCS
         /// Sends a test command with only the TestParam entry. Unlike cmdSendCommand_Click, it adds
         /// no Test entry to the dictionary.
         /// </summary>
-        private void SendTest(int ID_Test, Bticino.ModBusLibrary.cTest.enTypeTest TypeTest, byte MSB, byte LSB)
+        private void SendTest(int ID_Test, Calravia.ModBusLibrary.cTest.enTypeTest TypeTest, byte MSB, byte LSB)
         {
             try
             {
@@ -1139,7 +1138,7 @@ namespace PCS
             // 
             // cTestBindingSource
             // 
-            this.cTestBindingSource.DataSource = typeof(Bticino.ModBusLibrary.cTest);
+            this.cTestBindingSource.DataSource = typeof(Calravia.ModBusLibrary.cTest);
             // 
             // frmTest
             // 
