@@ -15,6 +15,7 @@ using Calravia.AFDIM;
 using Calravia.ModBusLibrary;
 using static Calravia.ModBusLibrary.Library;
 using PCSMakeCurve;
+using CParameter_HP = PCSMakeCurve.CParameter_HP;
 using static PCS.cCommon;
 
 namespace PCS

@@ -19,7 +19,7 @@ namespace PCS
         /// <summary>
         /// Recalculates the reference curve and sends its points and the Icu range to the main form
         /// under CMakeCurve_DrawData. Returns false only when an exception was caught. The form is
-        /// notified in that case too, with an ENRRPC_ERROR_CALC result.
+        /// notified in that case too, with a GeneralError result.
         /// </summary>
         public bool CMakeCurve_Refresh()
         {
@@ -95,7 +95,7 @@ namespace PCS
                     lcCurrentForm = lcfrmMain;
                     frmMain frmCurrent = (frmMain)lcCurrentForm;
                     Dictionary<cCommon.enTypeObject, object> listTypeObjectReceive = new Dictionary<cCommon.enTypeObject, object>();
-                    listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_RunPointsCalcResult, PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.ENRRPC_ERROR_CALC);
+                    listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_RunPointsCalcResult, PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.GeneralError);
                     listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsTC, new List<List<CPointCurve>>());
                     listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsTG, new List<List<CPointCurve>>());
                     listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsIDN, new List<List<CPointCurve>>());
@@ -167,7 +167,7 @@ namespace PCS
                 do
                 {
                     lcResult = lcCMakeCurveWork.RunPointsCalc(ref lcCMakeCurveWork_DataPointsTC, ref lcCMakeCurveWork_DataPointsTG, ref lcCMakeCurveWork_DataPointsIDN, lcIcuMin, lcIcuMax, false);
-                    if (lcResult == PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.ENRRPC_TM_BELOW_MIN || lcResult == PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.ENRRPC_TMX_BELOW_MIN)
+                    if (lcResult == PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.TmOutOfRange || lcResult == PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.TmxOutOfLimitForIm)
                     {
                         // The Tm value is kept apart for I2T on and I2T off, so only the slot of
                         // the current mode gets the minimum.
@@ -192,7 +192,7 @@ namespace PCS
                     }
                     // This check reads lcResult after any Tm retry above, so a Tg problem reported
                     // by the recalculation is also handled in the same pass.
-                    if (lcResult == PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.ENRRPC_TG_BELOW_MIN || lcResult == PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.ENRRPC_TGX_BELOW_MIN)
+                    if (lcResult == PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.TgOutOfRange || lcResult == PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.TgxOutOfLimitForIg)
                     {
                         if (lcCMakeCurveWork.I2T_TG_IN)
                         {
@@ -279,7 +279,7 @@ namespace PCS
                     lcCurrentForm = lcfrmMain;
                     frmMain frmCurrent = (frmMain)lcCurrentForm;
                     Dictionary<cCommon.enTypeObject, object> listTypeObjectReceive = new Dictionary<cCommon.enTypeObject, object>();
-                    listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_RunPointsCalcResult, PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.ENRRPC_ERROR_CALC);
+                    listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_RunPointsCalcResult, PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc.GeneralError);
                     listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsTC, new List<List<CPointCurve>>());
                     listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsTG, new List<List<CPointCurve>>());
                     listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsIDN, new List<List<CPointCurve>>());
@@ -532,7 +532,16 @@ namespace PCS
                 foreach (Calravia.ModBusLibrary.CParameter_HP item in lcDeviceData.PARAMETERS_HP)
                 {
                     PCSMakeCurve.CParameter_HP lcNewParameter = new PCSMakeCurve.CParameter_HP();
-                    lcNewParameter.TypeParameter = item.TypeParameter;
+                    lcNewParameter.TypeParameter = item.TypeParameter switch
+                    {
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ir => PCSMakeCurve.CParameter_HP.ENTypeParameter.typIR,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tr => PCSMakeCurve.CParameter_HP.ENTypeParameter.typTR,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Im => PCSMakeCurve.CParameter_HP.ENTypeParameter.typIM,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tm => PCSMakeCurve.CParameter_HP.ENTypeParameter.typTM,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ig => PCSMakeCurve.CParameter_HP.ENTypeParameter.typIG,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tg => PCSMakeCurve.CParameter_HP.ENTypeParameter.typTG,
+                        _ => lcNewParameter.TypeParameter
+                    };
                     switch (item.TypeParameter)
                     {
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_ICU:

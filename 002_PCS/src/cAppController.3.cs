@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Xml.Serialization;
 using Calravia.ModBusLibrary;
 using PCSMakeCurve;
+using CParameter_HP = PCSMakeCurve.CParameter_HP;
 using static Calravia.ModBusLibrary.Library;
 using static PCS.cItemView;
 using static PCS.cCommon;

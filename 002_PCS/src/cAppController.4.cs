@@ -687,10 +687,8 @@ namespace PCS
                 // dialog, and any other result returns false.
                 switch (ACTFindorCreateUnlockFile(lcDeviceData.SerialNumber, lcDeviceData.ObjectCode, ref lcCFileSN))
                 {
-                    case EnACTFindorCreateUnlockFile.NotExist:
-                    case EnACTFindorCreateUnlockFile.ErrorBoth:
-                    case EnACTFindorCreateUnlockFile.ErrorSerialNumber:
-                    case EnACTFindorCreateUnlockFile.ErrorObjectCode:
+                    case EnACTFindorCreateUnlockFile.FileNotFound:
+                    case EnACTFindorCreateUnlockFile.FileFoundNotValid:
                         frmLostPwd lcfrmLostPwd = new frmLostPwd();
 
                         lcfrmLostPwd.SN = lcDeviceData.SerialNumber;
@@ -706,7 +704,7 @@ namespace PCS
                             lcRc = true;
                         }
                         break;
-                    case EnACTFindorCreateUnlockFile.ExistAndValid:
+                    case EnACTFindorCreateUnlockFile.Success:
                         Boolean lcToken = ShowChangePwd4Reset();
                         if (lcToken)
                         {

@@ -13,6 +13,7 @@ using System.Xml.Serialization;
 using static PCS.cCommon;
 using static System.Windows.Forms.AxHost;
 using PCSMakeCurve;
+using CParameter_HP = PCSMakeCurve.CParameter_HP;
 
 namespace PCS
 {
@@ -146,14 +147,14 @@ namespace PCS
                                                                     // enCur_Param and lcTrow hold the parameter type of
                                                                     // the last recognised child. The VALUE range reader
                                                                     // after the switch uses them.
-                                                                    CParameter_HP.ENTypeParameter enCur_Param = CParameter_HP.ENTypeParameter.IN;
+                                                                    CParameter_HP.ENTypeParameter enCur_Param = CParameter_HP.ENTypeParameter.typIN;
                                                                     bool lcTrow = false;
                                                                     foreach (XmlNode colPARAMETERS_HP in colGEN_INFO.ChildNodes)
                                                                     {
                                                                         switch (colPARAMETERS_HP.Name)
                                                                         {
                                                                             case "IN":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.IN;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typIN;
                                                                                 lcTrow = true;
                                                                                 // A unit counts as DeviceHP only when an IN block is
                                                                                 // present.
@@ -222,54 +223,54 @@ namespace PCS
                                                                                 }
                                                                                 break;
                                                                             case "IR":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.IR;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typIR;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "IM":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.IM;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typIM;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "II":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.II;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typII;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "TR":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.TR;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typTR;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "TM":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.TM;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typTM;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "N":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.N;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typN;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "IG":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.IG;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typIG;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "TG":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.TG;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typTG;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "IDN":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.IDN;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typIDN;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "TDN":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.TDN;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typTDN;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             case "I3":
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.I3;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typI3;
                                                                                 lcTrow = true;
                                                                                 break;
                                                                             // The differential trip curve is filed under the IR
                                                                             // parameter type, so any VALUE children of DIFFPOINT
                                                                             // become IR ranges.
                                                                             case "DIFFPOINT": // IR
-                                                                                enCur_Param = CParameter_HP.ENTypeParameter.IR;
+                                                                                enCur_Param = CParameter_HP.ENTypeParameter.typIR;
                                                                                 lcTrow = true;
                                                                                 #region diff values
                                                                                 foreach (XmlNode colDIFFPOINT in colPARAMETERS_HP.ChildNodes)
@@ -445,7 +446,7 @@ namespace PCS
                                                 }
                                             }
                                             //inserito controllo unità doppie
-                                            var res = ListItemCatalogue.Where(x => x.RESX_BT == myItemCatalogue.RESX_BT && x.RESX_LG == myItemCatalogue.RESX_LG && x.POWER_SUPPLY == myItemCatalogue.POWER_SUPPLY && x.PARAMETERS_HP[(int)CParameter_HP.ENTypeParameter.IN].SingleValue == myItemCatalogue.PARAMETERS_HP[(int)CParameter_HP.ENTypeParameter.IN].SingleValue);
+                                            var res = ListItemCatalogue.Where(x => x.RESX_BT == myItemCatalogue.RESX_BT && x.RESX_LG == myItemCatalogue.RESX_LG && x.POWER_SUPPLY == myItemCatalogue.POWER_SUPPLY && x.PARAMETERS_HP[(int)CParameter_HP.ENTypeParameter.typIN].SingleValue == myItemCatalogue.PARAMETERS_HP[(int)CParameter_HP.ENTypeParameter.typIN].SingleValue);
                                             // A unit with the same texts, power supply and IN
                                             // SingleValue as one already loaded is merged. Its
                                             // ID_HWs are appended to that entry, and the rest of
