@@ -192,7 +192,7 @@ namespace PCSMakeCurve
                     return null;
 
                 foreach (CParameter_HP myV in listParam)
-                    _ListIDN.Add(myV.SingleValue / 1000);
+                    _ListIDN.Add(myV.SingleValue / 1000.0);
                 return _ListIDN;
             }
         }
@@ -211,7 +211,7 @@ namespace PCSMakeCurve
                     return null;
 
                 foreach (CParameter_HP myV in listParam)
-                    _ListTDN.Add(myV.SingleValue / 1000);
+                    _ListTDN.Add(myV.SingleValue / 1000.0);
                 return _ListTDN;
             }
         }
@@ -1014,8 +1014,10 @@ namespace PCSMakeCurve
                 {
                     Tr_Tot_OUT = Tr_OUT;
                     Tm_Tot_OUT = Tm_OUT;
+                    Tm_Tot_IN = I2T_TC_IN ? TmxI2T_IN : Tm_IN;
                     Ti_Tot_OUT = Ti_OUT;
                     Tg_Tot_OUT = TG_OUT;
+                    Tg_Tot_IN = I2T_TG_IN ? TgxI2T_IN : Tg_IN;
                 }
 
 
