@@ -300,8 +300,7 @@ namespace PCS
             LogWriteEntry(GetType().Name, MethodBase.GetCurrentMethod().Name, "Start method", enLogLevel.Information);
             try
             {
-                bResult = File.Exists(FileOut);
-                if (bResult)
+                if (File.Exists(FileOut))
                 {
                     
                     File.Delete(FileOut);
