@@ -1,4 +1,3 @@
-using DevExpress.Utils.Menu;
 using PCS.Properties;
 using System;
 using System.Collections.Generic;
@@ -14,9 +13,9 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using Calravia.AFDIM;
 using Calravia.ModBusLibrary;
-using Calravia.ModBusLibrary.Extensions;
-using Calravia.ModBusLibrary.Library;
+using static Calravia.ModBusLibrary.Library;
 using PCSMakeCurve;
+using CParameter_HP = PCSMakeCurve.CParameter_HP;
 using static PCS.cCommon;
 
 namespace PCS
@@ -300,8 +299,7 @@ namespace PCS
             LogWriteEntry(GetType().Name, MethodBase.GetCurrentMethod().Name, "Start method", enLogLevel.Information);
             try
             {
-                bResult = File.Exists(FileOut);
-                if (bResult)
+                if (File.Exists(FileOut))
                 {
                     
                     File.Delete(FileOut);

@@ -3,19 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.Windows.Forms;
-using Calravia.PCSMakeCurve;
-using Ionic.Zip;
-using Hashtable_EN = System.Data.Common.DbEnumerator;
+using PCSMakeCurve;
 using System.Diagnostics;
 using System.ComponentModel;
-using DevExpress.Skins;
-using DevExpress.XtraEditors;
 using Calravia.AFDIM;
-using PCS_SKIN;
-using PCS.Service;
-using static PCS.cChartDataFeed;
-using DevExpress.DataProcessing.InMemoryDataProcessor;
-using static Calravia.ModBusLibrary.cCommunicationProfiles.CommunicationProfilesDescriptor;
 
 namespace PCS
 {
@@ -56,18 +47,6 @@ namespace PCS
             Success = 0,
             Error = 1,
             NoInitCom = 2
-        }
-
-
-        /// <summary>
-        /// Zero means Error here, the reverse of ENModBusLib_InitLib, where zero means Success, so
-        /// a bare zero reads differently for each enum.
-        /// </summary>
-        public enum EnCMakeCurve_InsertNewData
-        {
-            Error = 0,
-            Success = 1,
-            MustRefresh = 1
         }
 
         #region "Variables"

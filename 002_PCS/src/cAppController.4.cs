@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Reflection;
 using System.IO;
-using DevExpress.XtraCharts;
-using Ionic.Zip;
-using Bticino.ModBusLibrary;
+using Calravia.ModBusLibrary;
 
 namespace PCS
 {
@@ -689,10 +687,8 @@ namespace PCS
                 // dialog, and any other result returns false.
                 switch (ACTFindorCreateUnlockFile(lcDeviceData.SerialNumber, lcDeviceData.ObjectCode, ref lcCFileSN))
                 {
-                    case EnACTFindorCreateUnlockFile.NotExist:
-                    case EnACTFindorCreateUnlockFile.ErrorBoth:
-                    case EnACTFindorCreateUnlockFile.ErrorSerialNumber:
-                    case EnACTFindorCreateUnlockFile.ErrorObjectCode:
+                    case EnACTFindorCreateUnlockFile.FileNotFound:
+                    case EnACTFindorCreateUnlockFile.FileFoundNotValid:
                         frmLostPwd lcfrmLostPwd = new frmLostPwd();
 
                         lcfrmLostPwd.SN = lcDeviceData.SerialNumber;
@@ -708,7 +704,7 @@ namespace PCS
                             lcRc = true;
                         }
                         break;
-                    case EnACTFindorCreateUnlockFile.ExistAndValid:
+                    case EnACTFindorCreateUnlockFile.Success:
                         Boolean lcToken = ShowChangePwd4Reset();
                         if (lcToken)
                         {
