@@ -25,8 +25,8 @@ namespace DevExpress.XtraEditors.Repository
 
         protected void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
 
-        /// <summary>The grid cell that edits a value with these settings.</summary>
-        internal virtual DataGridViewCell CreateCell() { return new DataGridViewTextBoxCell(); }
+        /// <summary>The text a grid cell shows for a value; null leaves it to the grid.</summary>
+        internal virtual object FormatValue(object value) { return null; }
 
         /// <summary>The value typed in a grid cell, as these settings accept it; null leaves it to the grid.</summary>
         internal virtual object ParseValue(object value) { return null; }
@@ -51,13 +51,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         public bool WordWrap { get; set; } = true;
-
-        internal override DataGridViewCell CreateCell()
-        {
-            DataGridViewCell cell = base.CreateCell();
-            cell.Style.WrapMode = WordWrap ? DataGridViewTriState.True : DataGridViewTriState.False;
-            return cell;
-        }
     }
 
     /// <summary>A whole-number or decimal value kept between MinValue and MaxValue.</summary>
@@ -121,15 +114,20 @@ namespace DevExpress.XtraEditors.Repository
             return pd == null ? null : pd.GetValue(row);
         }
 
-        internal override DataGridViewCell CreateCell()
+        /// <summary>The DisplayMember of the row whose ValueMember equals value.</summary>
+        internal override object FormatValue(object value)
         {
-            DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
-            cell.DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
-            cell.DataSource = dataSource;
-            cell.DisplayMember = displayMember;
-            cell.ValueMember = valueMember;
-            cell.MaxDropDownItems = Math.Max(1, DropDownRows);
-            return cell;
+            foreach (object row in GetRows())
+                if (Equals(GetMember(row, valueMember), value)) return Convert.ToString(GetMember(row, displayMember));
+            return "";
+        }
+
+        /// <summary>The ValueMember of the row whose DisplayMember is the text.</summary>
+        internal override object ParseValue(object value)
+        {
+            foreach (object row in GetRows())
+                if (Convert.ToString(GetMember(row, displayMember)) == Convert.ToString(value)) return GetMember(row, valueMember);
+            return null;
         }
     }
 

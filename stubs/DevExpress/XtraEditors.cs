@@ -26,6 +26,8 @@ namespace DevExpress.XtraEditors
 
         public LabelControl()
         {
+            // The skin gives the text colour, not the parent (some parents are transparent).
+            ForeColor = SystemColors.ControlText;
             AutoSize = true;
             ImageAlign = ContentAlignment.MiddleCenter;
             Appearance.ImageChanged += (s, e) => Image = Appearance.Image;
@@ -72,6 +74,7 @@ namespace DevExpress.XtraEditors
         public SimpleButton()
         {
             ImageOptions = new SimpleButtonImageOptions(this);
+            ForeColor = SystemColors.ControlText;
             TextImageRelation = TextImageRelation.ImageBeforeText;
         }
 

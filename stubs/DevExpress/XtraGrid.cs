@@ -63,35 +63,24 @@ namespace DevExpress.XtraGrid
             if (View.OptionsView.RowAutoHeight) AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
         }
 
-        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        /// <summary>The editor settings of a cell, from the view's CustomRowCellEdit.</summary>
+        internal RepositoryItem GetCellEdit(int rowIndex, int columnIndex)
         {
-            base.OnDataBindingComplete(e);
-            if (View == null) return;
-            foreach (DataGridViewRow row in Rows)
-                foreach (GridColumn col in View.Columns)
-                {
-                    if (col.DataGridView != this) continue;
-                    RepositoryItem item = View.GetRowCellEdit(row.Index, col);
-                    if (item != null) row.Cells[col.Index] = item.CreateCell();
-                    row.Cells[col.Index].ReadOnly = !col.OptionsColumn.AllowEdit || col.OptionsColumn.ReadOnly || (item != null && item.ReadOnly);
-                }
+            GridColumn col = columnIndex < 0 ? null : Columns[columnIndex] as GridColumn;
+            return View == null || col == null || rowIndex < 0 ? null : View.GetRowCellEdit(rowIndex, col);
         }
 
-        protected override void OnCellParsing(DataGridViewCellParsingEventArgs e)
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
-            base.OnCellParsing(e);
+            base.OnCellBeginEdit(e);
             GridColumn col = Columns[e.ColumnIndex] as GridColumn;
-            RepositoryItem item = View == null || col == null ? null : View.GetRowCellEdit(e.RowIndex, col);
-            object value = item == null ? null : item.ParseValue(e.Value);
-            if (value == null) return;
-            Type type = Nullable.GetUnderlyingType(e.DesiredType) ?? e.DesiredType;
-            e.Value = type == typeof(object) ? value : Convert.ChangeType(value, type);
-            e.ParsingApplied = true;
+            RepositoryItem item = GetCellEdit(e.RowIndex, e.ColumnIndex);
+            if (col != null && (!col.OptionsColumn.AllowEdit || col.OptionsColumn.ReadOnly || (item != null && item.ReadOnly))) e.Cancel = true;
         }
 
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
         {
-            // A value the cell's editor does not list is shown empty, as the lookup does.
+            // A value the bound field cannot take leaves the cell as it was, without a message box.
             e.ThrowException = false;
             base.OnDataError(false, e);
         }
@@ -114,13 +103,67 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>A column showing the field FieldName of each row; hidden until Visible is set.</summary>
     public class GridColumn : DataGridViewTextBoxColumn
     {
-        public GridColumn() { Visible = false; }
+        public GridColumn() { Visible = false; CellTemplate = new GridCell(); }
 
         public string FieldName { get { return DataPropertyName; } set { DataPropertyName = value; } }
         public int VisibleIndex { get; set; } = -1;
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+    }
+
+    /// <summary>
+    /// A text cell shown and parsed by the editor settings that CustomRowCellEdit gives it; a lookup
+    /// edits with a drop-down list of its DisplayMember texts.
+    /// </summary>
+    internal class GridCell : DataGridViewTextBoxCell
+    {
+        private RepositoryItem GetItem(int rowIndex)
+        {
+            GridControl grid = DataGridView as GridControl;
+            return grid == null ? null : grid.GetCellEdit(rowIndex, ColumnIndex);
+        }
+
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            RepositoryItem item = GetItem(rowIndex);
+            RepositoryItemMemoEdit memo = item as RepositoryItemMemoEdit;
+            if (memo != null && memo.WordWrap) cellStyle.WrapMode = DataGridViewTriState.True;
+            object text = item == null ? null : item.FormatValue(value);
+            return text ?? base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            RepositoryItem item = GetItem(RowIndex);
+            object value = item == null ? null : item.ParseValue(formattedValue);
+            if (value == null) return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            // Converted to the type of the bound field.
+            object row = DataGridView.Rows[RowIndex].DataBoundItem;
+            PropertyDescriptor pd = row == null ? null : TypeDescriptor.GetProperties(row).Find(OwningColumn.DataPropertyName, true);
+            Type type = pd != null ? pd.PropertyType : (ValueType ?? typeof(object));
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            return type == typeof(object) ? value : Convert.ChangeType(value, type);
+        }
+
+        public override Type EditType { get { return GetItem(RowIndex) is RepositoryItemLookUpEdit ? typeof(DataGridViewComboBoxEditingControl) : base.EditType; } }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            ComboBox combo = DataGridView.EditingControl as ComboBox;
+            RepositoryItemLookUpEdit lookUp = GetItem(rowIndex) as RepositoryItemLookUpEdit;
+            if (combo == null || lookUp == null)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                return;
+            }
+            combo.DropDownStyle = ComboBoxStyle.DropDownList;
+            combo.MaxDropDownItems = Math.Max(1, lookUp.DropDownRows);
+            combo.Items.Clear();
+            foreach (object row in lookUp.GetRows())
+                combo.Items.Add(Convert.ToString(RepositoryItemLookUpEdit.GetMember(row, lookUp.DisplayMember)));
+            combo.SelectedItem = initialFormattedValue;
+        }
     }
 }
 
