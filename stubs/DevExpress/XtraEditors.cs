@@ -36,7 +36,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
-        /// <summary>Default sizes the label to its text; None and Vertical keep the designer's width (text wraps).</summary>
+        /// <summary>Default sizes the label to its text; None keeps the designer's size; Vertical keeps the width and fits the height to the wrapped text.</summary>
         public LabelAutoSizeMode AutoSizeMode
         {
             get { return autoSizeMode; }
@@ -49,7 +49,6 @@ namespace DevExpress.XtraEditors
             FitHeight();
         }
 
-        // Vertical: the height follows the wrapped text.
         private void FitHeight()
         {
             if (autoSizeMode != LabelAutoSizeMode.Vertical || Dock != DockStyle.None || Width <= 0) return;
