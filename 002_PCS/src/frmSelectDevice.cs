@@ -8,6 +8,7 @@ using DevExpress.XtraSplashScreen;
 using Calravia.ModBusLibrary;
 using System.Windows.Forms;
 using DevExpress.Utils.Svg;
+using DevExpress.Utils.Design;
 using PCS.Properties;
 
 

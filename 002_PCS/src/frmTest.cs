@@ -12,6 +12,7 @@ using PCS.Properties;
 using Calravia.ModBusLibrary;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTreeList;
 
