@@ -329,6 +329,8 @@ namespace PCS
             this.splitParams.Name = "splitParams";
             this.splitParams.Panel1.Controls.Add(this.tvHierarchy);
             this.splitParams.Panel2.Controls.Add(this.grdItems);
+            this.splitParams.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+            this.splitParams.Size = new System.Drawing.Size(992, 500);
             this.splitParams.SplitterDistance = 280;
             this.tvHierarchy.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tvHierarchy.HideSelection = false;
@@ -388,7 +390,9 @@ namespace PCS
             this.splitCurves.Panel1.Controls.Add(this.lblWarning);
             this.splitCurves.Panel1.Controls.Add(this.lblRefResult);
             this.splitCurves.Panel2.Controls.Add(this.tblCharts);
-            this.splitCurves.SplitterDistance = 330;
+            this.splitCurves.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+            this.splitCurves.Size = new System.Drawing.Size(992, 500);
+            this.splitCurves.SplitterDistance = 360;
             // 
             // grdWorking
             // 
@@ -404,6 +408,7 @@ namespace PCS
             this.grdWorking.RowHeadersVisible = false;
             this.grdWorking.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdWorking_CellValueChanged);
             this.grdWorking.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdWorking_CellDoubleClick);
+            this.colWorkName.HeaderText = "";
             this.colWorkName.Name = "colWorkName";
             this.colWorkName.ReadOnly = true;
             this.colWorkValue.Name = "colWorkValue";

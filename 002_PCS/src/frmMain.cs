@@ -171,6 +171,7 @@ namespace PCS
                         this.lcIsHPDevice = (bool)ObjectResult[cCommon.enTypeObject.IsHPDevice];
                         this.lcFunctions = (Dictionary<cCommon.enFunctions, bool>)ObjectResult[cCommon.enTypeObject.Functions];
                         this.ShowHeader();
+                        this.pnlHeader.Visible = true;
                         break;
 
                     case cCommon.enRunAction.GetDeviceService:
@@ -644,7 +645,7 @@ namespace PCS
         {
             G.Clear(Color.White);
             G.DrawString(Title, this.Font, Brushes.Black, Area.Left + 4, Area.Top + 2);
-            Rectangle lcPlot = new Rectangle(Area.Left + 55, Area.Top + 20, Area.Width - 70, Area.Height - 55);
+            Rectangle lcPlot = new Rectangle(Area.Left + 55, Area.Top + 20, Area.Width - 90, Area.Height - 55);
             if (lcPlot.Width < 20 || lcPlot.Height < 20) return;
             G.DrawRectangle(Pens.Black, lcPlot);
             List<CPointCurve> lcAll = (Reference ?? new List<CPointCurve>()).Concat(Working ?? new List<CPointCurve>()).Where(p => p.X > 0 && p.Y > 0).ToList();
@@ -670,6 +671,8 @@ namespace PCS
             }
             G.DrawString(XTitle, this.Font, Brushes.Black, lcPlot.Left + lcPlot.Width / 2, lcPlot.Bottom + 16);
             G.DrawString(YTitle, this.Font, Brushes.Black, lcPlot.Left + 4, lcPlot.Top + 2);
+            G.DrawString(Resources.IDS_CURVE_DEVICE, this.Font, Brushes.Blue, lcPlot.Right - 180, lcPlot.Top + 2);
+            G.DrawString(Resources.IDS_CURVE_PROJECT, this.Font, Brushes.Red, lcPlot.Right - 90, lcPlot.Top + 2);
 
             G.SetClip(lcPlot);
             foreach (double lcM in Markers)
@@ -679,8 +682,6 @@ namespace PCS
             this.DrawLine(G, Pens.Blue, Reference, lcMapX, lcMapY);
             this.DrawLine(G, Pens.Red, Working, lcMapX, lcMapY);
             G.ResetClip();
-            G.DrawString(Resources.IDS_CURVE_DEVICE, this.Font, Brushes.Blue, lcPlot.Right - 150, Area.Top + 2);
-            G.DrawString(Resources.IDS_CURVE_PROJECT, this.Font, Brushes.Red, lcPlot.Right - 70, Area.Top + 2);
         }
 
         private void DrawLine(Graphics G, Pen Pen, List<CPointCurve> Points, Func<double, float> MapX, Func<double, float> MapY)
