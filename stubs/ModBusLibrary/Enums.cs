@@ -15,7 +15,7 @@ namespace Calravia.ModBusLibrary
         public enum enMediaType { Serial }
         public enum enProtocolMode { RTU, ASCII }
         public enum enNackErrorCode { NoError = 0, None = 0, NOT_ENABLED, READ_WRITE_STOP_MANAGE, NO_ANSWER }
-        public enum enErrorOpenWorkingSession { NoError, WrongPassword }
+        public enum enErrorOpenWorkingSession { NoError, UnknownSession }
         public enum enErrorCloseWorkingSession { NoError, NotOpen }
         public enum enErrorWorkingSessionCloseError { Unknown, ErrorComunication }
         public enum enErrorInitLibrary { NoError, UnsupportedCOM, ErrorComunication }

@@ -18,7 +18,7 @@ namespace Calravia.ModBusLibrary
         private enWorkinSessionType lcSession = enWorkinSessionType.General;
         private string lcPassword = "";
         private Thread lcCycle = null;
-        private volatile bool lcCycleStop = false;
+        private ManualResetEvent lcCycleStop = null;
 
         public bool ActivityLogging { get; set; }
         public bool Logging { get; set; }
@@ -66,22 +66,24 @@ namespace Calravia.ModBusLibrary
             return vlB;
         }
 
-        /// <summary>A customer session writes only with the breaker's password; the sessions without a password write freely.</summary>
+        /// <summary>Writes are taken in a session without password (general, commissioning software) and in a customer session
+        /// with the breaker's password; the breaker holds no password of the other protected sessions and refuses them.</summary>
         private bool CanWrite(SimulatedBreaker B)
         {
-            if (lcSessionOpen && (lcSession != enWorkinSessionType.Customer || lcPassword == B.Password.Value))
+            bool vlFree = lcSession == enWorkinSessionType.General || lcSession == enWorkinSessionType.BTicino_CommissioningSoftware;
+            if (lcSessionOpen && (vlFree || (lcSession == enWorkinSessionType.Customer && lcPassword == B.Password.Value)))
                 return true;
-            SetError("Write not enabled for this session", enNackErrorCode.NOT_ENABLED);
+            SetError(string.Format("Write not enabled for session {0}", lcSession), enNackErrorCode.NOT_ENABLED);
             return false;
         }
 
-        /// <summary>The breaker keeps the customer password only: the other protected levels cannot be opened on it.</summary>
+        /// <summary>Keeps the session for the accesses to come: the breaker checks its password when it is asked to write.</summary>
         public enErrorOpenWorkingSession OpenWorkingSession(enWorkinSessionType Session, string Password)
         {
-            if (Session != enWorkinSessionType.Customer && !string.IsNullOrEmpty(Password))
+            if (!Enum.IsDefined(typeof(enWorkinSessionType), Session))
             {
-                SetError(string.Format("Session {0} not available on this device", Session), enNackErrorCode.NOT_ENABLED);
-                return enErrorOpenWorkingSession.WrongPassword;
+                SetError(string.Format("Unknown session {0}", Session), enNackErrorCode.NoError);
+                return enErrorOpenWorkingSession.UnknownSession;
             }
             lcSession = Session;
             lcPassword = Password ?? "";
@@ -91,8 +93,7 @@ namespace Calravia.ModBusLibrary
 
         public enErrorCloseWorkingSession CloseWorkingSession(bool StopCycle)
         {
-            if (StopCycle || lcSessionOpen)
-                StopMonitoredItemsValue();
+            StopMonitoredItemsValue();
             if (!lcSessionOpen)
                 return enErrorCloseWorkingSession.NotOpen;
             lcSessionOpen = false;
@@ -190,37 +191,42 @@ namespace Calravia.ModBusLibrary
             if (lcCycle == null || !lcCycle.IsAlive)
             {
                 cDeviceData vlData = DeviceData;
-                lcCycleStop = false;
-                lcCycle = new Thread(() => DataCycle(vlData)) { IsBackground = true };
+                WeakReference<Library> vlLib = new WeakReference<Library>(this);
+                ManualResetEvent vlStop = new ManualResetEvent(false);
+                lcCycleStop = vlStop;
+                lcCycle = new Thread(() => DataCycle(vlLib, vlData, vlStop)) { IsBackground = true };
                 lcCycle.Start();
             }
             return enErrorGetReadableMonitoredItemsValue.NoError;
         }
 
-        private void DataCycle(cDeviceData DeviceData)
+        /// <summary>The cycle ends when stopped, when the breaker no longer answers, or when its library is gone.</summary>
+        private static void DataCycle(WeakReference<Library> Lib, cDeviceData DeviceData, ManualResetEvent Stop)
         {
-            while (!lcCycleStop)
+            Library vlLib;
+            while (!Stop.WaitOne(1000))
             {
-                Thread.Sleep(1000);
-                if (lcCycleStop)
-                    break;
-                SimulatedBreaker vlB = Breaker();
+                if (!Lib.TryGetTarget(out vlLib))
+                    return;
+                SimulatedBreaker vlB = vlLib.Breaker();
                 if (vlB == null)
                 {
-                    ErrorDataCycle?.Invoke(enErrorGetReadableMonitoredItemsValue.ErrorComunication);
-                    WorkingSessionCloseError?.Invoke(enErrorWorkingSessionCloseError.ErrorComunication);
+                    vlLib.ErrorDataCycle?.Invoke(enErrorGetReadableMonitoredItemsValue.ErrorComunication);
+                    vlLib.WorkingSessionCloseError?.Invoke(enErrorWorkingSessionCloseError.ErrorComunication);
                     return;
                 }
-                lock (DeviceData)
-                    vlB.ReadValues(DeviceData, false);
-                NewDataCycle?.Invoke();
+                vlB.ReadValues(DeviceData, false);
+                vlLib.NewDataCycle?.Invoke();
+                vlLib = null;
             }
-            StopDataCycle?.Invoke();
+            if (Lib.TryGetTarget(out vlLib))
+                vlLib.StopDataCycle?.Invoke();
         }
 
         public enErrorGetReadableMonitoredItemsValue StopMonitoredItemsValue()
         {
-            lcCycleStop = true;
+            if (lcCycleStop != null)
+                lcCycleStop.Set();
             if (lcCycle != null && lcCycle.IsAlive && lcCycle != Thread.CurrentThread)
                 lcCycle.Join(2000);
             lcCycle = null;
