@@ -93,7 +93,8 @@ namespace Calravia.ModBusLibrary
 
         public enErrorCloseWorkingSession CloseWorkingSession(bool StopCycle)
         {
-            StopMonitoredItemsValue();
+            if (StopCycle)
+                StopMonitoredItemsValue();
             if (!lcSessionOpen)
                 return enErrorCloseWorkingSession.NotOpen;
             lcSessionOpen = false;
