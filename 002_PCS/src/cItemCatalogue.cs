@@ -3,6 +3,7 @@ namespace PCS
 	using System.Collections.Generic;
 	using Calravia.ModBusLibrary;
 	using PCSMakeCurve;
+	using CParameter_HP = PCSMakeCurve.CParameter_HP;
 
 	/// <summary>
 	/// One device of the catalogue (DeviceDescriptionBT.xml / DeviceDescriptionLG.xml).
