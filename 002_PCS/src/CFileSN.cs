@@ -38,5 +38,10 @@ namespace PCS
 		/// The file of an import already exists in the serial-number folder.
 		/// </summary>
 		public bool OverWrite { get; set; }
+
+		/// <summary>
+		/// 1 when the file is chosen in the import selection.
+		/// </summary>
+		public int IsSelected { get; set; }
 	}
 }
