@@ -28,7 +28,6 @@ namespace PCS
         bool lcOffLine = false;
         bool lcMonitoring = false;
         bool lcCurveReady = false;
-        bool lcServiceOk = false;
         bool lcUpdatingWorking = false;
         MethodInvoker lcAfterStop = null;
 
@@ -181,7 +180,6 @@ namespace PCS
                             case cCommon.enActionResult.Success:
                             case cCommon.enActionResult.ErrDeviceInPowerSuply:
                             case cCommon.enActionResult.ErrDeviceRecoveryMode:
-                                this.lcServiceOk = true;
                                 if (ObjectResult.ContainsKey(cCommon.enTypeObject.Functions))
                                     this.lcFunctions = (Dictionary<cCommon.enFunctions, bool>)ObjectResult[cCommon.enTypeObject.Functions];
                                 this.lcItemView = (IList<cItemView>)ObjectResult[cCommon.enTypeObject.DeviceData];
@@ -196,15 +194,22 @@ namespace PCS
                                 this.VisibleContest(true);
                                 break;
                             default:
-                                this.lcServiceOk = false;
                                 MessageBox.Show(cCommon.AppController.GetString(ActionResult.ToString()), cCommon.AppController.GetString("ATTENZIONE"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 break;
                         }
                         break;
 
                     case cCommon.enRunAction.ReInitModbus_Lib:
-                        if (ActionResult != cCommon.enActionResult.Success)
+                        // PrepareMonitoring's wait dialog opens the library again; the loop starts here.
+                        if (ActionResult == cCommon.enActionResult.Success)
+                        {
+                            this.BeginInvoke((MethodInvoker)delegate { RunAction(cCommon.enRunAction.StartMonitorItems, null); });
+                        }
+                        else
+                        {
+                            this.SetMonitoring(false);
                             MessageBox.Show(cCommon.AppController.GetString(ActionResult.ToString()), cCommon.AppController.GetString("ATTENZIONE"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
                         break;
 
                     case cCommon.enRunAction.StartMonitorItems:
@@ -403,15 +408,9 @@ namespace PCS
             }
         }
 
-        /// <summary>
-        /// Reads the device again (the library is closed after every job) and starts monitoring.
-        /// </summary>
         private void StartMonitoring()
         {
-            this.lcServiceOk = false;
-            RunAction(cCommon.enRunAction.PrepareMonitoringRetriveData, null);
-            if (this.lcServiceOk)
-                RunAction(cCommon.enRunAction.PrepareMonitoring, null);
+            RunAction(cCommon.enRunAction.PrepareMonitoring, null);
         }
 
         private void ClearDevice()
