@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PCS.Tests
+{
+    /// <summary>
+    /// Drives the program's modal forms as a user would (DESIGN 7): a WinForms timer on the test's
+    /// thread answers message boxes and runs the test's steps while the program's dialogs run.
+    /// </summary>
+    static class Ui
+    {
+        /// <summary>Texts of the message boxes answered so far.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>How message boxes are answered.</summary>
+        public static DialogResult Answer = DialogResult.OK;
+
+        /// <summary>
+        /// Runs start, which may open modal forms; every 100 ms the steps run one after the other,
+        /// each until it returns true. When the last is done, or the time is out, every open form
+        /// is closed so that start returns.
+        /// </summary>
+        public static void Drive(Action start, params Func<bool>[] steps)
+        {
+            int next = 0;
+            Exception failure = null;
+            DateTime deadline = DateTime.Now.AddSeconds(90);
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                try
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.DialogResult = Answer;
+                    }
+                    if (next < steps.Length && steps[next]())
+                        next++;
+                    if (next < steps.Length && DateTime.Now < deadline)
+                        return;
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                timer.Stop();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                    f.Close();
+                timer.Start();
+            };
+            timer.Start();
+            try
+            {
+                start();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            if (failure != null)
+                throw new Exception("step " + next + " failed", failure);
+            Assert.True(next == steps.Length, "timed out at step " + next + "; messages: " + string.Join(" | ", Messages));
+        }
+
+        public static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+        }
+
+        /// <summary>Invokes a private handler of a form, as its control would.</summary>
+        public static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+    }
+}
