@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Calravia.ModBusLibrary;
 using PCSMakeCurve;
+using CParameter_HP = PCSMakeCurve.CParameter_HP;
 using Xunit;
 using T = PCSMakeCurve.CParameter_HP.ENTypeParameter;
 using R = PCSMakeCurve.CMakeCurve.ENResultRunPointsCalc;
