@@ -75,9 +75,8 @@ namespace PCS
 		}
 
 		/// <summary>
-		/// Lists the serial ports as "COMn" with n as the value. A port name that is not "COM"
-		/// followed by an integer makes Int32.Parse throw; the ports added before it are still
-		/// returned, together with false. When no ports exist, the result is an empty list and
+		/// Lists the serial ports by name, with the number that ends the name ("COM3",
+		/// "/dev/ttyS0") as the value. When no ports exist, the result is an empty list and
 		/// false.
 		/// </summary>
 		public bool GetComPort(ref List<cValueDescription> ListCOM )
@@ -92,7 +91,7 @@ namespace PCS
 				{
 					foreach (var item in ArrayComNames)
 					{
-						int i = Int32.Parse(item.Replace("COM", ""));
+						int i = Int32.Parse(System.Text.RegularExpressions.Regex.Match(item, @"\d+$").Value);
 						Temp.Add(new cValueDescription() { Description = item, Value = i });
 					}
 					
