@@ -565,6 +565,11 @@ namespace PCS
                 {
                     return false ;
                 }
+                // Off-line no breaker gives the limits: those of the chosen catalogue item are used.
+                if (lcDeviceData.IsOffLine)
+                {
+                    ListLimit = cCommon.CParamOffLine.ItemCatalogue.PARAMETERS_HP;
+                }
                 // Both curves get the same ListLimit list object, so a change to that list shows
                 // in both.
                 lcCMakeCurve.ListLimit = ListLimit;

@@ -652,10 +652,8 @@ namespace PCS
                 // Correnti di corto se esiste ICU utilizzo la ICU
                 if (cCommon.CParamOffLine.ICU > 0)
                 {
-                    // The cast applies to ICU before the multiplication, so any fraction is
-                    // dropped before scaling. For example, an ICU of 2.5 gives 2000, not 2500.
-                    lcDeviceData.IcuMin = (int)cCommon.CParamOffLine.ICU * 1000;
-                    lcDeviceData.IcuMax = (int)cCommon.CParamOffLine.ICU * 1000;
+                    lcDeviceData.IcuMin = (int)(cCommon.CParamOffLine.ICU * 1000);
+                    lcDeviceData.IcuMax = (int)(cCommon.CParamOffLine.ICU * 1000);
                 }
                 else
                 {
@@ -693,8 +691,6 @@ namespace PCS
                 lcDeviceData.HPData_IN.Ti = 0.04;
 
                 lcDeviceData.HPData_IN.I3Presence = true;
-                // I3 is scaled by 1000.0, so it keeps its fractional part, unlike the ICU
-                // conversion above.
                 lcDeviceData.HPData_IN.I3 = cCommon.CParamOffLine.I3 * 1000.0;
                 lcDeviceData.HPData_IN.T3 = 0.03;
 
