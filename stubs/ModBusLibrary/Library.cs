@@ -12,7 +12,7 @@ namespace Calravia.ModBusLibrary
 {
     public partial class Library
     {
-        private int lcComPort = 0;
+        private int lcComPort = -1;
         private byte lcAddress = 0;
         private bool lcSessionOpen = false;
         private enWorkinSessionType lcSession = enWorkinSessionType.General;
@@ -52,7 +52,7 @@ namespace Calravia.ModBusLibrary
         {
             GetLastError = "";
             GetLastProtocolError = enNackErrorCode.NoError;
-            if (lcComPort == 0)
+            if (lcComPort < 0)
             {
                 SetError("Library not initialised", enNackErrorCode.NoError);
                 return null;
@@ -103,7 +103,7 @@ namespace Calravia.ModBusLibrary
 
         public enErrorInitLibrary InitLibrary(byte Address, enMediaType MediaType, ref enProtocolMode ProtocolMode, int ComPort, ref int BaudRate, bool ExistDevice, int Delay)
         {
-            if (ComPort <= 0)
+            if (ComPort < 0)
             {
                 SetError(string.Format("COM{0} not supported", ComPort), enNackErrorCode.NoError);
                 return enErrorInitLibrary.UnsupportedCOM;
@@ -113,7 +113,7 @@ namespace Calravia.ModBusLibrary
             lcAddress = Address;
             if (Breaker() == null)
             {
-                lcComPort = 0;
+                lcComPort = -1;
                 return enErrorInitLibrary.ErrorComunication;
             }
             return enErrorInitLibrary.NoError;

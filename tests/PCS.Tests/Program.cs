@@ -1,6 +1,10 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Calravia.ModBusLibrary;
+using DevExpress.XtraEditors;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -21,12 +25,46 @@ namespace PCS.Tests
         }
 
         /// <summary>Points the simulated breaker at a fresh copy of the shipped Device.xml.</summary>
-        public static string NewBreaker()
+        public static string NewBreaker(string password = "12345")
         {
             string file = Path.Combine(Path.GetTempPath(), "PCS_Device_" + Guid.NewGuid().ToString("N") + ".xml");
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Calravia.ModBusLibrary.Library).Assembly.Location), "Device.xml"), file);
+            var device = XDocument.Load(Path.Combine(Path.GetDirectoryName(typeof(Calravia.ModBusLibrary.Library).Assembly.Location), "Device.xml"));
+            device.Root.Element("CustomerPassword").Value = password;
+            device.Save(file);
             Environment.SetEnvironmentVariable("PCS_DEVICE", file);
             return file;
+        }
+
+        /// <summary>
+        /// The steps of a user who starts the program, selects the breaker at the customer level and
+        /// confirms it with the password; they end on the main window with the breaker's data.
+        /// </summary>
+        public static Func<bool>[] Connect(string password = "12345")
+        {
+            return new Func<bool>[]
+            {
+                () => Ui.Open<frmMain>() != null,
+                () => { Ui.Click(Ui.Open<frmMain>(), "mnuSelectDevice_Click"); return true; },
+                () => Ui.Open<frmSelectDevice>() != null,
+                () =>
+                {
+                    var wizard = Ui.Open<frmSelectDevice>();
+                    Ui.Field<LookUpEdit>(wizard, "cmbUser").EditValue = Library.enWorkinSessionType.Customer;
+                    Ui.Click(wizard, "cmdNext_Click");
+                    return true;
+                },
+                () => Ui.Open<frmSelectDevice>() is frmSelectDevice wizard && Ui.Field<Control>(wizard, "cmdCancel").Text == Text("IDS_CMD_CONFIRM"),
+                () => { Ui.Click(Ui.Open<frmSelectDevice>(), "cmdCancel_Click"); return true; },
+                () => Ui.Open<frmInsPwd>() != null,
+                () =>
+                {
+                    var ask = Ui.Open<frmInsPwd>();
+                    Ui.Field<TextBox>(ask, "txtPwd").Text = password;
+                    Ui.Click(ask, "cmdOK_Click");
+                    return true;
+                },
+                () => Ui.Open<frmSelectDevice>() == null && Ui.Open<frmInsPwd>() == null && Ui.Open<frmWait>() == null && cCommon.AppController.DeviceData != null && cCommon.AppController.CurrentFunctionAvailable != null,
+            };
         }
 
         /// <summary>A text of the program's resources.</summary>

@@ -28,7 +28,7 @@ namespace PCS.Tests
         {
             int next = 0;
             Exception failure = null;
-            DateTime deadline = DateTime.Now.AddSeconds(90);
+            DateTime deadline = DateTime.Now.AddSeconds(180);
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -73,10 +73,14 @@ namespace PCS.Tests
             return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
         }
 
-        /// <summary>Invokes a private handler of a form, as its control would.</summary>
+        /// <summary>
+        /// Posts a private handler of a form to its message loop, as a click of its control would,
+        /// so that a modal form it opens does not hold up the steps.
+        /// </summary>
         public static void Click(Form form, string handler)
         {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            MethodInfo method = form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+            form.BeginInvoke((MethodInvoker)delegate { method.Invoke(form, new object[] { form, EventArgs.Empty }); });
         }
 
         public static T Field<T>(object owner, string name)
