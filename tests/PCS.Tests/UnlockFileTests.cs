@@ -71,7 +71,8 @@ namespace PCS.Tests
                     () => Ui.Open<frmImpSelect>() != null && Rows(Ui.Open<frmImpSelect>()).Count == 2 && Post(() => Ui.Click(Ui.Open<frmImpSelect>(), "cmdConfirm_Click")),
                     () => sn.All(s => Rows(impExp).Any(r => r.SN == s)));
                 Assert.True(sn.All(s => File.Exists(Path.Combine(SNFolder, s + ".txt"))));
-                Assert.Equal(2, new ZipFile(zip).Entries.Count);
+                using (ZipFile archive = ZipFile.Read(zip))
+                    Assert.Equal(2, archive.Entries.Count);
             }
             finally
             {
@@ -81,7 +82,7 @@ namespace PCS.Tests
                 File.Delete(zip);
             }
         }
-    
+
         static void StartMain()
         {
             Ui.Drive(Pcs.Start, () => Ui.Open<frmMain>() != null);
@@ -97,31 +98,29 @@ namespace PCS.Tests
         {
             StartMain();
             string sn = "UT" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            CFileSN found = new CFileSN();
             Func<string, int, DateTime?, R> check = (recordSN, objectCode, expire) =>
             {
                 // Saved as the unlock-files window saves one file.
                 var send = new Dictionary<cCommon.enTypeObject, object> { { cCommon.enTypeObject.SNClass, new CFileSN { FileType = 1, SN = recordSN, ObjectCode = objectCode, ExpireDate = expire, FileName = "5382_" + sn + ".txt" } } };
                 Assert.True(App.RunAction(cCommon.enRunAction.SaveFilesSingleSblocco, send));
-                CFileSN found = new CFileSN();
                 return App.ACTFindorCreateUnlockFile(sn, 5382, ref found);
             };
             try
             {
-                Assert.Equal(R.FileNotFound, App.ACTFindorCreateUnlockFile(sn, 5382, ref Unused));
+                Assert.Equal(R.FileNotFound, App.ACTFindorCreateUnlockFile(sn, 5382, ref found));
                 Assert.Equal(R.Success, check(sn.ToLowerInvariant(), 5382, DateTime.Now.AddDays(2)));
                 Assert.Equal(R.FileFoundNotValid, check("OTHER", 5382, null));
                 Assert.Equal(R.FileFoundNotValid, check(sn, 5383, null));
                 Assert.Equal(R.FileExpired, check(sn, 5382, DateTime.Now.AddDays(-2)));
                 File.WriteAllText(Path.Combine(SNFolder, "5382_" + sn + ".txt"), "not a serial-number file");
-                Assert.Equal(R.FileNotFound, App.ACTFindorCreateUnlockFile(sn, 5382, ref Unused));
+                Assert.Equal(R.FileNotFound, App.ACTFindorCreateUnlockFile(sn, 5382, ref found));
             }
             finally
             {
                 File.Delete(Path.Combine(SNFolder, "5382_" + sn + ".txt"));
             }
         }
-
-        static CFileSN Unused = new CFileSN();
 
         [Fact]
         public void LostPasswordFilesAreCheckedForTypeSerialAndExpiry()
