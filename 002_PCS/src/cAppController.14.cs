@@ -557,8 +557,8 @@ namespace PCS
                 List<CParameter_HP> ListLimit = null; 
                 LogWriteEntry(GetType().Name, MethodBase.GetCurrentMethod().Name, "Start method", enLogLevel.Information);
                 CFamilyDevice fm = lcFamilyDeviceList.FamiliesDevice.Where(x => x.IdFamily == lcDeviceData.FamilyDevice).FirstOrDefault();
-                lcCMakeCurve = new CMakeCurve(lcXRangeChart, lcYRangeChart, fm, lcDeviceData.ConstantDiff);
-                lcCMakeCurveWork= new CMakeCurve(lcXRangeChart, lcYRangeChart, fm, lcDeviceData.ConstantDiff);
+                lcCMakeCurve = new CMakeCurve(lcYRangeChart, lcXRangeChart, fm, lcDeviceData.ConstantDiff);
+                lcCMakeCurveWork= new CMakeCurve(lcYRangeChart, lcXRangeChart, fm, lcDeviceData.ConstantDiff);
                 bool bResult = CMakeCurve_LoadLimit(ref ListLimit);
                 if (!bResult)
                 {

@@ -519,7 +519,7 @@ namespace PCS
 
         /// <summary>
         /// Copies the device's protection limits into calculation parameters. The three check types
-        /// keep only their single value. The curve-drawing types keep min, max, step, range and
+        /// and IDN/TDN keep only their single value. The curve-drawing types keep min, max, step, range and
         /// reference. Any other type is left out. ListLimit is replaced only on success, so on an
         /// exception the caller's list is unchanged.
         /// </summary>
@@ -538,8 +538,12 @@ namespace PCS
                         Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tr => PCSMakeCurve.CParameter_HP.ENTypeParameter.typTR,
                         Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Im => PCSMakeCurve.CParameter_HP.ENTypeParameter.typIM,
                         Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tm => PCSMakeCurve.CParameter_HP.ENTypeParameter.typTM,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ii => PCSMakeCurve.CParameter_HP.ENTypeParameter.typII,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_N => PCSMakeCurve.CParameter_HP.ENTypeParameter.typN,
                         Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ig => PCSMakeCurve.CParameter_HP.ENTypeParameter.typIG,
                         Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tg => PCSMakeCurve.CParameter_HP.ENTypeParameter.typTG,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_IDN => PCSMakeCurve.CParameter_HP.ENTypeParameter.typIDN,
+                        Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_TDN => PCSMakeCurve.CParameter_HP.ENTypeParameter.typTDN,
                         _ => lcNewParameter.TypeParameter
                     };
                     switch (item.TypeParameter)
@@ -547,6 +551,8 @@ namespace PCS
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_ICU:
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_CPS:
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.HP_CHECK_CPSPLUS_DIN:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_IDN:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_TDN:
                             lcNewParameter.SingleValue = item.SingleValue;
                             lcClimitHP.Add(lcNewParameter);
                             break;
@@ -555,6 +561,8 @@ namespace PCS
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tr:
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Im:
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tm:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ii:
+                        case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_N:
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Ig:
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_I2T_TG:
                         case Calravia.ModBusLibrary.CParameter_HP.ENTypeParameter.CURVE_DRAWING_Tg:

@@ -591,7 +591,7 @@ namespace PCS
                 CFamilyDevice vlFamilyDevice = this.lcFamilyDeviceList.FamiliesDevice.Where(x => x.IdFamily == lcDeviceData.FamilyDevice).FirstOrDefault();
                 // A new CMakeCurve replaces lcCMakeCurve on every call, so earlier curve settings
                 // are not carried over.
-                lcCMakeCurve = new CMakeCurve(lcXRangeChart, lcYRangeChart, vlFamilyDevice, lcDeviceData.ConstantDiff);
+                lcCMakeCurve = new CMakeCurve(lcYRangeChart, lcXRangeChart, vlFamilyDevice, lcDeviceData.ConstantDiff);
                 CMakeCurve vlCMakeCurve = lcCMakeCurve;
                 vlCMakeCurve.InstantEnabled_IN = true;
                 vlCMakeCurve.IstantPresence_IN = true;

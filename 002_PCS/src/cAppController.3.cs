@@ -31,7 +31,7 @@ namespace PCS
                 // FirstOrDefault may yield null if no family matches. That null is passed straight
                 // into the CMakeCurve constructor.
                 var myFamilyDevice = lcFamilyDeviceList.FamiliesDevice.Where(x => x.IdFamily == lcCAnCrossDevS10Current.FamilyDevice).FirstOrDefault();
-                lcCMakeCurveWork = new CMakeCurve(lcXRangeChart, lcYRangeChart, myFamilyDevice, lcDeviceData.ConstantDiff);
+                lcCMakeCurveWork = new CMakeCurve(lcYRangeChart, lcXRangeChart, myFamilyDevice, lcDeviceData.ConstantDiff);
                 var lcMakeCurve = lcCMakeCurveWork;
 
                 List<CParameter_HP> myLimits = null;

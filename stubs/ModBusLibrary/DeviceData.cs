@@ -211,14 +211,15 @@ namespace Calravia.ModBusLibrary
         public cGoodValue Good_Value { get; set; } = new cGoodValue();
     }
 
-    /// <summary>A protection limit of the breaker: currents as factors of In, times in ms, RangeMin..RangeMax the ratings it holds for.</summary>
+    /// <summary>A protection limit of the breaker: Ir, Ii, Ig as factors of In, Im of Ir, times in ms, steps absolute, IDN/TDN single values in mA/ms, RangeMin..RangeMax the ratings it holds for.</summary>
     public class CParameter_HP
     {
         public enum ENTypeParameter
         {
             HP_CHECK_ICU, HP_CHECK_CPS, HP_CHECK_CPSPLUS_DIN,
             CURVE_DRAWING_Ir, CURVE_DRAWING_I2T_TC, CURVE_DRAWING_Tr, CURVE_DRAWING_Im, CURVE_DRAWING_Tm,
-            CURVE_DRAWING_Ig, CURVE_DRAWING_I2T_TG, CURVE_DRAWING_Tg
+            CURVE_DRAWING_Ig, CURVE_DRAWING_I2T_TG, CURVE_DRAWING_Tg,
+            CURVE_DRAWING_Ii, CURVE_DRAWING_N, CURVE_DRAWING_IDN, CURVE_DRAWING_TDN
         }
         public ENTypeParameter TypeParameter { get; set; }
         public int SingleValue { get; set; } = -1;
