@@ -262,9 +262,7 @@ namespace PCS
                     return PrepareChangeCustomerPassword(ObjectSend);
 
                 case cCommon.enRunAction.ShowResetPassword:
-                    // Unlike the report branches, ObjectSend is not null-checked here, so this
-                    // action needs a dictionary even when it has no Sender.
-                    if (ObjectSend.ContainsKey(cCommon.enTypeObject.Sender))
+                    if (ObjectSend != null && ObjectSend.ContainsKey(cCommon.enTypeObject.Sender))
                     {
                         lcCurrentFormPopup = (frmInsPwd)ObjectSend[cCommon.enTypeObject.Sender];
                     }

@@ -732,7 +732,9 @@ namespace PCS
                                         case cCommon.enActionResult.NoErrorPasswordDefault:
                                             // When the device still uses its default password, the
                                             // user is asked to change it. A serial-number entry is
-                                            // created only when that change succeeds.
+                                            // created only when that change succeeds. The change is made in a
+                                            // session with the default password that the breaker still holds.
+                                            cCommon.AppConfigData.ModBusLib_Pwd = "99999";
                                             bResult = RunAction(cCommon.enRunAction.ShowChangePwd, null);
                                             if (bResult)
                                                 bResult = cCommon.AppController.CreateSN(mySN);
