@@ -31,12 +31,12 @@ namespace PCS.Tests
         }
 
         /// <summary>Types a new password twice in frmChangePwd and presses OK.</summary>
-        static bool Change(string password)
+        static bool Change(string password, string confirm = null)
         {
             var form = Ui.Open<frmChangePwd>();
             if (form == null) return false;
             Ui.Field<TextBox>(form, "txtNewPwd").Text = password;
-            Ui.Field<TextBox>(form, "txtConfirmPwd").Text = password;
+            Ui.Field<TextBox>(form, "txtConfirmPwd").Text = confirm ?? password;
             Ui.Click(form, "cmdOK_Click");
             return true;
         }
@@ -86,6 +86,79 @@ namespace PCS.Tests
             {
                 File.Delete(Path.Combine(SNFolder, sn + ".txt"));
             }
+        }
+            /// <summary>Saves the breaker's unlock file as the unlock-files window saves one.</summary>
+        static string UnlockFile(string sn, DateTime expire)
+        {
+            Ui.Drive(Pcs.Start, () => Ui.Open<frmMain>() != null);
+            var send = new Dictionary<cCommon.enTypeObject, object> { { cCommon.enTypeObject.SNClass, new CFileSN { FileType = 1, SN = sn, ObjectCode = 5382, ExpireDate = expire, FileName = "5382_" + sn + ".txt" } } };
+            Assert.True(App.RunAction(cCommon.enRunAction.SaveFilesSingleSblocco, send));
+            return Path.Combine(SNFolder, "5382_" + sn + ".txt");
+        }
+
+        /// <summary>
+        /// The connect steps up to Confirm; then the wizard gets the breaker's wrong-password answer
+        /// and the user chooses the password reset in frmChoiseLost.
+        /// </summary>
+        static Func<bool>[] LostPassword(params Func<bool>[] then)
+        {
+            return Pcs.Connect().Take(5).Concat(new Func<bool>[]
+            {
+                () =>
+                {
+                    var wizard = Ui.Open<frmSelectDevice>();
+                    var answer = new Dictionary<cCommon.enTypeObject, object> { { cCommon.enTypeObject.DeviceData, App.DeviceData } };
+                    wizard.BeginInvoke((MethodInvoker)delegate { wizard.ActionCompleted(cCommon.enRunAction.InitModBusLib, cCommon.enActionResult.WrongCustomerPassword, answer); });
+                    return true;
+                },
+                () => Ui.Open<frmChoiseLost>() is frmChoiseLost choice && choice.BeginInvoke((MethodInvoker)Ui.Field<Button>(choice, "cmdResetPassword").PerformClick) != null,
+            }).Concat(then).ToArray();
+        }
+
+        [Fact]
+        public void LostPasswordWithAValidUnlockFileIsResetToANewOne()
+        {
+            string sn, file = NewBreaker("12345", out sn), unlock = UnlockFile(sn, DateTime.Now.AddDays(2));
+            try
+            {
+                Ui.Drive(Pcs.Start, LostPassword(() => Change("13579"), () => Ui.Open<frmChangePwd>() == null && Password(file) == "13579").Concat(Pcs.Connect("13579").Skip(4)).ToArray());
+            }
+            finally
+            {
+                File.Delete(unlock);
+            }
+        }
+
+        [Fact]
+        public void LostPasswordWithoutAValidUnlockFileOpensTheRequestAndAnExpiredOneIsRefused()
+        {
+            string sn, file = NewBreaker("12345", out sn);
+            Ui.Drive(Pcs.Start, LostPassword(() => Ui.Open<frmLostPwd>() != null));
+            string unlock = UnlockFile(sn, DateTime.Now.AddDays(-2));
+            try
+            {
+                Ui.Drive(Pcs.Start, LostPassword(() => Ui.Open<frmChoiseLost>() == null && Ui.Open<frmSelectDevice>() is frmSelectDevice wizard && Ui.Field<Control>(wizard, "cmdNext").Visible && Ui.Field<Control>(wizard, "cmdNext").Enabled));
+                Assert.Null(Ui.Open<frmLostPwd>());
+                Assert.Equal("12345", Password(file));
+            }
+            finally
+            {
+                File.Delete(unlock);
+            }
+        }
+            [Fact]
+        public void NewPasswordsAreCheckedAndADefaultOneStillConnects()
+        {
+            string sn, file = NewBreaker("99999", out sn);
+            string[] refused = { "ERROR_CHANGEPWD_BLANK", "ERROR_CHANGEPWD_WRONG_LENGTH", "ERROR_CHANGEPWD_WRONG_99999", "ERROR_CHANGEPWD_WRONG" };
+            Func<int, bool> shown = n => Ui.Messages.Count == n && Ui.Open<frmChangePwd>() != null;
+            Ui.Drive(Pcs.Start, ConnectWith("99999",
+                () => Change(""), () => shown(1) && Change("1234"), () => shown(2) && Change("99999"), () => shown(3) && Change("11111", "22222"),
+                () => { if (!shown(4)) return false; Ui.Click(Ui.Open<frmChangePwd>(), "cmdCancel_Click"); return true; },
+                () => Ui.Open<frmChangePwd>() == null));
+            Assert.Equal(refused.Select(App.GetString), Ui.Messages);
+            Assert.Equal("99999", Password(file));
+            Assert.False(File.Exists(Path.Combine(SNFolder, sn + ".txt")));
         }
     }
 }
