@@ -16,22 +16,6 @@ namespace PCS.Tests
     {
         static string Temp() => Path.Combine(Path.GetTempPath(), "PCS_Report_" + Guid.NewGuid().ToString("N") + ".xlsx");
 
-        static bool Post(Action action)
-        {
-            Application.OpenForms[0].BeginInvoke(action);
-            return true;
-        }
-
-        /// <summary>Answers Mono's save dialog with a file name, as a user types it and presses Save.</summary>
-        static bool AnswerFileDialog(string file)
-        {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
-            if (box == null)
-                return false;
-            object dialog = Ui.Field<object>(box, "owner");
-            ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
-            return Post(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty }));
-        }
 
         /// <summary>Rows of the first sheet: the texts of columns 1-3, blank rows left out.</summary>
         static List<string> Rows(string file)
@@ -91,7 +75,7 @@ namespace PCS.Tests
             Ui.Drive(Pcs.Start, Pcs.Connect().Concat(RunTest(new List<cTestParamInAction>())).Concat(new Func<bool>[]
             {
                 () => { Ui.Click(Ui.Open<frmTestResult>(), "cmdExportReport_Click"); return true; },
-                () => AnswerFileDialog(file),
+                () => Ui.AnswerFileDialog(file),
                 () => File.Exists(file),
             }).ToArray());
             List<string> rows = Rows(file);
@@ -111,7 +95,7 @@ namespace PCS.Tests
             Ui.Drive(Pcs.Start, Pcs.Connect().Concat(new Func<bool>[]
             {
                 () => { file = Path.Combine(Path.GetTempPath(), cCommon.AppController.GetFileNameReport() + ".xlsx"); Ui.Click(Ui.Open<frmMain>(), "mnuReport_Click"); return true; },
-                () => AnswerFileDialog(file),
+                () => Ui.AnswerFileDialog(file),
                 () => File.Exists(file),
             }).ToArray());
             List<string> rows = Rows(file);

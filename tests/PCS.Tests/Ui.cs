@@ -83,6 +83,24 @@ namespace PCS.Tests
             form.BeginInvoke((MethodInvoker)delegate { method.Invoke(form, new object[] { form, EventArgs.Empty }); });
         }
 
+        /// <summary>Runs an action after the current step, so that the modal forms it opens do not nest in the step.</summary>
+        public static bool Post(Action action)
+        {
+            Application.OpenForms[0].BeginInvoke(action);
+            return true;
+        }
+
+        /// <summary>Answers the open file dialog (Mono's) with a file name, as a user types it and presses Save/Open.</summary>
+        public static bool AnswerFileDialog(string file)
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+            if (box == null)
+                return false;
+            object dialog = Field<object>(box, "owner");
+            ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+            return Post(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty }));
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);

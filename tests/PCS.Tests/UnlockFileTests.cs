@@ -16,23 +16,6 @@ namespace PCS.Tests
         static cAppController App => cCommon.AppController;
         static string SNFolder => Path.Combine(Pcs.DataFolder, "SerialNumber");
 
-        /// <summary>Runs an action after the current timer step, so that the modal forms it opens do not nest in the step.</summary>
-        static bool Post(Action action)
-        {
-            Application.OpenForms[0].BeginInvoke(action);
-            return true;
-        }
-
-        /// <summary>Answers the open file dialog (Mono's) with a file name, as a user types it and presses Save/Open.</summary>
-        static bool AnswerFileDialog(string file)
-        {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
-            if (box == null)
-                return false;
-            object dialog = Ui.Field<object>(box, "owner");
-            ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
-            return Post(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty }));
-        }
 
         static List<CFileSN> Rows(Form form)
         {
@@ -61,14 +44,14 @@ namespace PCS.Tests
             try
             {
                 Ui.Drive(Pcs.Start,
-                    () => Ui.Open<frmMain>() != null && Post(() => { App.CreateSN(sn[0]); App.CreateSN(sn[1]); }),
-                    () => sn.All(s => File.Exists(Path.Combine(SNFolder, s + ".txt"))) && Post(() => Ui.Click(Ui.Open<frmMain>(), "mnuImpExp_Click")),
-                    () => (impExp = Ui.Open<frmImpExp>()) != null && sn.All(s => Rows(impExp).Any(r => r.SN == s)) && Select(impExp, sn) && Post(() => Ui.Click(impExp, "cmdExport_Click")),
-                    () => AnswerFileDialog(zip),
-                    () => File.Exists(zip) && Select(impExp, sn) && Post(() => Ui.Click(impExp, "cmdDelete_Click")),
-                    () => !Rows(impExp).Any(r => sn.Contains(r.SN)) && Post(() => Ui.Click(impExp, "cmdImport_Click")),
-                    () => AnswerFileDialog(zip),
-                    () => Ui.Open<frmImpSelect>() != null && Rows(Ui.Open<frmImpSelect>()).Count == 2 && Post(() => Ui.Click(Ui.Open<frmImpSelect>(), "cmdConfirm_Click")),
+                    () => Ui.Open<frmMain>() != null && Ui.Post(() => { App.CreateSN(sn[0]); App.CreateSN(sn[1]); }),
+                    () => sn.All(s => File.Exists(Path.Combine(SNFolder, s + ".txt"))) && Ui.Post(() => Ui.Click(Ui.Open<frmMain>(), "mnuImpExp_Click")),
+                    () => (impExp = Ui.Open<frmImpExp>()) != null && sn.All(s => Rows(impExp).Any(r => r.SN == s)) && Select(impExp, sn) && Ui.Post(() => Ui.Click(impExp, "cmdExport_Click")),
+                    () => Ui.AnswerFileDialog(zip),
+                    () => File.Exists(zip) && Select(impExp, sn) && Ui.Post(() => Ui.Click(impExp, "cmdDelete_Click")),
+                    () => !Rows(impExp).Any(r => sn.Contains(r.SN)) && Ui.Post(() => Ui.Click(impExp, "cmdImport_Click")),
+                    () => Ui.AnswerFileDialog(zip),
+                    () => Ui.Open<frmImpSelect>() != null && Rows(Ui.Open<frmImpSelect>()).Count == 2 && Ui.Post(() => Ui.Click(Ui.Open<frmImpSelect>(), "cmdConfirm_Click")),
                     () => sn.All(s => Rows(impExp).Any(r => r.SN == s)));
                 Assert.True(sn.All(s => File.Exists(Path.Combine(SNFolder, s + ".txt"))));
                 using (ZipFile archive = ZipFile.Read(zip))
@@ -170,7 +153,7 @@ namespace PCS.Tests
             try
             {
                 Ui.Drive(Pcs.Start,
-                    () => Ui.Open<frmMain>() != null && Post(() =>
+                    () => Ui.Open<frmMain>() != null && Ui.Post(() =>
                     {
                         App.CreateSN(sn);
                         using (ZipFile zip = new ZipFile())
@@ -182,9 +165,9 @@ namespace PCS.Tests
                         }
                         Ui.Click(Ui.Open<frmMain>(), "mnuImpExp_Click");
                     }),
-                    () => (impExp = Ui.Open<frmImpExp>()) != null && Post(() => done[0] = !App.RunAction(cCommon.enRunAction.UnZipFIlePCS, send(notZip))),
-                    () => done[0] && Post(() => done[1] = App.RunAction(cCommon.enRunAction.UnZipFIlePCS, send(mixed))),
-                    () => Ui.Open<frmImpSelect>() != null && (offered = Rows(Ui.Open<frmImpSelect>())) != null && Post(() => Ui.Click(Ui.Open<frmImpSelect>(), "cmdExit_Click")),
+                    () => (impExp = Ui.Open<frmImpExp>()) != null && Ui.Post(() => done[0] = !App.RunAction(cCommon.enRunAction.UnZipFIlePCS, send(notZip))),
+                    () => done[0] && Ui.Post(() => done[1] = App.RunAction(cCommon.enRunAction.UnZipFIlePCS, send(mixed))),
+                    () => Ui.Open<frmImpSelect>() != null && (offered = Rows(Ui.Open<frmImpSelect>())) != null && Ui.Post(() => Ui.Click(Ui.Open<frmImpSelect>(), "cmdExit_Click")),
                     () => done[1]);
                 Assert.Equal(2, Ui.Messages.Count); // CreateSN's note, then the refusal of the file that is no archive
                 Assert.Equal(sn, offered.Single().SN);
