@@ -72,7 +72,8 @@ namespace PCS.Tests
                 connect.Last(),
             }).ToArray());
         }
-            [Fact]
+
+        [Fact]
         public void DefaultPasswordIsChangedAtConnectThenItsSerialNumberFileWritten()
         {
             string sn, file = NewBreaker("99999", out sn);
@@ -87,7 +88,8 @@ namespace PCS.Tests
                 File.Delete(Path.Combine(SNFolder, sn + ".txt"));
             }
         }
-            /// <summary>Saves the breaker's unlock file as the unlock-files window saves one.</summary>
+
+        /// <summary>Saves the breaker's unlock file as the unlock-files window saves one.</summary>
         static string UnlockFile(string sn, DateTime expire)
         {
             Ui.Drive(Pcs.Start, () => Ui.Open<frmMain>() != null);
@@ -97,8 +99,9 @@ namespace PCS.Tests
         }
 
         /// <summary>
-        /// The connect steps up to Confirm; then the wizard gets the breaker's wrong-password answer
-        /// and the user chooses the password reset in frmChoiseLost.
+        /// The connect steps up to Confirm; then the wizard gets a wrong-password answer to the
+        /// identification as the controller reports it (the simulated breaker, identified in the
+        /// commissioning session, never gives one) and the user chooses the reset in frmChoiseLost.
         /// </summary>
         static Func<bool>[] LostPassword(params Func<bool>[] then)
         {
@@ -146,7 +149,8 @@ namespace PCS.Tests
                 File.Delete(unlock);
             }
         }
-            [Fact]
+
+        [Fact]
         public void NewPasswordsAreCheckedAndADefaultOneStillConnects()
         {
             string sn, file = NewBreaker("99999", out sn);
