@@ -190,5 +190,26 @@ namespace PCS.Tests
             Assert.Equal(new[] { Pcs.Text("IDS_ERROR_LOAD_XML_HP_IN"), Pcs.Text("IDS_ERROR_LOAD_XML_HP_FORMAT"), Pcs.Text("IDS_ERROR_LOAD_XML_HP_SRC_DIFF"), string.Format(Pcs.Text("IDS_SWS10_NOT_COMPATIBLE"), "1234", "1506") }, refused);
             Assert.Equal(50, App.CMakeCurveWorking.Ir_IN);
         }
+
+        [Fact]
+        public void S10CrossReferenceGivesTheReplacementItsRatingsAndStampsSavedCurves()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "PCS_Curve_" + Guid.NewGuid().ToString("N") + ".xml");
+            var s10 = new List<cValueDescription>();
+            var ratings = new List<cValueDescription>();
+            Ui.Drive(Pcs.Start, ConnectAndRead(() =>
+            {
+                Assert.True(App.GetDeviceS10FromNotS10(0x1103, ref s10));
+                Assert.Equal(new object[] { 0x1506 }, s10.Select(d => d.Value).ToArray());
+                Assert.True(App.GetDeviceInS10FromNotS10(0x1506, 160, ref ratings));
+                Assert.True(App.SetDevS10Current(0x1506, 160));
+                Save(file);
+                Assert.True(App.GetDeviceS10FromNotS10(0x9999, ref s10));
+                return true;
+            }));
+            Assert.Empty(s10);
+            Assert.Equal(new object[] { 100, 160 }, ratings.Select(r => r.Value).ToArray());
+            Assert.Equal("5382", XDocument.Load(file).Root.Element("CodeObj").Value);
+        }
     }
 }
