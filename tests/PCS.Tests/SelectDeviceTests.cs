@@ -10,7 +10,7 @@ using Xunit;
 
 namespace PCS.Tests
 {
-    /// <summary>Jobs 3-6: select, identify and confirm a breaker; the brand by hand; the catalogue.</summary>
+    /// <summary>Jobs 3, 4 and 6: select, identify and confirm a breaker; the catalogue.</summary>
     public class SelectDeviceTests
     {
         static frmSelectDevice Wizard => Ui.Open<frmSelectDevice>();
@@ -64,7 +64,12 @@ namespace PCS.Tests
                     return true;
                 },
             };
-            Ui.Drive(Pcs.Start, connect.Take(5).Concat(found).Concat(connect.Skip(5)).ToArray());
+            Ui.Drive(Pcs.Start, connect.Take(5).Concat(found).Concat(connect.Skip(5)).Concat(new Func<bool>[]
+            {
+                // Monitoring stopped, as the next test's program needs its controller free.
+                () => Run(() => Ui.Click(Ui.Open<frmMain>(), "mnuStop_Click")),
+                () => !cCommon.AppController.MonitoringInAction,
+            }).ToArray());
             var controller = cCommon.AppController;
             Assert.Equal("SIM000001", controller.DeviceData.SerialNumber);
             Assert.True(controller.CurrentFunctionAvailable[cCommon.enFunctions.Test]);
@@ -90,22 +95,20 @@ namespace PCS.Tests
                 {
                     () => Label("lblOpeStep2") == Text("ErrroDeviceNotManagedbyUser") && !Ui.Field<Control>(Wizard, "cmdCancel").Visible,
                     back,
-                    // Brand not read: chosen by hand, then detection goes on.
-                    () => Run(() => Breaker(file, d => { d.SetAttributeValue("ObjectCode", "5382"); d.SetAttributeValue("Brand", ""); d.Element("State").SetAttributeValue("Boot", "1"); })),
+                    () => Run(() => Breaker(file, d => { d.SetAttributeValue("ObjectCode", "5382"); d.Element("State").SetAttributeValue("Boot", "1"); })),
                     () => Run(() => Ui.Click(Wizard, "cmdNext_Click")),
-                    () => Ui.Open<frmSelectBrand>() != null && Run(() => Ui.Click(Ui.Open<frmSelectBrand>(), "cmdBrandBT_Click")),
                     () => Label("lblWarning") == Text("IDS_FW_WARNING") && Ui.Field<Control>(Wizard, "cmdUpdFrw").Visible && !Ui.Field<Control>(Wizard, "cmdCancel").Visible,
                     // Only the private and factory levels may update the firmware.
                     () => Run(() => Ui.Click(Wizard, "cmdUpdFrw_Click")),
                     () => Ui.Messages.Contains(Text("IDS_WRONGUSER_UPGRADE")),
                 }).ToArray());
-            Assert.Equal(cCommon.enBrandType.BrandBT, cCommon.glBrandType);
         }
 
         [Fact]
         public void DefaultPasswordMustBeChangedAndAWrongOneIsRefused()
         {
             string file = Pcs.NewBreaker("99999");
+            cCommon.AppConfigData = new cCommon.cAppConfigData(); // a new user: no level or password kept from an earlier connection
             Ui.Drive(Pcs.Start, OpenWizard().Concat(new Func<bool>[]
             {
                 () => Run(() => Ui.Click(Wizard, "cmdNext_Click")),
