@@ -314,6 +314,7 @@ namespace PCS
 
                     case cCommon.enRunAction.EndFactoryReset:
                     case cCommon.enRunAction.EndConfigEnergyFlow:
+                        this.RefreshItemValues();
                         this.ShowMeasures();
                         break;
 
@@ -912,7 +913,13 @@ namespace PCS
 
         private void mnuClock_Click(object sender, EventArgs e)
         {
-            this.RunAfterStop(delegate { RunAction(cCommon.enRunAction.ViewUpdDate, null); });
+            // Monitoring runs again after the clock dialog if it ran before.
+            bool lcWasMonitoring = this.lcMonitoring && cCommon.AppController.MonitoringInAction;
+            this.RunAfterStop(delegate
+            {
+                RunAction(cCommon.enRunAction.ViewUpdDate, null);
+                if (lcWasMonitoring) this.StartMonitoring();
+            });
         }
 
         private void mnuUpgrade_Click(object sender, EventArgs e)

@@ -134,7 +134,7 @@ namespace Calravia.ModBusLibrary
         public int Description_IDS { get; set; }
         public enKind Kind { get; set; }
         public enSpecialUseParam SpecialUseParam { get; set; }
-        public double Value { get; set; }
+        public object Value { get; set; }
         public string ValueDescription { get; set; } = "";
         public int ValueDescription_IDS { get; set; }
         public string Unit { get; set; } = "";
@@ -159,13 +159,13 @@ namespace Calravia.ModBusLibrary
 
     public class cItemList
     {
-        public cItemList(double Value, string Description, int Description_IDS)
+        public cItemList(object Value, string Description, int Description_IDS)
         {
             this.Value = Value;
             this.Description = Description;
             this.Description_IDS = Description_IDS.ToString();
         }
-        public double Value { get; set; }
+        public object Value { get; set; }
         public string Description { get; set; }
         public string Description_IDS { get; set; }
     }

@@ -251,14 +251,14 @@ namespace Calravia.ModBusLibrary
                         XElement vlW = vlB.Parameter(vlP.GUID);
                         XElement vlTarget = vlW == null ? null : vlB.Parameter(new Guid(SimulatedBreaker.Str(vlW, "Ref", Guid.Empty.ToString())));
                         bool vlAllowed = vlP.Good_Value.CollectionValue.Count > 0
-                            ? vlP.Good_Value.CollectionValue.Cast<cItemList>().Any(myO => myO.Value == vlP.Value)
-                            : vlP.Value >= vlP.Good_Value.Min_Range && vlP.Value <= vlP.Good_Value.Max_Range;
+                            ? vlP.Good_Value.CollectionValue.Cast<cItemList>().Any(myO => Convert.ToDouble(myO.Value) == Convert.ToDouble(vlP.Value))
+                            : Convert.ToDouble(vlP.Value) >= vlP.Good_Value.Min_Range && Convert.ToDouble(vlP.Value) <= vlP.Good_Value.Max_Range;
                         if (vlTarget == null || !vlAllowed)
                         {
                             SetError(string.Format("Parameter {0} not written", vlP.GUID), enNackErrorCode.NoError);
                             return enErrorSetMonitoredItemsValue.SetMonitoredItemsValue_ERR_COMMAND;
                         }
-                        vlB.SetParameterValue(vlTarget, vlP.Value);
+                        vlB.SetParameterValue(vlTarget, Convert.ToDouble(vlP.Value));
                         vlP.ForceWrite = false;
                     }
             vlB.Save();
@@ -354,7 +354,7 @@ namespace Calravia.ModBusLibrary
             cParameter_RW vlP = CurveParameter(DeviceData, TypeParam);
             if (vlP == null)
                 return false;
-            Value = vlP.Value;
+            Value = Convert.ToDouble(vlP.Value);
             return true;
         }
 
@@ -496,7 +496,7 @@ namespace Calravia.ModBusLibrary
             SimulatedBreaker vlB = Breaker();
             if (vlB == null || !CanWrite(vlB))
                 return enErrorSendForcedTest.Unknown;
-            Func<cTestParam, byte> First = myP => (byte)(myP.Good_Value.CollectionValue.Count > 0 ? ((cItemList)myP.Good_Value.CollectionValue[0]).Value : myP.Good_Value.Min_Range);
+            Func<cTestParam, byte> First = myP => (byte)(myP.Good_Value.CollectionValue.Count > 0 ? Convert.ToInt32(((cItemList)myP.Good_Value.CollectionValue[0]).Value) : myP.Good_Value.Min_Range);
             switch (ApplyTest(vlB, Test.Id_Test, First(Test.Dato2_MSB), First(Test.Dato2_LSB)))
             {
                 case enTestApply.Applied:

@@ -256,7 +256,7 @@ namespace Calravia.ModBusLibrary
             cGoodValue vlGV = new cGoodValue() { Min_Range = Int(E, "Min"), Max_Range = Int(E, "Max") };
             if (E != null)
                 foreach (XElement vlO in E.Elements("Option"))
-                    vlGV.CollectionValue.Add(new cItemList(Dbl(vlO, "Value"), Str(vlO, "Description"), Int(vlO, "Description_IDS")));
+                    vlGV.CollectionValue.Add(new cItemList(Int(vlO, "Value"), Str(vlO, "Description"), Int(vlO, "Description_IDS")));
             return vlGV;
         }
 
@@ -277,7 +277,7 @@ namespace Calravia.ModBusLibrary
         public void ReadValue(cParameter_RW Par, XElement P)
         {
             Par.Value = ParameterValue(P);
-            cItemList vlOpt = Par.Good_Value.CollectionValue.Cast<cItemList>().FirstOrDefault(myO => myO.Value == Par.Value);
+            cItemList vlOpt = Par.Good_Value.CollectionValue.Cast<cItemList>().FirstOrDefault(myO => Convert.ToDouble(myO.Value) == (double)Par.Value);
             Par.ValueDescription = vlOpt == null ? "" : vlOpt.Description;
             Par.ValueDescription_IDS = vlOpt == null ? 0 : Convert.ToInt32(vlOpt.Description_IDS);
             Par.I2T = Str(P, "I2T") == "" ? -1 : Dbl(HP, Str(P, "I2T"));
