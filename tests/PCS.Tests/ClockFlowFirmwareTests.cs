@@ -152,6 +152,8 @@ namespace PCS.Tests
                     return Click(Ui.Open<frmUpdDate>(), "cmdSet_Click");
                 },
                 () => Ui.Messages.Count == 1 && !Ui.Field<Button>(Ui.Open<frmUpdDate>(), "cmdSet").Enabled && DeviceTime() != "",
+                () => Click(Ui.Open<frmUpdDate>(), "cmdExit_Click"),
+                () => Ui.Open<frmUpdDate>() == null && Monitoring(),
             }).ToArray());
             Assert.Equal(new[] { Pcs.Text("IDS_DATETIME_ERR_SET") }, Ui.Messages);
             Assert.Equal("0", Clock(file));
