@@ -87,7 +87,7 @@ namespace PCS.Tests
             {
                 Ui.Drive(Pcs.Start, Pcs.Connect().Concat(new Func<bool>[]
                 {
-                    () => Monitoring(),
+                    () => Ui.Open<frmWait>() == null && Ui.Field<bool>(Main, "lcMonitoring") && Ui.Field<ToolStripMenuItem>(Main, "mnuEnergyFlow").Enabled,
                     () =>
                     {
                         var tree = Ui.Field<TreeView>(Main, "tvHierarchy");
