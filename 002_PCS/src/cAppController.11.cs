@@ -64,7 +64,7 @@ namespace PCS
                                 // because afterwards the old text can no longer be compared. The
                                 // second pass below compares against the description already
                                 // written here, so it may not see the change again.
-                                if (item.Value != itemP.ValueDescription)
+                                if (!Equals(item.Value, itemP.ValueDescription))
                                 {
                                     bStatus = true;
                                 }

@@ -1496,11 +1496,10 @@ namespace PCS
                             // original device.
                             lcResultSingle = ModBusLib_GetDeviceDataFromAddress4RetryConnection(ref lcDeviceData4Compare, lcResultSingle);
 
-                            // The session is closed before any comparison is made, and the
-                            // returned flag decides between the two outcomes. When the close
-                            // fails, the code reports RetryConnDeviceDetected and skips every
-                            // identity check.
-                            lcResultSingle = ModBusLib_CloseWorkingSession();
+                            // The session is closed before any comparison is made. When the
+                            // re-read or the close fails, the code reports RetryConnDeviceDetected
+                            // and skips every identity check.
+                            lcResultSingle = ModBusLib_CloseWorkingSession() && lcResultSingle;
                             if (lcResultSingle)
                             {
                                 // The checks run in a fixed order: object code, item code and

@@ -14,11 +14,7 @@ namespace PCS.Tests
         frmMain main;
         string status;
 
-        static bool Monitoring(frmMain main) => Diag() && Ui.Field<bool>(main, "lcMonitoring") && cCommon.AppController.MonitoringInAction && Ui.Open<frmWait>() == null;
-
-        static bool Diag() { File.AppendAllText("/tmp/mon_diag.txt", DateTime.Now.ToString("HH:mm:ss.f ") + Ui.Field<bool>(Ui.Open<frmMain>(), "lcMonitoring") + " " + cCommon.AppController.MonitoringInAction + " " + cCommon.glCurrentAction + " " + Ui.Field<object>(cCommon.AppController, "lcCurrentForm")?.GetType().Name + " " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + f.GetHashCode() + (f.Visible ? "+" : "-") + f.DialogResult + f.Modal + f.Enabled + F(f, "closing") + F(f, "closed") + f.IsHandleCreated + f.IsDisposed)) + "\n"); return true; }
-
-        static object F(Form f, string n) => typeof(Form).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f);
+        static bool Monitoring(frmMain main) => Ui.Field<bool>(main, "lcMonitoring") && cCommon.AppController.MonitoringInAction && Ui.Open<frmWait>() == null;
 
         string Shown(string label) => Ui.Field<Control>(main, label).Text;
 
@@ -31,12 +27,10 @@ namespace PCS.Tests
 
         XElement Param(XElement root, string guid) => root.Descendants("Parameter").First(p => (string)p.Attribute("GUID") == "00000000-0000-0000-0000-0000000000" + guid);
 
-        // Connect, then the main window's Start: monitoring runs.
+        // Connect: the main window starts monitoring once the breaker's data is shown.
         Func<bool>[] Started() => Pcs.Connect().Concat(new Func<bool>[]
         {
-            () => (main = Ui.Open<frmMain>()).Visible && Ui.Field<object>(main, "lcItemView") != null && Ui.Open<frmWait>() == null,
-            () => { Ui.Click(main, "mnuStart_Click"); return true; },
-            () => Monitoring(main),
+            () => Monitoring(main = Ui.Open<frmMain>()),
         }).ToArray();
 
         [Fact]
@@ -60,6 +54,8 @@ namespace PCS.Tests
                 () => { Ui.Click(main, "mnuStop_Click"); return true; },
                 () => !Ui.Field<bool>(main, "lcMonitoring") && !cCommon.AppController.MonitoringInAction && Ui.Field<ToolStripItem>(main, "mnuStart").Enabled
                     && !Application.OpenForms.OfType<frmWaitFor>().Any(),
+                () => { Edit(d => Param(d, "05").SetAttributeValue("Value", "9")); Ui.Click(main, "mnuStart_Click"); return true; },
+                () => Monitoring(main) && Ui.Field<DataGridView>(main, "grdItems").Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[Ui.Field<DataGridViewColumn>(main, "colValue").Index].Value) == "9"),
             }).ToArray());
         }
 
