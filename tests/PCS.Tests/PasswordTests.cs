@@ -59,7 +59,7 @@ namespace PCS.Tests
                 () => Ui.Open<frmChangePwd>() == null && Password(file) == "54321",
             }).ToArray());
             var connect = Pcs.Connect("12345");
-            Ui.Drive(Pcs.Start, connect.Take(connect.Length - 1).Concat(new Func<bool>[]
+            Ui.Drive(Pcs.Start, connect.Take(connect.Length - 2).Concat(new Func<bool>[]
             {
                 () =>
                 {
@@ -69,6 +69,7 @@ namespace PCS.Tests
                     Ui.Click(ask, "cmdOK_Click");
                     return true;
                 },
+                connect[connect.Length - 2],
                 connect.Last(),
             }).ToArray());
         }

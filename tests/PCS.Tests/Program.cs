@@ -64,6 +64,8 @@ namespace PCS.Tests
                     return true;
                 },
                 () => Ui.Open<frmSelectDevice>() == null && Ui.Open<frmInsPwd>() == null && Ui.Open<frmWait>() == null && cCommon.AppController.DeviceData != null && cCommon.AppController.CurrentFunctionAvailable != null,
+                // The main window goes on to start monitoring: the user waits for it.
+                () => cCommon.AppController.MonitoringInAction && Ui.Open<frmWait>() == null,
             };
         }
 
@@ -77,6 +79,11 @@ namespace PCS.Tests
         public static void Start()
         {
             Ui.Messages.Clear();
+            // A new process of the program starts with its settings as declared.
+            cCommon.AppConfigData = new cCommon.cAppConfigData();
+            cCommon.CParamOffLine = new cCommon.cParamOffLine();
+            cCommon.glCurrentAction = cCommon.enRunAction.Unknown;
+            cCommon.glBrandType = cCommon.enBrandType.BrandBT;
             typeof(cAppController).Assembly.GetType("PCS.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
     }

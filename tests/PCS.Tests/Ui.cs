@@ -28,6 +28,7 @@ namespace PCS.Tests
         {
             int next = 0;
             Exception failure = null;
+            DateTime? closing = null;
             DateTime deadline = DateTime.Now.AddSeconds(180);
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -46,12 +47,15 @@ namespace PCS.Tests
                 }
                 catch (Exception ex)
                 {
-                    failure = ex;
+                    failure = failure ?? ex;
+                    next = steps.Length;
                 }
-                timer.Stop();
-                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
-                    f.Close();
-                timer.Start();
+                // The user closes the top window, one a step; wait dialogs close themselves, unless
+                // they hang on.
+                closing = closing ?? DateTime.Now;
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (top != null && (!top.GetType().Name.StartsWith("frmWait") || DateTime.Now > closing.Value.AddSeconds(20)))
+                    top.Close();
             };
             timer.Start();
             try
