@@ -54,7 +54,13 @@ namespace PCS.Tests
                 // they hang on.
                 closing = closing ?? DateTime.Now;
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (top != null && (!top.GetType().Name.StartsWith("frmWait") || DateTime.Now > closing.Value.AddSeconds(20)))
+                if (top != null && DateTime.Now > closing.Value.AddSeconds(60))
+                {
+                    // A window that keeps refusing to close is taken away, and the test fails.
+                    failure = failure ?? new TimeoutException(top.GetType().Name + " did not close");
+                    top.Dispose();
+                }
+                else if (top != null && (!top.GetType().Name.StartsWith("frmWait") || DateTime.Now > closing.Value.AddSeconds(20)))
                     top.Close();
             };
             timer.Start();
