@@ -147,6 +147,13 @@ namespace Calravia.ModBusLibrary
                 return enErrorGetDeviceDataFromAddress.ErrDeviceInPowerSuply;
             if (SimulatedBreaker.Bool(vlB.State, "Recovery"))
                 return enErrorGetDeviceDataFromAddress.ErrDeviceRecoveryMode;
+            // A customer password that the breaker refused since it was last identified is reported once.
+            if (SimulatedBreaker.Bool(vlB.Password, "Refused"))
+            {
+                vlB.Password.SetAttributeValue("Refused", null);
+                vlB.Save();
+                return enErrorGetDeviceDataFromAddress.WrongPassword;
+            }
             if (ValidateCustomerPwd && lcSession == enWorkinSessionType.Customer && lcPassword != vlB.Password.Value)
                 return enErrorGetDeviceDataFromAddress.WrongPassword;
             if (DeviceData.IsHPDevice && vlB.PasswordIsDefault)
@@ -559,6 +566,8 @@ namespace Calravia.ModBusLibrary
             SimulatedBreaker vlB = Breaker();
             if (vlB == null)
                 return enErrorTestCustomerSession.TestCustomerSession_WRONG_ADDRESS;
+            vlB.Password.SetAttributeValue("Refused", Password != vlB.Password.Value ? "1" : null);
+            vlB.Save();
             if (Password != vlB.Password.Value)
                 return enErrorTestCustomerSession.TestCustomerSession_WRONG_PWD;
             if (vlB.PasswordIsDefault)

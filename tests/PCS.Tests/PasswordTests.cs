@@ -100,19 +100,31 @@ namespace PCS.Tests
         }
 
         /// <summary>
-        /// The connect steps up to Confirm; then the wizard gets a wrong-password answer to the
-        /// identification as the controller reports it (the simulated breaker, identified in the
-        /// commissioning session, never gives one) and the user chooses the reset in frmChoiseLost.
+        /// The connect steps up to the password; a wrong one is refused and given up, then the
+        /// breaker, identified again, reports it and the user chooses the reset in frmChoiseLost.
         /// </summary>
         static Func<bool>[] LostPassword(params Func<bool>[] then)
         {
-            return Pcs.Connect().Take(5).Concat(new Func<bool>[]
+            var connect = Pcs.Connect("00000");
+            return connect.Take(8).Concat(new Func<bool>[]
             {
                 () =>
                 {
-                    var wizard = Ui.Open<frmSelectDevice>();
-                    var answer = new Dictionary<cCommon.enTypeObject, object> { { cCommon.enTypeObject.DeviceData, App.DeviceData } };
-                    wizard.BeginInvoke((MethodInvoker)delegate { wizard.ActionCompleted(cCommon.enRunAction.InitModBusLib, cCommon.enActionResult.WrongCustomerPassword, answer); });
+                    var ask = Ui.Open<frmInsPwd>();
+                    if (ask == null || !Ui.Messages.Contains(App.GetString("WrongCustomerPassword")) || !Ui.Field<Control>(ask, "cmdOK").Enabled) return false;
+                    Ui.Click(ask, "cmdCancel_Click");
+                    return true;
+                },
+                () =>
+                {
+                    if (Ui.Open<frmInsPwd>() != null || !(Ui.Open<frmSelectDevice>() is frmSelectDevice wizard) || !Ui.Field<Control>(wizard, "cmdPrev").Enabled) return false;
+                    Ui.Click(wizard, "cmdPrev_Click");
+                    return true;
+                },
+                () =>
+                {
+                    if (!(Ui.Open<frmSelectDevice>() is frmSelectDevice wizard) || !Ui.Field<Control>(wizard, "cmdNext").Visible) return false;
+                    Ui.Click(wizard, "cmdNext_Click");
                     return true;
                 },
                 () => Ui.Open<frmChoiseLost>() is frmChoiseLost choice && choice.BeginInvoke((MethodInvoker)Ui.Field<Button>(choice, "cmdResetPassword").PerformClick) != null,

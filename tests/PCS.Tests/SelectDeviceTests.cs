@@ -134,9 +134,29 @@ namespace PCS.Tests
                     Ui.Click(Ui.Open<frmInsPwd>(), "cmdOK_Click");
                     return true;
                 },
-                () => Ui.Messages.Contains(Text("WrongCustomerPassword")) && Ui.Open<frmInsPwd>() != null,
+                () => Ui.Messages.Contains(Text("WrongCustomerPassword")) && Ui.Open<frmInsPwd>() != null && Run(() => Ui.Click(Ui.Open<frmInsPwd>(), "cmdCancel_Click")),
+                // Identified again, the breaker reports the refused password: Retry asks it and identifies again.
+                () => Ui.Open<frmInsPwd>() == null && Ui.Field<Control>(Wizard, "cmdPrev").Enabled && Run(() => Ui.Click(Wizard, "cmdPrev_Click")),
+                () => Ui.Field<Control>(Wizard, "cmdNext").Visible && Run(() => Ui.Click(Wizard, "cmdNext_Click")),
+                () => Ui.Open<frmChoiseLost>() is frmChoiseLost choice && choice.BeginInvoke((MethodInvoker)Ui.Field<Button>(choice, "cmdRetry").PerformClick) != null,
+                () => Ui.Open<frmChoiseLost>() == null && Ui.Open<frmInsPwd>() is frmInsPwd ask && Run(() => { Ui.Field<TextBox>(ask, "txtPwd").Text = "54321"; Ui.Click(ask, "cmdOK_Click"); }),
+                () => Ui.Open<frmInsPwd>() == null && Label("cmdCancel") == Text("CMD_CONFIRM") && Label("lblOpeStep2") == Text("DEVICE_FOUND"),
             }).ToArray());
+            Assert.Equal("54321", cCommon.AppConfigData.ModBusLib_Pwd);
             Assert.Equal("54321", XDocument.Load(file).Root.Element("CustomerPassword").Value);
+        }
+
+        [Fact]
+        public void BrandNotReadIsChosenByHandThenTheBreakerIdentified()
+        {
+            Breaker(Pcs.NewBreaker(), d => d.SetAttributeValue("Brand", ""));
+            Ui.Drive(Pcs.Start, OpenWizard().Concat(new Func<bool>[]
+            {
+                () => Run(() => Ui.Click(Wizard, "cmdNext_Click")),
+                () => Ui.Open<frmSelectBrand>() is frmSelectBrand brand && Run(() => Ui.Click(brand, "cmdBrandBT_Click")),
+                () => Ui.Open<frmSelectBrand>() == null && Label("lblOpeStep2") == Text("DEVICE_FOUND") && Label("lblObjectCode").EndsWith("5382"),
+            }).ToArray());
+            Assert.Equal(cCommon.enBrandType.BrandBT, cCommon.glBrandType);
         }
 
         [Fact]
