@@ -148,7 +148,7 @@ namespace DevExpress.XtraEditors
         {
             if (!Equals(value, editValue))
             {
-                ChangingEventArgs e = new ChangingEventArgs(editValue, value);
+                ChangingEventArgs e = new ChangingEventArgs(value);
                 EditValueChanging?.Invoke(this, e);
                 if (!e.Cancel)
                 {
@@ -210,13 +210,11 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue)
+        public ChangingEventArgs(object newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
 
-        public object OldValue { get; }
         public object NewValue { get; }
     }
 
