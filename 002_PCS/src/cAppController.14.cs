@@ -325,6 +325,7 @@ namespace PCS
             catch (Exception ex)
             {
                 LogWriteEntry(GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message, ex.StackTrace, enLogLevel.Error);
+                bResult = false;
             }
             return bResult;
         }

@@ -448,7 +448,7 @@ namespace PCS
             cDeviceData lcDev = cCommon.AppController.DeviceData;
             bool lcShow = lcDev != null && (this.lcDeviceFound || this.lcOffLine);
             this.lblSN.Text = lcShow ? Convert.ToString(lcDev.SerialNumber) : "";
-            this.lblObjectCode.Text = lcShow ? lcDev.ObjectCode.ToString("X") : "";
+            this.lblObjectCode.Text = lcShow ? lcDev.ObjectCode.ToString() : "";
             bool lcGen = lcShow && lcDev.GeneralData != null;
             this.lblName.Text = lcGen ? Convert.ToString(lcDev.GeneralData.Name) : "";
             this.lblItemCode.Text = lcGen ? Convert.ToString(lcDev.GeneralData.ItemCode) : "";

@@ -50,7 +50,8 @@ namespace PCS.Tests
                     return true;
                 },
                 () => Ui.Field<DataGridView>(main, "grdItems").Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[Ui.Field<DataGridViewColumn>(main, "colValue").Index].Value) == "7")
-                    && Shown("lblTemperature").Contains("47") && Shown("lblStatus") != status,
+                    && Shown("lblTemperature").Contains("47") && Shown("lblStatus") != status && Shown("lblEnergyFlow") != ""
+                    && Ui.Field<DataGridView>(main, "grdHarmonics").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).SequenceEqual(new[] { "H", "I1", "I2", "I3" }),
                 () => { Ui.Click(main, "mnuStop_Click"); return true; },
                 () => !Ui.Field<bool>(main, "lcMonitoring") && !cCommon.AppController.MonitoringInAction && Ui.Field<ToolStripItem>(main, "mnuStart").Enabled
                     && !Application.OpenForms.OfType<frmWaitFor>().Any(),

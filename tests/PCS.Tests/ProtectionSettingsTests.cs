@@ -87,7 +87,7 @@ namespace PCS.Tests
                     () => App.CMakeCurveWorking.Im_OUT == 960 && Edit("Ir_IN", 128.0),
                     () => App.CMakeCurveWorking.Ir_OUT == 128 && Ui.Field<List<CPointCurve>[]>(main, "lcWorkCurves")[0] != null,
                     () => Math.Abs(Ui.Field<List<CPointCurve>[]>(main, "lcWorkCurves")[0].First().X - 128 * CMakeCurve.Const1_21) < 1e-6 && App.CMakeCurve.Ir_IN == 160 && Click("mnuWriteHP_Click"),
-                    () => Ui.Open<frmDataSent>() is frmDataSent sent && Run(sent, "cmdOk_Click"),
+                    () => Ui.Open<frmDataSent>() is frmDataSent sent && sent.ClientSize.Width >= Ui.Field<Control>(sent, "tableLayoutPanel3").Width && Run(sent, "cmdOk_Click"),
                     () => Ui.Open<frmInsPwd>() is frmInsPwd pin && Run(pin, "cmdOK_Click", "12345"),
                     () => HP(breaker, "Ir") == 128 && Ui.Open<frmWait>() == null,
                     () => Click("mnuReadHP_Click"),
@@ -118,13 +118,14 @@ namespace PCS.Tests
                 () => Edit("Im_IN", 960.0),
                 () => App.CMakeCurveWorking.Im_OUT == 960 && Edit("Ir_IN", 128.0),
                 () => App.CMakeCurveWorking.Ir_OUT == 128 && Save(file) != null && Click("mnuCurveUndo_Click"),
-                () => App.CMakeCurveWorking.Ir_IN == 160 && Ui.Field<List<CPointCurve>[]>(main, "lcWorkCurves")[0] != null,
+                () => App.CMakeCurveWorking.Ir_IN == 160 && Ui.Field<List<CPointCurve>[]>(main, "lcWorkCurves")[0] != null
+                    && !App.RunAction(cCommon.enRunAction.CMakeCurveSaveData, new Dictionary<cCommon.enTypeObject, object> { { cCommon.enTypeObject.File2Save, "/proc/PCS_curve.xml" } }),
                 () => Load(file),
                 () => loaded == true && App.CMakeCurveWorking.Ir_OUT == 128));
             Assert.Equal(128 * CMakeCurve.Const1_21, Ui.Field<List<CPointCurve>[]>(main, "lcWorkCurves")[0].First().X, 6);
             Assert.Equal(160, App.CMakeCurve.Ir_IN);
-            // The sample breaker shows no Icu item, so its file's Icu is -1: loaded with an information.
-            Assert.Equal(new[] { Pcs.Text("IDS_OK_GETHPDATA"), Pcs.Text("IDS_WARNING_ICU") }, Ui.Messages);
+            // The file's Icu is the breaker's (its Icu item, 36 kA): loaded without the Icu information.
+            Assert.Equal(new[] { Pcs.Text("IDS_OK_GETHPDATA") }, Ui.Messages);
             var saved = XDocument.Load(file).Root;
             Assert.Equal("PCS", saved.Element("Creator").Value);
             Assert.Equal("5382", saved.Element("CodeObj").Value);

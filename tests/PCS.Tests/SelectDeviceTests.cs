@@ -67,7 +67,7 @@ namespace PCS.Tests
             Ui.Drive(Pcs.Start, connect.Take(5).Concat(found).Concat(connect.Skip(5)).Concat(new Func<bool>[]
             {
                 // Monitoring stopped, as the next test's program needs its controller free.
-                () => Run(() => Ui.Click(Ui.Open<frmMain>(), "mnuStop_Click")),
+                () => Ui.Field<Label>(Ui.Open<frmMain>(), "lblObjectCode").Text == "5382" && Run(() => Ui.Click(Ui.Open<frmMain>(), "mnuStop_Click")),
                 () => !cCommon.AppController.MonitoringInAction,
             }).ToArray());
             var controller = cCommon.AppController;
@@ -78,7 +78,7 @@ namespace PCS.Tests
     
 
         [Fact]
-        public void NoBreakerOnThePortUnknownBreakerAndBreakerInBootAreReported()
+        public void NoBreakerOnThePortUnknownBreakerBreakerInBootAndCriticalFirmwareAreReported()
         {
             string file = Pcs.NewBreaker();
             Func<bool> back = () => Run(() => Ui.Click(Wizard, "cmdPrev_Click"));
@@ -101,6 +101,11 @@ namespace PCS.Tests
                     // Only the private and factory levels may update the firmware.
                     () => Run(() => Ui.Click(Wizard, "cmdUpdFrw_Click")),
                     () => Ui.Messages.Contains(Text("IDS_WRONGUSER_UPGRADE")),
+                    back,
+                    () => Run(() => Breaker(file, d => { d.Element("State").SetAttributeValue("Boot", "0"); d.Element("State").SetAttributeValue("CriticalFirmware", "1"); })),
+                    () => Run(() => Ui.Click(Wizard, "cmdNext_Click")),
+                    // The breaker's note on its critical firmware is a text of the program.
+                    () => Label("lblWarning") == Text("IDS_ERRDEVICEWITHFWCRITICAL") && Ui.Field<Control>(Wizard, "cmdUpdFrw").Visible,
                 }).ToArray());
         }
 

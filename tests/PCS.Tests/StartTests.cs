@@ -13,7 +13,7 @@ namespace PCS.Tests
         public void StartShowsAboutThenMainWindowWithTheDataFilesLoaded()
         {
             bool sawAbout = false;
-            Ui.Drive(Pcs.Start, () => (sawAbout |= Ui.Open<frmAbout>() != null) && Ui.Open<frmMain>() != null);
+            Ui.Drive(Pcs.Start, () => (sawAbout |= Ui.Open<frmAbout>() is frmAbout about && Ui.Field<System.Windows.Forms.Control>(about, "lblProduct").Text == "PCS 1.0.0") && Ui.Open<frmMain>() != null);
             Assert.True(sawAbout);
             var controller = cCommon.AppController;
             var catalogue = new List<cItemCatalogue>();
