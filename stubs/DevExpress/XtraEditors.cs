@@ -18,6 +18,21 @@ namespace DevExpress.XtraEditors
     public class XtraForm : Form
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        /// <summary>
+        /// PCS leaves its dialogs to the garbage collector. Under Mono a form that is finalized lets go of its owner,
+        /// which lays the owner out on the finalizer thread with fonts that may already be freed (message boxes are
+        /// owned by the dialog that shows them). The links are let go here, on the form's own thread, once its
+        /// window is gone.
+        /// </summary>
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            base.OnHandleDestroyed(e);
+            if (RecreatingHandle) return;
+            foreach (Form owned in OwnedForms)
+                owned.Owner = null;
+            Owner = null;
+        }
     }
 
     public class LabelControl : Label
