@@ -84,6 +84,11 @@ namespace PCS.Tests
             cCommon.CParamOffLine = new cCommon.cParamOffLine();
             cCommon.glCurrentAction = cCommon.enRunAction.Unknown;
             cCommon.glBrandType = cCommon.enBrandType.BrandBT;
+            // The last process has ended: what its windows left is finalized now, while no window is open,
+            // as at a process's end, and not on Mono's finalizer thread while this one draws.
+            cCommon.AppController = null;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             typeof(cAppController).Assembly.GetType("PCS.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
     }
