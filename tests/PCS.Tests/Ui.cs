@@ -1,10 +1,14 @@
 using System;
 using System.IO;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace PCS.Tests
 {
@@ -21,11 +25,42 @@ namespace PCS.Tests
         public static DialogResult Answer = DialogResult.OK;
 
         /// <summary>
-        /// Runs start, which may open modal forms; every 100 ms the steps run one after the other,
-        /// each until it returns true. When the last is done, or the time is out, every open form
-        /// is closed so that start returns.
+        /// The program's one UI thread, as in its own process. Mono delivers the completions of every
+        /// BackgroundWorker to the thread that made the first WinForms synchronization context, so each
+        /// start runs there, whichever thread the test runner gives the test.
+        /// </summary>
+        static readonly BlockingCollection<Action> UiThreadWork = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            var thread = new Thread(() => { foreach (Action work in UiThreadWork.GetConsumingEnumerable()) work(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Runs start on the UI thread, where it may open modal forms; every 100 ms the steps run one
+        /// after the other, each until it returns true. When the last is done, or the time is out,
+        /// every open form is closed so that start returns.
         /// </summary>
         public static void Drive(Action start, params Func<bool>[] steps)
+        {
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                UiThreadWork.Add(() =>
+                {
+                    try { DriveOnUiThread(start, steps); }
+                    catch (Exception ex) { error = ex; }
+                    done.Set();
+                });
+                done.Wait();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        static void DriveOnUiThread(Action start, Func<bool>[] steps)
         {
             int next = 0;
             Exception failure = null;
