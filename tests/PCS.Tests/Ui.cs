@@ -13,8 +13,8 @@ using Timer = System.Windows.Forms.Timer;
 namespace PCS.Tests
 {
     /// <summary>
-    /// Drives the program's modal forms as a user would (DESIGN 7): a WinForms timer on the test's
-    /// thread answers message boxes and runs the test's steps while the program's dialogs run.
+    /// Drives the program's modal forms as a user would (DESIGN 7): a WinForms timer on the program's
+    /// UI thread answers message boxes and runs the test's steps while the program's dialogs run.
     /// </summary>
     static class Ui
     {
