@@ -255,7 +255,8 @@ namespace PCSMakeCurve
         /// Validates the _IN settings against lcLimits, rounds them down to the allowed steps,
         /// copies them to the _OUT values and builds the phase, earth-fault and residual curves.
         /// LoadLimit must fill lcLimits first. Each error path sets lcRetValue and throws, and the
-        /// catch returns that code; an unexpected exception, such as a limit key missing from
+        /// catch returns that code; a curve that cannot be built gives its ErrorDuringMakeCurve
+        /// code after the others are built; an unexpected exception, such as a limit key missing from
         /// lcLimits, returns GeneralError. When validating, the _IN values are rewritten in place.
         /// With NotValidate true, the range checks, the input step rounding and the window checks
         /// are skipped.
@@ -856,7 +857,9 @@ namespace PCSMakeCurve
                             Trx_OUT = myDataPoint.Y;
                     }
                 }
-                lcRetValue = ENResultRunPointsCalc.Success;
+                // A curve that could not be built keeps its ErrorDuringMakeCurve code.
+                if (lcRetValue == ENResultRunPointsCalc.GeneralError)
+                    lcRetValue = ENResultRunPointsCalc.Success;
             }
             catch (Exception)
             {
@@ -970,7 +973,7 @@ namespace PCSMakeCurve
                         else
                         {
                             lv = null;
-                            lv = (from x in obj.Rules.Where(x => x.ReadValue >= Ti_OUT).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                            lv = (from x in obj.Rules.Where(x => x.ReadValue >= T3_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                             if (lv != null)
                             {
                                 if (lv.RealValue != -1)
