@@ -605,12 +605,13 @@ namespace PCS
                     Directory.CreateDirectory(lcAppPaths[enPathName.FolderTemp]);
                 }
 
-                ZipFile zip = new ZipFile(fileinput);
                 string lcTempFull = Path.GetFullPath(lcAppPaths[enPathName.FolderTemp]);
                 // The root gets exactly one trailing separator so that a sibling folder sharing
                 // the same prefix, such as "Temp2" next to "Temp", does not pass the StartsWith
                 // test.
                 string lcTempRoot = lcTempFull.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                // The archive is let go once its entries are extracted, or an extraction fails.
+                using (ZipFile zip = new ZipFile(fileinput))
                 foreach (ZipEntry entry in zip.Entries)
                 {
                     // Resolve each entry against the full temp path; an entry whose name climbs

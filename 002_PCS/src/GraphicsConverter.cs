@@ -35,8 +35,7 @@ namespace PCS
             {
                 for (int tile = 0; tile < (bm.Width / bits); tile++)
                 {
-                    // Tile size passed here is always 8, whatever bits is.
-                    Data.AddRange(ConvertBitmapToBytes(utils.GetTileBitmap(tile, row, 8, bm)));
+                    Data.AddRange(ConvertBitmapToBytes(utils.GetTileBitmap(tile, row, bits, bm)));
                 }
             }
 

@@ -394,9 +394,8 @@ namespace PCS
                             return false;
                         }
 
-                        // The reference curve's Icu is compared with 0 here, while a missing Icu
-                        // is stored as -1 above.
-                        if (lcCMakeCurve.Icu == 0 && lcCMakeCurveLoad.CodeObj == 0)
+                        // A missing Icu is stored as -1 above.
+                        if (lcCMakeCurve.Icu == -1 && lcCMakeCurveLoad.CodeObj == 0)
                         {
                             MessageBox.Show(AppController.GetString("IDS_ERROR_IMPORT_XML"), AppController.GetString("ATTENZIONE"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;

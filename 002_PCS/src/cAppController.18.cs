@@ -32,7 +32,7 @@ namespace PCS
                 // would fail.
                 if (System.IO.File.Exists(fileName)) { System.IO.File.Delete(fileName); excelFileInfo = new System.IO.FileInfo(fileName); };
 
-                OfficeOpenXml.ExcelPackage excelPackage = new OfficeOpenXml.ExcelPackage(excelFileInfo);
+                using OfficeOpenXml.ExcelPackage excelPackage = new OfficeOpenXml.ExcelPackage(excelFileInfo);
                 OfficeOpenXml.ExcelWorksheet workSheet = excelPackage.Workbook.Worksheets.Add("REPORT");
                 workSheet.Column(1).Width = 60;
                 workSheet.Column(2).Width = 40;
@@ -152,6 +152,7 @@ namespace PCS
                         pharmacyPicture.From.RowOff = Pixel2MTU(2);
                         pharmacyPicture.SetSize(100);
                         pharmacyPicture.SetPosition(10, 640);
+                        cBitmap.Dispose();
                     }
                 }
 
@@ -462,6 +463,7 @@ namespace PCS
             }
             catch (Exception ex)
             {
+                LogWriteEntry(GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message, ex.StackTrace, cCommon.enLogLevel.Error);
                 return false;
             }
         }

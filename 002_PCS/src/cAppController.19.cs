@@ -34,7 +34,7 @@ namespace PCS
                     fexcel = new System.IO.FileInfo(FileExport);
                 }
 
-                var package = new OfficeOpenXml.ExcelPackage(fexcel);
+                using var package = new OfficeOpenXml.ExcelPackage(fexcel);
                 var worksheet = package.Workbook.Worksheets.Add("REPORT");
                 worksheet.Column(1).Width = 60;
                 worksheet.Column(2).Width = 40;
@@ -173,6 +173,7 @@ namespace PCS
                         // SetPosition runs after the anchor settings above, so this pixel position
                         // sets where the logo finally sits.
                         MainLogo.SetPosition(10,640);
+                        image.Dispose();
                     }
                 }
 
@@ -298,8 +299,9 @@ namespace PCS
                 package.Save();
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogWriteEntry(GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message, ex.StackTrace, cCommon.enLogLevel.Error);
                 return false;
             }
         }
@@ -553,6 +555,7 @@ namespace PCS
                                 // stored in ModBusLib_Pwd on this path.
                                 pin = FM.NewPwd;
                                 result = FM.DialogResult;
+                                FM.Dispose();
 
                             }
                             else

@@ -288,8 +288,8 @@ namespace PCS
 
         /// <summary>
         /// Polls GetHPValue until it returns NoError or ErrorComunication, or until five attempts
-        /// have run (vlIdx 0..4). Each attempt that does not report ErrorComunication waits 3 s
-        /// first, so the worst case is about 15 s of sleep.
+        /// have run (vlIdx 0..4). Each attempt that reports neither waits 3 s afterwards, so the
+        /// worst case is about 15 s of sleep.
         /// </summary>
         public Library.enErrorHPValue ModBusLib_GetHPValue()
         {
@@ -305,14 +305,11 @@ namespace PCS
                     while (!vlFlag)
                     {
                         vlRet = lcModBusLibrary.GetHPValue(ref lcDeviceData);
-                        // NoError does not skip the sleep below, because that branch tests only
-                        // ErrorComunication. A successful read therefore still waits 3 s before
-                        // returning.
                         if (vlRet == Library.enErrorHPValue.NoError)
                         {
                             vlFlag = true;
                         }
-                        if (vlRet == Library.enErrorHPValue.ErrorComunication)
+                        else if (vlRet == Library.enErrorHPValue.ErrorComunication)
                         {
                             vlFlag = true;
                         }

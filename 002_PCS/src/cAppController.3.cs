@@ -152,7 +152,7 @@ namespace PCS
 
                 if (!lcMakeCurve.InstantEnabled_IN)
                 {
-                    lcMakeCurve.Ii_IN = lcMakeCurve.T3_IN;
+                    lcMakeCurve.Ti_OUT = lcMakeCurve.T3_IN;
                 }
 
                 lcLocValue = 0;

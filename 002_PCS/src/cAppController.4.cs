@@ -950,6 +950,10 @@ namespace PCS
                 // cross-reference descriptions always come from the BT catalogue. The BT and LG
                 // description strings are both copied from it.
                 lcRc = cCommon.AppController.GetCatalogue(lcTmpBrandType, ref lcListItemCatalogue, true);
+                if (!lcRc)
+                {
+                    throw new Exception("Error during load file DeviceDescription");
+                }
                 // Only devices whose code is found in the catalogue get enriched. FirstOrDefault
                 // takes the first catalogue item whose ID_HWs lists the code, so if several items
                 // share a code, later ones are ignored. Unmatched entries keep whatever the

@@ -238,9 +238,18 @@ namespace PCS
                         }
                     }
                 }
-                // True is also returned when Init fails: in that case lcMsg is neither shown nor
-                // logged, and the form gets no ActionCompleted.
-                return true;
+                else
+                {
+                    // A failed Init is logged and shown with its message; the main form carries on
+                    // as after an update that left the device alone.
+                    LogWriteEntry(/*Class*/GetType().Name, /*Method*/ MethodInfo.GetCurrentMethod().Name, lcMsg, cCommon.enLogLevel.Error);
+                    MessageBox.Show(lcMsg, cCommon.AppController.GetString("ATTENZIONE"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    if (!lcForcedUpgradeFRW)
+                    {
+                        lcfrmMain.ActionCompleted(cCommon.enRunAction.RestartMonitoring, cCommon.enActionResult.GeneralError, null);
+                    }
+                }
+                return lcDone;
             }
             catch (Exception ex)
             {

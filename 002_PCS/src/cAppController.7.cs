@@ -359,7 +359,7 @@ namespace PCS
             lcProtection.Rules.Add(new PCSMakeCurve.CFamilyDeviceProtectionValue()
             {
                 CompareType = PCSMakeCurve.CFamilyDeviceProtectionValue.ENCompareType.Equal,
-                ReadValue = 0.8,
+                ReadValue = 0.08,
                 RealValue = -1,
             });
             lcItem.ProtectionRules.Add(lcProtection);

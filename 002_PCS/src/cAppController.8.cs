@@ -210,6 +210,7 @@ namespace PCS
 
                     frmActionRetry lcfrmActionRetry = new frmActionRetry(lcTypeError);
                     DialogResult lcDlgButton = lcfrmActionRetry.ShowDialog(lcfrmMain);
+                    lcfrmActionRetry.Dispose();
                     // Only OK retries. Cancel, closing the window, or any other result stops
                     // monitoring.
                     if(lcDlgButton== DialogResult.OK)

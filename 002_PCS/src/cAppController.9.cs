@@ -186,7 +186,7 @@ namespace PCS
                                                                                             }
 
 
-                                                                                            foreach (XmlNode colICUByIn in colItemIn.ChildNodes)
+                                                                                            foreach (XmlNode colICUByIn in colItemIn.ChildNodes.OfType<XmlElement>())
                                                                                             {
                                                                                                 CListICUByIn objListICUByIn = new CListICUByIn();
                                                                                                 foreach (XmlAttribute attr in colICUByIn.Attributes)
@@ -203,7 +203,7 @@ namespace PCS
                                                                                                     }
                                                                                                 }
 
-                                                                                                foreach (XmlNode colI3 in colICUByIn.ChildNodes)
+                                                                                                foreach (XmlNode colI3 in colICUByIn.ChildNodes.OfType<XmlElement>())
                                                                                                 {
                                                                                                     foreach (XmlAttribute attr in colI3.Attributes)
                                                                                                     {
@@ -446,14 +446,13 @@ namespace PCS
                                                 }
                                             }
                                             //inserito controllo unità doppie
-                                            var res = ListItemCatalogue.Where(x => x.RESX_BT == myItemCatalogue.RESX_BT && x.RESX_LG == myItemCatalogue.RESX_LG && x.POWER_SUPPLY == myItemCatalogue.POWER_SUPPLY && x.PARAMETERS_HP[(int)CParameter_HP.ENTypeParameter.typIN].SingleValue == myItemCatalogue.PARAMETERS_HP[(int)CParameter_HP.ENTypeParameter.typIN].SingleValue);
+                                            var res = ListItemCatalogue.Where(x => x.RESX_BT == myItemCatalogue.RESX_BT && x.RESX_LG == myItemCatalogue.RESX_LG && x.POWER_SUPPLY == myItemCatalogue.POWER_SUPPLY && x.PARAMETERS_HP.ElementAtOrDefault((int)CParameter_HP.ENTypeParameter.typIN)?.SingleValue == myItemCatalogue.PARAMETERS_HP.ElementAtOrDefault((int)CParameter_HP.ENTypeParameter.typIN)?.SingleValue);
                                             // A unit with the same texts, power supply and IN
                                             // SingleValue as one already loaded is merged. Its
                                             // ID_HWs are appended to that entry, and the rest of
-                                            // its parsed data is discarded. Evaluating the
-                                            // condition requires every unit to have a
-                                            // PARAMETERS_HP entry at the IN index; otherwise an
-                                            // exception ends the load.
+                                            // its parsed data is discarded. A unit without a
+                                            // PARAMETERS_HP entry at the IN index (no HP values)
+                                            // matches only another unit without one.
                                             if (res.Count() > 0)
                                             {
                                                 foreach (cItemCatalogue objCat in res)

@@ -65,6 +65,8 @@ namespace PCS
                                 AppAbout.ActionCompleted(glCurrentAction, (cCommon.enActionResult)e.Result, CastObject);
                                 lcCurrentForm.Hide();
                                 lcCurrentForm.Close();
+                                glCurrentAction = enRunAction.Unknown;
+                                this.DisposeBackgroundWorker();
                                 break;
                         }
 
@@ -570,7 +572,7 @@ namespace PCS
 
                             default:
                                 lcCurrentForm.Close();
-                                MessageBox.Show(AppController.GetString("ERROR_SETHPDATA"), AppController.GetString("ATTENZIONE"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show(AppController.GetString("ERROR_GETHPDATA"), AppController.GetString("ATTENZIONE"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 break;
                         }
                         break;

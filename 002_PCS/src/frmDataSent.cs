@@ -621,7 +621,7 @@ namespace PCS
             this.labelControl65.Appearance.Options.UseForeColor = true;
             this.labelControl65.Appearance.Options.UseTextOptions = true;
             this.labelControl65.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-            this.labelControl65.DataBindings.Add(new System.Windows.Forms.Binding("Visible", this.cMakeCurveBindingSource, "EarthFaultEnabled_IN", true));
+            this.labelControl65.DataBindings.Add(new System.Windows.Forms.Binding("Visible", this.cMakeCurveBindingSource, "EarthFaultPresence_IN", true));
             this.labelControl65.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelControl65.Location = new System.Drawing.Point(306, 96);
             this.labelControl65.Margin = new System.Windows.Forms.Padding(0);

@@ -329,8 +329,7 @@ namespace PCS
                         myTP.TypeTest = myTest.Type;
                         //verifico se la griglia ha dati
                         var Lista = (List<cTestParamInAction>)PRPCommandView.DataSource;
-                        // An empty grid, as for SEND_COMMAND tests or tests whose parameters are
-                        // all fixed, sends MSB = 0 and LSB = 0.
+                        // An empty grid, as for SEND_COMMAND tests, sends MSB = 0 and LSB = 0.
                         if (Lista.Count == 0)
                         {
                             myTP.MSB = 0;
@@ -494,7 +493,7 @@ namespace PCS
                                 repoCmb.PopupWidth = 50;
 
                                 Font font = repoCmb.AppearanceDropDown.Font;
-                                font = new Font(font.Name, 10F, font.Style);
+                                repoCmb.AppearanceDropDown.Font = new Font(font.Name, 10F, font.Style);
                                 repoCmb.DropDownRows = 5;
 
                                 DataRow dtRow;
@@ -532,10 +531,9 @@ namespace PCS
                                 cTI.RepositoryItem = repoCmb;
                                 break;
                         }
-                        // Fixed parameters are kept out of the grid list, so they are neither
-                        // shown nor read when sending.
-                        if (myPar.Fixed == 0)
-                            TestArray.Add(cTI);
+                        // Fixed parameters stay in the list with their read-only editor, so
+                        // their value is sent too.
+                        TestArray.Add(cTI);
                     }
                     cmdSendCommand.Enabled = true;
                     // The list is bound even when hidden because cmdSendCommand_Click reads

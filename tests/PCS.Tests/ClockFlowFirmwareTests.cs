@@ -124,6 +124,25 @@ namespace PCS.Tests
         }
 
         [Fact]
+        public void UpdaterThatCannotStartIsReportedAndMonitoringGoesOn()
+        {
+            string file = Pcs.NewBreaker();
+            Ui.Drive(Pcs.Start, Pcs.Connect().Concat(new Func<bool>[]
+            {
+                // The updater needs the catalogue that the start wrote beside the data files.
+                () =>
+                {
+                    if (!Monitoring()) return false;
+                    File.Delete(Path.Combine(Pcs.DataFolder, "DeviceDescription.xml"));
+                    return Click(Main, "mnuUpgrade_Click");
+                },
+                () => Ui.Messages.Count == 1 && Monitoring(),
+            }).ToArray());
+            Assert.Contains("DeviceDescription.xml", Ui.Messages.Single());
+            Assert.Equal("0", XDocument.Load(file).Root.Element("SubDevice").Attribute("VersionRevision").Value);
+        }
+
+        [Fact]
         public void BreakerInBootIsUpdatedFromTheWizardThenLeavesBootAndConnects()
         {
             string file = Pcs.NewBreaker();

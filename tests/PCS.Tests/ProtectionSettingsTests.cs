@@ -168,8 +168,8 @@ namespace PCS.Tests
                 () => Edit("Ir_IN", 50.0),
                 () => Ui.Field<Label>(main, "lblWarning").Text.Contains(R.IrOutOfRange.ToString()) && Save(file) != null && (original = XDocument.Load(file)) != null,
             };
-            // Another rating, another program, a differential breaker's file, another breaker's object code (0x1234).
-            foreach (var change in new (string Element, string Value)[] { ("In_IN", "100"), ("Creator", "Other"), ("DiffPresence_IN", "true"), ("CodeObj", "4660") })
+            // Another rating, another program, a differential breaker's file, another breaker's object code (0x1234), none.
+            foreach (var change in new (string Element, string Value)[] { ("In_IN", "100"), ("Creator", "Other"), ("DiffPresence_IN", "true"), ("CodeObj", "4660"), ("CodeObj", "0") })
             {
                 int before = 0;
                 steps.Add(() =>
@@ -187,8 +187,13 @@ namespace PCS.Tests
                     return true;
                 });
             }
-            Ui.Drive(Pcs.Start, ConnectAndRead(steps.ToArray()));
-            Assert.Equal(new[] { Pcs.Text("IDS_ERROR_LOAD_XML_HP_IN"), Pcs.Text("IDS_ERROR_LOAD_XML_HP_FORMAT"), Pcs.Text("IDS_ERROR_LOAD_XML_HP_SRC_DIFF"), string.Format(Pcs.Text("IDS_SWS10_NOT_COMPATIBLE"), "1234", "1506") }, refused);
+            Func<bool>[] run = ConnectAndRead(steps.ToArray());
+            // This breaker tells no Icu (its item hidden): a file without object code cannot be checked against it.
+            var device = XDocument.Load(breaker);
+            device.Descendants("Parameter").Single(p => p.Attribute("GUID").Value.EndsWith("0034")).Parent.SetAttributeValue("Visible", "0");
+            device.Save(breaker);
+            Ui.Drive(Pcs.Start, run);
+            Assert.Equal(new[] { Pcs.Text("IDS_ERROR_LOAD_XML_HP_IN"), Pcs.Text("IDS_ERROR_LOAD_XML_HP_FORMAT"), Pcs.Text("IDS_ERROR_LOAD_XML_HP_SRC_DIFF"), string.Format(Pcs.Text("IDS_SWS10_NOT_COMPATIBLE"), "1234", "1506"), Pcs.Text("IDS_ERROR_IMPORT_XML") }, refused);
             Assert.Equal(50, App.CMakeCurveWorking.Ir_IN);
         }
 
@@ -198,16 +203,28 @@ namespace PCS.Tests
             string file = Path.Combine(Path.GetTempPath(), "PCS_Curve_" + Guid.NewGuid().ToString("N") + ".xml");
             var s10 = new List<cValueDescription>();
             var ratings = new List<cValueDescription>();
-            Ui.Drive(Pcs.Start, ConnectAndRead(() =>
+            breaker = Pcs.NewBreaker();
+            // While the breaker is monitored, its library is open for the curve of the replacement.
+            Func<bool>[] run = Pcs.Connect().Concat(new Func<bool>[] { () =>
             {
                 Assert.True(App.GetDeviceS10FromNotS10(0x1103, ref s10));
                 Assert.Equal(new object[] { 0x1506 }, s10.Select(d => d.Value).ToArray());
                 Assert.True(App.GetDeviceInS10FromNotS10(0x1506, 160, ref ratings));
                 Assert.True(App.SetDevS10Current(0x1506, 160));
                 Save(file);
+                // The replacement's working curve: without an instantaneous setting its time is T3's (0.02 s).
+                List<CPointCurve> tc = null, tg = null, idn = null;
+                bool range = false;
+                double min = 0, max = 0;
+                Assert.True(App.PopolateDataChart4OldDeviceWorking(ref tc, ref tg, ref idn, ref range, ref min, ref max));
+                Assert.Equal(0.02, App.CMakeCurveWorking.Ti_OUT);
                 Assert.True(App.GetDeviceS10FromNotS10(0x9999, ref s10));
                 return true;
-            }));
+            } }).ToArray();
+            var device = XDocument.Load(breaker);
+            device.Descendants("Parameter").Single(p => (string)p.Attribute("HP") == "Ii").SetAttributeValue("HP", "T3");
+            device.Save(breaker);
+            Ui.Drive(Pcs.Start, run);
             Assert.Empty(s10);
             Assert.Equal(new object[] { 100, 160 }, ratings.Select(r => r.Value).ToArray());
             Assert.Equal("5382", XDocument.Load(file).Root.Element("CodeObj").Value);

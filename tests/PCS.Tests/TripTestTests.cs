@@ -52,6 +52,10 @@ namespace PCS.Tests
         public void TripTestOnClosedBreakerGivesItsResult()
         {
             string device = Pcs.NewBreaker();
+            // The protection is fixed to L (its first option) for this test: shown read-only and sent.
+            XDocument breaker = XDocument.Load(device);
+            breaker.Root.Element("Test").Element("LSB").SetAttributeValue("Fixed", "1");
+            breaker.Save(device);
             var parameters = new List<cTestParamInAction>();
             string result = null;
             Ui.Drive(Pcs.Start, Pcs.Connect().Concat(RunTest(parameters)).Concat(new Func<bool>[]
@@ -60,7 +64,7 @@ namespace PCS.Tests
             }).ToArray());
             Assert.Equal("MSB LSB", string.Join(" ", parameters.Select(p => p.TypeParm)));
             Assert.IsType<RepositoryItemSpinEdit>(parameters[0].RepositoryItem);
-            Assert.IsType<RepositoryItemLookUpEdit>(parameters[1].RepositoryItem);
+            Assert.True(Assert.IsType<RepositoryItemLookUpEdit>(parameters[1].RepositoryItem).ReadOnly);
             Assert.Equal("Test current[xIn]", parameters[0].Text);
             Assert.Contains(Ui.Messages, m => m.Contains(Pcs.Text("IDS_ACTION_TEST")));
             Assert.Equal(Pcs.Text("IDS_TEST_OK"), result);
