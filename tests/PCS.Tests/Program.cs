@@ -87,6 +87,7 @@ namespace PCS.Tests
             // The last process has ended: what its windows left is finalized now, while no window is open,
             // as at a process's end, and not on Mono's finalizer thread while this one draws.
             cCommon.AppController = null;
+            Ui.Kept.Clear();
             GC.Collect();
             GC.WaitForPendingFinalizers();
             typeof(cAppController).Assembly.GetType("PCS.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);

@@ -31,9 +31,30 @@ namespace PCS.Tests
         /// </summary>
         static readonly BlockingCollection<Action> UiThreadWork = new BlockingCollection<Action>();
 
+        /// <summary>
+        /// Every form of the running program, held until the next start. Under Mono a form's fonts that the
+        /// finalizer frees while the program draws may corrupt libgdiplus' heap (Font.Finalize, GdipDeleteFont);
+        /// held here, they are finalized at the next start, while no window is open, as at a process's end.
+        /// </summary>
+        public static readonly HashSet<Form> Kept = new HashSet<Form>();
+
+        class KeepForms : IMessageFilter
+        {
+            public bool PreFilterMessage(ref Message m)
+            {
+                foreach (Form form in Application.OpenForms)
+                    Kept.Add(form);
+                return false;
+            }
+        }
+
         static Ui()
         {
-            var thread = new Thread(() => { foreach (Action work in UiThreadWork.GetConsumingEnumerable()) work(); }) { IsBackground = true };
+            var thread = new Thread(() =>
+            {
+                Application.AddMessageFilter(new KeepForms());
+                foreach (Action work in UiThreadWork.GetConsumingEnumerable()) work();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
         }
