@@ -8,25 +8,19 @@ namespace DevExpress.UserSkins.MELVENOR
         /// <summary>
         /// Index 0 holds the skin name, index 1 its description.
         /// </summary>
-        public string[] SkinInfo1
+        public string[] DarkSkinInfo
         {
             get
             {
                 // A new array is built on every read, so caller edits never affect later reads.
-                string[] info = new string[2];
-                info[0] = "DARK";
-                info[1] = "dark.";
-                return info;
+                return new string[] { "DARK", "dark." };
             }
         }
-        public string[] SkinInfo2
+        public string[] WhiteSkinInfo
         {
             get
             {
-                string[] info = new string[2];
-                info[0] = "WHITE";
-                info[1] = "white.";
-                return info;
+                return new string[] { "WHITE", "white." };
             }
         }
     }
