@@ -29,7 +29,7 @@ namespace PCS.Tests
                 new cConstantDiff_Point { X = 0.3, Y = 10 }, new cConstantDiff_Point { X = 0.3, Y = 1 }, new cConstantDiff_Point { X = 100, Y = 1 } } } } },
         };
 
-        // As cAppController.14.cs CMakeCurve_InitData / InsertNewData and cAppController.3.cs do it.
+        // As cAppController.ListsAndLog.cs CMakeCurve_InitData / InsertNewData and cAppController.ChartDataAndAsync.cs do it.
         static CMakeCurve Breaker(CFamilyDevice family = null, List<CParameter_HP> limits = null)
         {
             limits = limits ?? Limits();
