@@ -1949,9 +1949,9 @@ namespace PCSMakeCurve
                     // Straight line in log–log space through both points, evaluated at each
                     // lcXRangeChart value from PStart.X upward. Both points need positive X and Y.
                     // Example: (100, 1000) to (1000, 10) has slope −2 and gives about 100 at 316.
-                    Double lcDeltaY = Math.Log10((Double)PStop.Y) - Math.Log10((Double)Temp.Y);
-                    Double lcDeltaX = Math.Log10((Double)PStop.X) - Math.Log10((Double)Temp.X);
-                    Double lcYIntercept = Math.Log10((Double)PStop.Y);
+                    Double lcDeltaY = Math.Log10(PStop.Y) - Math.Log10(Temp.Y);
+                    Double lcDeltaX = Math.Log10(PStop.X) - Math.Log10(Temp.X);
+                    Double lcYIntercept = Math.Log10(PStop.Y);
                     Double lcSlope = 0;
                     if (lcDeltaX != 0)
                     {
@@ -2370,8 +2370,7 @@ namespace PCSMakeCurve
         /// </summary>
         public object Clone()
         {
-            CMakeCurve lcClone = (CMakeCurve)MemberwiseClone();
-            return lcClone;
+            return MemberwiseClone();
         }
 
 

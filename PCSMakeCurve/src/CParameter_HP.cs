@@ -9,8 +9,7 @@ namespace PCSMakeCurve
         {
             // MemberwiseClone gives a shallow copy, but every member is a value type, an enum or
             // an immutable string, so the clone shares no mutable state with the source.
-            var obj = (CParameter_HP)this.MemberwiseClone();
-            return obj;
+            return this.MemberwiseClone();
         }
 
         public enum ENTypeParameter
