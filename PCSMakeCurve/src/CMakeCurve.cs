@@ -35,7 +35,7 @@ namespace PCSMakeCurve
         /// Ratio at which the thermal formula's denominator reaches zero; the curve exists only
         /// above it.
         /// </summary>
-        const Double Const12 = 1.2;
+        const Double Const1_2 = 1.2;
         /// <summary>
         /// Ratio to Ir where the drawn overload band starts.
         /// </summary>
@@ -1790,7 +1790,7 @@ namespace PCSMakeCurve
                     // 500 A give Irx = ceil(121 + 379 / 2) = 311 A. With Tr = 10 s, Trx ≈ 245 ×
                     // ln(9.672 / 8.232) ≈ 39.5 s before step rounding.
                     Irx_IN = Math.Ceiling(Const1_21 * Ir_IN + ((outLimit.Min() - Const1_21 * Ir_IN) / 2));
-                    Trx_IN = lcK * Math.Log(Math.Pow((Irx_IN / Ir_IN), 2) / (Math.Pow((Irx_IN / Ir_IN), 2) - Math.Pow(Const12, 2)));
+                    Trx_IN = lcK * Math.Log(Math.Pow((Irx_IN / Ir_IN), 2) / (Math.Pow((Irx_IN / Ir_IN), 2) - Math.Pow(Const1_2, 2)));
                     if (NotValidate == false)
                     {
                         Trx_IN = (Trx_IN * 1000) - (Trx_IN * 1000) % (lcLimits[ENTypeLimit.typTR].Step);
@@ -1805,7 +1805,7 @@ namespace PCSMakeCurve
                     {
                         lcRetValue = GetK(Tr_IN, ref lcK);
                         Irx_IN = Math.Ceiling(Const1_21 * Ir_IN + ((lcTempIR - Const1_21 * Ir_IN) / 2));
-                        Trx_IN = lcK * Math.Log(Math.Pow((Irx_IN / Ir_IN), 2) / (Math.Pow((Irx_IN / Ir_IN), 2) - Math.Pow(Const12, 2)));
+                        Trx_IN = lcK * Math.Log(Math.Pow((Irx_IN / Ir_IN), 2) / (Math.Pow((Irx_IN / Ir_IN), 2) - Math.Pow(Const1_2, 2)));
                         Trx_IN = (Trx_IN * 1000) - (Trx_IN * 1000) % (lcLimits[ENTypeLimit.typTR].Step);
                         Trx_IN = Trx_IN / 1000;
                     }
@@ -1905,7 +1905,7 @@ namespace PCSMakeCurve
                 {
                     lcRetValue = GetK(Tr_OUT, ref lcK);
                     Irx_IN_out = Math.Ceiling(Const1_21 * Ir_IN + ((outLimit.Min() - Const1_21 * Ir_IN) / 2));
-                    Trx_IN_out = lcK * Math.Log(Math.Pow((Irx_IN_out / Ir_IN), 2) / (Math.Pow((Irx_IN_out / Ir_IN), 2) - Math.Pow(Const12, 2)));
+                    Trx_IN_out = lcK * Math.Log(Math.Pow((Irx_IN_out / Ir_IN), 2) / (Math.Pow((Irx_IN_out / Ir_IN), 2) - Math.Pow(Const1_2, 2)));
 
                     Trx_IN_out = (Trx_IN_out * 1000) - (Trx_IN_out * 1000) % (lcLimits[ENTypeLimit.typTR].Step);
                     Trx_IN_out = Trx_IN_out / 1000;
@@ -2007,7 +2007,7 @@ namespace PCSMakeCurve
                     {       
                         // Same curve as GetTRxReal, with K from GetK. When thermal protection is
                         // on, the segment starts at 1.21 × Ir, which keeps k / Ir_OUT above 1.2.
-                        lcYan = K * Math.Log(Math.Pow((k / Ir_OUT), 2) / (Math.Pow((k / Ir_OUT), 2) - Math.Pow(1.2, 2)));
+                        lcYan = K * Math.Log(Math.Pow((k / Ir_OUT), 2) / (Math.Pow((k / Ir_OUT), 2) - Math.Pow(Const1_2, 2)));
                         if (lcYan <= TrMin)
                         {
                             lcYan = TrMin;
@@ -2075,7 +2075,7 @@ namespace PCSMakeCurve
             try
             {
                 K = 0;
-                K = Tr / Math.Log(Math.Pow(Const6, 2) / (Math.Pow(Const6, 2) - Math.Pow(Const12, 2)));
+                K = Tr / Math.Log(Math.Pow(Const6, 2) / (Math.Pow(Const6, 2) - Math.Pow(Const1_2, 2)));
                 return true;
             }
             catch
@@ -2093,7 +2093,7 @@ namespace PCSMakeCurve
             try
             {
                 Tr1 = 0;
-                Tr1 = K * Math.Log(Math.Pow(Const1_21, 2) / (Math.Pow(Const1_21, 2) - Math.Pow(Const12, 2)));
+                Tr1 = K * Math.Log(Math.Pow(Const1_21, 2) / (Math.Pow(Const1_21, 2) - Math.Pow(Const1_2, 2)));
                 return true;
             }
             catch
@@ -2122,17 +2122,17 @@ namespace PCSMakeCurve
                             lcMin = Ii_OUT;
                     if (I3_OUT < lcMin)
                         lcMin = I3_OUT;
-                    Tr2 = K * Math.Log(Math.Pow((lcMin / Ir_OUT), 2) / (Math.Pow((lcMin / Ir_OUT), 2) - Math.Pow(Const12, 2)));
+                    Tr2 = K * Math.Log(Math.Pow((lcMin / Ir_OUT), 2) / (Math.Pow((lcMin / Ir_OUT), 2) - Math.Pow(Const1_2, 2)));
                 }
                 else
                 {
                     if (InstantEnabled_IN == true)
                         if (I3_OUT < Ii_OUT)
-                            Tr2 = K * Math.Log(Math.Pow((I3_OUT / Ir_OUT), 2) / (Math.Pow((I3_OUT / Ir_OUT), 2) - Math.Pow(Const12, 2)));
+                            Tr2 = K * Math.Log(Math.Pow((I3_OUT / Ir_OUT), 2) / (Math.Pow((I3_OUT / Ir_OUT), 2) - Math.Pow(Const1_2, 2)));
                         else
-                            Tr2 = K * Math.Log(Math.Pow((Ii_OUT / Ir_OUT), 2) / (Math.Pow((Ii_OUT / Ir_OUT), 2) - Math.Pow(Const12, 2)));
+                            Tr2 = K * Math.Log(Math.Pow((Ii_OUT / Ir_OUT), 2) / (Math.Pow((Ii_OUT / Ir_OUT), 2) - Math.Pow(Const1_2, 2)));
                     else
-                        Tr2 = K * Math.Log(Math.Pow((I3_OUT / Ir_OUT), 2) / (Math.Pow((I3_OUT / Ir_OUT), 2) - Math.Pow(Const12, 2)));
+                        Tr2 = K * Math.Log(Math.Pow((I3_OUT / Ir_OUT), 2) / (Math.Pow((I3_OUT / Ir_OUT), 2) - Math.Pow(Const1_2, 2)));
                 }
                 return true;
             }
@@ -2202,11 +2202,11 @@ namespace PCSMakeCurve
             {
                 TrMin = 0;
                 TrMax = 0;
-                TrMin = TrLimitMin * Math.Log(Math.Pow((Ix / Ir), 2) / (Math.Pow((Ix / Ir), 2) - Math.Pow(Const12, 2))) / Math.Log(Math.Pow(Const6, 2) / (Math.Pow(Const6, 2) - Math.Pow(Const12, 2)));
+                TrMin = TrLimitMin * Math.Log(Math.Pow((Ix / Ir), 2) / (Math.Pow((Ix / Ir), 2) - Math.Pow(Const1_2, 2))) / Math.Log(Math.Pow(Const6, 2) / (Math.Pow(Const6, 2) - Math.Pow(Const1_2, 2)));
                 if (Double.NaN.Equals(TrMin) || Double.IsInfinity(TrMin))
                     return false;
 
-                TrMax = TrLimitMax * Math.Log(Math.Pow((Ix / Ir), 2) / (Math.Pow((Ix / Ir), 2) - Math.Pow(Const12, 2))) / Math.Log(Math.Pow(Const6, 2) / (Math.Pow(Const6, 2) - Math.Pow(Const12, 2)));
+                TrMax = TrLimitMax * Math.Log(Math.Pow((Ix / Ir), 2) / (Math.Pow((Ix / Ir), 2) - Math.Pow(Const1_2, 2))) / Math.Log(Math.Pow(Const6, 2) / (Math.Pow(Const6, 2) - Math.Pow(Const1_2, 2)));
                 TrMax = TrMax + (Step / 2 / 1000);
                 if (Double.NaN.Equals(TrMax) || Double.IsInfinity(TrMax))
                     return false;
@@ -2287,7 +2287,7 @@ namespace PCSMakeCurve
             try
             {
                 TrReal = 0;
-                TrReal = (Trx * Math.Log((Math.Pow(Const6, 2)) / (Math.Pow(Const6, 2) - Math.Pow(Const12, 2)))) / (Math.Log((Math.Pow(Ix / Ir, 2)) / (Math.Pow(Ix / Ir, 2) - Math.Pow(Const12, 2))));
+                TrReal = (Trx * Math.Log((Math.Pow(Const6, 2)) / (Math.Pow(Const6, 2) - Math.Pow(Const1_2, 2)))) / (Math.Log((Math.Pow(Ix / Ir, 2)) / (Math.Pow(Ix / Ir, 2) - Math.Pow(Const1_2, 2))));
                 return true;
             }
             catch
@@ -2307,7 +2307,7 @@ namespace PCSMakeCurve
             try
             {
                 TrReal = 0;
-                TrReal = (Tr * Math.Log((Math.Pow(Ix / Ir, 2)) / (Math.Pow(Ix / Ir, 2) - Math.Pow(Const12, 2)))) / (Math.Log((Math.Pow(Const6, 2)) / (Math.Pow(Const6, 2) - Math.Pow(Const12, 2))));
+                TrReal = (Tr * Math.Log((Math.Pow(Ix / Ir, 2)) / (Math.Pow(Ix / Ir, 2) - Math.Pow(Const1_2, 2)))) / (Math.Log((Math.Pow(Const6, 2)) / (Math.Pow(Const6, 2) - Math.Pow(Const1_2, 2))));
                 return true;
             }
             catch
