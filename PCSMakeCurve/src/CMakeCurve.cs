@@ -878,22 +878,22 @@ namespace PCSMakeCurve
         /// </summary>
         private Boolean DefineTimebyDelay(CFamilyDevice myFamilyDevice)
         {
-            CFamilyDeviceProtection obj;
+            CFamilyDeviceProtection lcProtection;
             CFamilyDeviceProtectionValue lv;
 
             try
             {
-                obj=null;
+                lcProtection=null;
                 if (myFamilyDevice != null)
                 {
                     Tr_Tot_OUT = Trx_IN;
-                    obj = (from x in myFamilyDevice.ProtectionRules 
+                    lcProtection = (from x in myFamilyDevice.ProtectionRules 
                                    where x.ProtectonType ==  CFamilyDeviceProtection.ENProtectonType.Thermic 
                                    select x).FirstOrDefault();
 
-                    if (obj != null)
+                    if (lcProtection != null)
                     {
-                        lv = (from x in obj.Rules.Where(x => x.ReadValue >= Trx_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                        lv = (from x in lcProtection.Rules.Where(x => x.ReadValue >= Trx_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                         if (lv != null)
                         {
                             if (lv.RealValue != -1)
@@ -902,13 +902,13 @@ namespace PCSMakeCurve
                     }
                     
                     Tm_Tot_OUT = Tm_OUT;
-                    obj = (from x in myFamilyDevice.ProtectionRules
+                    lcProtection = (from x in myFamilyDevice.ProtectionRules
                            where x.ProtectonType == CFamilyDeviceProtection.ENProtectonType.Magnetic
                            select x).FirstOrDefault();
 
-                    if (obj != null)
+                    if (lcProtection != null)
                     {
-                        lv = (from x in obj.Rules.Where(x => x.ReadValue >= Tm_OUT).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                        lv = (from x in lcProtection.Rules.Where(x => x.ReadValue >= Tm_OUT).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                         if (lv != null)
                         {
                             if (lv.RealValue != -1)
@@ -923,12 +923,12 @@ namespace PCSMakeCurve
                         Tm_Tot_IN = TmxI2T_IN;
                     else
                         Tm_Tot_IN = Tm_IN;
-                    obj = (from x in myFamilyDevice.ProtectionRules
+                    lcProtection = (from x in myFamilyDevice.ProtectionRules
                            where x.ProtectonType == CFamilyDeviceProtection.ENProtectonType.Magnetic
                            select x).FirstOrDefault();
-                    if (obj != null)
+                    if (lcProtection != null)
                     {
-                        lv = (from x in obj.Rules.Where(x => x.ReadValue >= Tm_Tot_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                        lv = (from x in lcProtection.Rules.Where(x => x.ReadValue >= Tm_Tot_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                         if (lv != null)
                         {
                             if (lv.RealValue != -1)
@@ -937,21 +937,21 @@ namespace PCSMakeCurve
                     }
 
                     Ti_Tot_OUT = Ti_OUT;
-                    obj = (from x in myFamilyDevice.ProtectionRules
+                    lcProtection = (from x in myFamilyDevice.ProtectionRules
                            where x.ProtectonType == CFamilyDeviceProtection.ENProtectonType.Istant
                            select x).FirstOrDefault();
-                    if (obj != null)
+                    if (lcProtection != null)
                     {
                         // A Fix rule applies whatever the setting, takes precedence over the
                         // ReadValue lookup, and is not subject to the −1 rule.
-                        lv = (from x in obj.Rules.Where(x => x.CompareType == CFamilyDeviceProtectionValue.ENCompareType.Fix) select x).FirstOrDefault();
+                        lv = (from x in lcProtection.Rules.Where(x => x.CompareType == CFamilyDeviceProtectionValue.ENCompareType.Fix) select x).FirstOrDefault();
 
                         if (lv != null)
                             Ti_Tot_OUT = lv.RealValue;
                         else
                         {
                             lv = null;
-                            lv = (from x in obj.Rules.Where(x => x.ReadValue >= Ti_OUT).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                            lv = (from x in lcProtection.Rules.Where(x => x.ReadValue >= Ti_OUT).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                             if (lv != null)
                             {
                                 if (lv.RealValue != -1)
@@ -961,19 +961,19 @@ namespace PCSMakeCurve
                     }
 
                     T3_OUT = T3_IN;
-                    obj = (from x in myFamilyDevice.ProtectionRules
+                    lcProtection = (from x in myFamilyDevice.ProtectionRules
                            where x.ProtectonType == CFamilyDeviceProtection.ENProtectonType.FixIstant
                            select x).FirstOrDefault();
-                    if (obj != null)
+                    if (lcProtection != null)
                     {
-                        lv = (from x in obj.Rules.Where(x => x.CompareType == CFamilyDeviceProtectionValue.ENCompareType.Fix) select x).FirstOrDefault();
+                        lv = (from x in lcProtection.Rules.Where(x => x.CompareType == CFamilyDeviceProtectionValue.ENCompareType.Fix) select x).FirstOrDefault();
 
                         if (lv != null)
                             T3_OUT = lv.RealValue;
                         else
                         {
                             lv = null;
-                            lv = (from x in obj.Rules.Where(x => x.ReadValue >= T3_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                            lv = (from x in lcProtection.Rules.Where(x => x.ReadValue >= T3_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                             if (lv != null)
                             {
                                 if (lv.RealValue != -1)
@@ -983,12 +983,12 @@ namespace PCSMakeCurve
                     }
 
                     Tg_Tot_OUT = TG_OUT;
-                    obj = (from x in myFamilyDevice.ProtectionRules
+                    lcProtection = (from x in myFamilyDevice.ProtectionRules
                            where x.ProtectonType == CFamilyDeviceProtection.ENProtectonType.EarthFault
                            select x).FirstOrDefault();
-                    if (obj != null)
+                    if (lcProtection != null)
                     {
-                        lv = (from x in obj.Rules.Where(x => x.ReadValue >= TG_OUT).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                        lv = (from x in lcProtection.Rules.Where(x => x.ReadValue >= TG_OUT).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                         if (lv != null)
                         {
                             if (lv.RealValue != -1)
@@ -1000,12 +1000,12 @@ namespace PCSMakeCurve
                         Tg_Tot_IN = TgxI2T_IN;
                     else
                         Tg_Tot_IN = Tg_IN;
-                    obj = (from x in myFamilyDevice.ProtectionRules
+                    lcProtection = (from x in myFamilyDevice.ProtectionRules
                            where x.ProtectonType == CFamilyDeviceProtection.ENProtectonType.EarthFault
                            select x).FirstOrDefault();
-                    if (obj != null)
+                    if (lcProtection != null)
                     {
-                        lv = (from x in obj.Rules.Where(x => x.ReadValue >= Tg_Tot_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                        lv = (from x in lcProtection.Rules.Where(x => x.ReadValue >= Tg_Tot_IN).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                         if (lv != null)
                         {
                             if (lv.RealValue != -1)
@@ -1608,7 +1608,7 @@ namespace PCSMakeCurve
                 Double X, Y;
                 Double Ig1 = 0, Ig2 = 0;
                 Double Tg1 = 0, Tg2 = 0;
-                Double Tg_OUT = Tg_Tot_OUT;
+                Double lc_Tg = Tg_Tot_OUT;
 
                 List<CPointCurve> _DataPoints = new List<CPointCurve>();
 
@@ -1623,7 +1623,7 @@ namespace PCSMakeCurve
                 if (I2T_TG_IN == false)
                 {
                     X = IG_OUT;
-                    Y = Tg_OUT;
+                    Y = lc_Tg;
                     PointStop = new CPointCurve() { X = X, Y = Y };
                     _DataPoints = MakeExtraPoint(_DataPoints, PointStart, PointStop, false);
                     PointStart = PointStop;
@@ -1636,7 +1636,7 @@ namespace PCSMakeCurve
                     _DataPoints = MakeExtraPoint(_DataPoints, PointStart, PointStop, false);
                     PointStart = PointStop;
                     X = IG_OUT * ConstPDL;
-                    Y = Tg_OUT;
+                    Y = lc_Tg;
                     PointStop = new CPointCurve() { X = X, Y = Y };
                     _DataPoints = MakeExtraPoint(_DataPoints, PointStart, PointStop, false);
                     PointStart = PointStop;
@@ -1649,7 +1649,7 @@ namespace PCSMakeCurve
                 else
                     _X = IcuMin;
                 X = _X;
-                Y = Tg_OUT;
+                Y = lc_Tg;
                 PointStop = new CPointCurve() { X = X, Y = Y };
                 _DataPoints = MakeExtraPoint(_DataPoints, PointStart, PointStop, false);
                 PointStart = PointStop;
@@ -1661,7 +1661,7 @@ namespace PCSMakeCurve
                 else
                     _X1 = IcuMax;
                 X = _X1;
-                Y = Tg_OUT;
+                Y = lc_Tg;
                 PointStop = new CPointCurve() { X = X, Y = Y };
                 _DataPoints = MakeExtraPoint(_DataPoints, PointStart, PointStop, false);
                 PointStart = PointStop;
@@ -1985,16 +1985,16 @@ namespace PCSMakeCurve
 
                     {
                         var DevProtTemp = lcFamilyDevice;
-                        CFamilyDeviceProtection myFamilyDevice = null;
+                        CFamilyDeviceProtection lcProtection = null;
 
                         if (DevProtTemp != null)
-                            myFamilyDevice = (from x in DevProtTemp.ProtectionRules
+                            lcProtection = (from x in DevProtTemp.ProtectionRules
                                               where x.ProtectonType == CFamilyDeviceProtection.ENProtectonType.Thermic
                                               select x).FirstOrDefault();
 
-                        if (myFamilyDevice != null)
+                        if (lcProtection != null)
                         {
-                            CFamilyDeviceProtectionValue lv = (from x in myFamilyDevice.Rules.Where(x => x.ReadValue >= TrMin).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
+                            CFamilyDeviceProtectionValue lv = (from x in lcProtection.Rules.Where(x => x.ReadValue >= TrMin).OrderBy(x => x.ReadValue) select x).FirstOrDefault();
                             if (lv != null)
                             {
                                 if (lv.RealValue != -1)
