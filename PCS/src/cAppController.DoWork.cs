@@ -1175,12 +1175,12 @@ namespace PCS
                                                 // The grid row with the same GUID gets the localized
                                                 // text for the new value. The main form is notified
                                                 // through ChangeEnergyFlow so it can redraw the row.
-                                                var lcItem2Test2 = from lcD in lcDataItemView
-                                                                   where lcD.Guid == lcP2UPDGUID
-                                                                   select lcD;
-                                                if (lcItem2Test2.Count() > 0)
+                                                var lcItemViewToUpd = from lcD in lcDataItemView
+                                                                      where lcD.Guid == lcP2UPDGUID
+                                                                      select lcD;
+                                                if (lcItemViewToUpd.Count() > 0)
                                                 {
-                                                    foreach (var item in lcItem2Test2)
+                                                    foreach (var item in lcItemViewToUpd)
                                                     {
                                                         object lcValue = null;
                                                         object lcOnlyValue = null;

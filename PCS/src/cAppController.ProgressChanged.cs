@@ -76,8 +76,8 @@ namespace PCS
                             cProgressData lcUserState = (cProgressData)e.UserState;
                             // PrepareMonitoring reports to the main window rather than to a wait
                             // dialog.
-                            frmMain lcfrmSelectOperation = (frmMain)lcCurrentForm;
-                            lcfrmSelectOperation.SetOperation(e.ProgressPercentage, GetString(lcUserState.Message));
+                            frmMain lcfrmMainForm = (frmMain)lcCurrentForm;
+                            lcfrmMainForm.SetOperation(e.ProgressPercentage, GetString(lcUserState.Message));
                         }
                         break;
 
