@@ -767,9 +767,6 @@ namespace PCS
                     case cCommon.enRunAction.SetHPData:
                     {
 
-                        Calravia.ModBusLibrary.HPData lcHPDataFromDev;
-                        lcHPDataFromDev = new HPData();
-
                         // HPData_OUT starts as a clone of the values read from the device, so any
                         // field not copied below keeps the device's current value. Every
                         // protection setting edited in the curve editor is then copied in.
@@ -1183,13 +1180,11 @@ namespace PCS
                                                     foreach (var item in lcItemViewToUpd)
                                                     {
                                                         object lcValue = null;
-                                                        object lcOnlyValue = null;
 
                                                         lcValue = GetStringbyIDS(lcPParamToUpd.Description_IDS);
-                                                        lcOnlyValue = lcValue;
 
                                                         item.Value = lcValue;
-                                                        item.OnlyValue = lcOnlyValue;
+                                                        item.OnlyValue = lcValue;
                                                         // The notification carries an empty dictionary,
                                                         // which signals a change with no extra objects
                                                         // attached.

@@ -197,11 +197,9 @@ namespace PCS
                         {
                             cProgressData lcUserState = (cProgressData)e.UserState;
 
-                            Dictionary<cProgressData.EnTypeInfoProgressData, System.Object> lcParameters = new Dictionary<cProgressData.EnTypeInfoProgressData, object>();
-                            // The new dictionary above is replaced straight away. From here on
                             // lcParameters is the worker's own Parameters instance, and it is only
                             // read, never changed.
-                            lcParameters = lcUserState.Parameters;
+                            Dictionary<cProgressData.EnTypeInfoProgressData, System.Object> lcParameters = lcUserState.Parameters;
 
                             frmUpdDate lcfrmUpdDate = (frmUpdDate)lcCurrentForm;
 
