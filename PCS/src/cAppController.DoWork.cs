@@ -767,9 +767,6 @@ namespace PCS
                     case cCommon.enRunAction.SetHPData:
                     {
 
-                        Calravia.ModBusLibrary.HPData lcHPDataFromDev;
-                        lcHPDataFromDev = new HPData();
-
                         // HPData_OUT starts as a clone of the values read from the device, so any
                         // field not copied below keeps the device's current value. Every
                         // protection setting edited in the curve editor is then copied in.
@@ -1175,21 +1172,19 @@ namespace PCS
                                                 // The grid row with the same GUID gets the localized
                                                 // text for the new value. The main form is notified
                                                 // through ChangeEnergyFlow so it can redraw the row.
-                                                var lcItem2Test2 = from lcD in lcDataItemView
-                                                                   where lcD.Guid == lcP2UPDGUID
-                                                                   select lcD;
-                                                if (lcItem2Test2.Count() > 0)
+                                                var lcItemViewToUpd = from lcD in lcDataItemView
+                                                                      where lcD.Guid == lcP2UPDGUID
+                                                                      select lcD;
+                                                if (lcItemViewToUpd.Count() > 0)
                                                 {
-                                                    foreach (var item in lcItem2Test2)
+                                                    foreach (var item in lcItemViewToUpd)
                                                     {
                                                         object lcValue = null;
-                                                        object lcOnlyValue = null;
 
                                                         lcValue = GetStringbyIDS(lcPParamToUpd.Description_IDS);
-                                                        lcOnlyValue = lcValue;
 
                                                         item.Value = lcValue;
-                                                        item.OnlyValue = lcOnlyValue;
+                                                        item.OnlyValue = lcValue;
                                                         // The notification carries an empty dictionary,
                                                         // which signals a change with no extra objects
                                                         // attached.

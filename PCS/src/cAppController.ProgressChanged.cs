@@ -76,8 +76,8 @@ namespace PCS
                             cProgressData lcUserState = (cProgressData)e.UserState;
                             // PrepareMonitoring reports to the main window rather than to a wait
                             // dialog.
-                            frmMain lcfrmSelectOperation = (frmMain)lcCurrentForm;
-                            lcfrmSelectOperation.SetOperation(e.ProgressPercentage, GetString(lcUserState.Message));
+                            frmMain lcfrmMainForm = (frmMain)lcCurrentForm;
+                            lcfrmMainForm.SetOperation(e.ProgressPercentage, GetString(lcUserState.Message));
                         }
                         break;
 
@@ -197,11 +197,9 @@ namespace PCS
                         {
                             cProgressData lcUserState = (cProgressData)e.UserState;
 
-                            Dictionary<cProgressData.EnTypeInfoProgressData, System.Object> lcParameters = new Dictionary<cProgressData.EnTypeInfoProgressData, object>();
-                            // The new dictionary above is replaced straight away. From here on
                             // lcParameters is the worker's own Parameters instance, and it is only
                             // read, never changed.
-                            lcParameters = lcUserState.Parameters;
+                            Dictionary<cProgressData.EnTypeInfoProgressData, System.Object> lcParameters = lcUserState.Parameters;
 
                             frmUpdDate lcfrmUpdDate = (frmUpdDate)lcCurrentForm;
 
