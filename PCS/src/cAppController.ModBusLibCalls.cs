@@ -195,10 +195,10 @@ namespace PCS
                     // Flattens functionality -> readable monitored items -> parameters, and keeps
                     // the parameter whose GUID matches the Icu view item. The Visible flag comes
                     // from the owning monitored item, not from the parameter.
-                    var vlDev = lcDeviceData.Functionality.Cast<cFunctionality>().SelectMany(myF => myF.Monitored_Item_Readable.Cast<cMonitored_Item_RW>(), (myF, myM) => new { myF, myM }).SelectMany(c => c.myM.Parameters.Cast<cParameter_RW>(), (c, myP) => new { c, myP }).Where(c => c.myP.GUID == vlItem.ItemView.Guid).Select(c => new { myP = c.myP, myM = c.c.myM.Visible });
+                    var vlDev = lcDeviceData.Functionality.Cast<cFunctionality>().SelectMany(myF => myF.Monitored_Item_Readable.Cast<cMonitored_Item_RW>(), (myF, myM) => new { myF, myM }).SelectMany(c => c.myM.Parameters.Cast<cParameter_RW>(), (c, myP) => new { c, myP }).Where(c => c.myP.GUID == vlItem.ItemView.Guid).Select(c => new { myP = c.myP, Visible = c.c.myM.Visible });
                     if (vlDev.Count() > 0)
                     {
-                        bool vlVisibile = vlDev.FirstOrDefault().myM;
+                        bool vlVisibile = vlDev.FirstOrDefault().Visible;
                         if (!vlVisibile)
                         {
                             IcuMin = vlIcuMin;
@@ -647,7 +647,7 @@ namespace PCS
                 vlVal = 0;
                 lcModBusLibrary.GetValueFromTypeParamValue(lcDeviceData, cDeviceData.enParamsCurve.N, ref vlVal);
                 // The value read for N is not used; N_IN is fixed at 50.
-                vlCMakeCurve.N_IN = (int)50; //temporary in other version this parameter is put on eeprom of the product
+                vlCMakeCurve.N_IN = 50; //temporary in other version this parameter is put on eeprom of the product
 
                 vlVal = 0;
                 lcModBusLibrary.GetValueFromTypeParamValue(lcDeviceData, cDeviceData.enParamsCurve.Ig, ref vlVal);
