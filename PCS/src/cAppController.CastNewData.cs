@@ -54,7 +54,7 @@ namespace PCS
 
                     foreach (var itemP in current_parameters)
                     {
-                        IEnumerable<cItemView> items = lcDataItemView.Where((myP) => myP.Guid == itemP.GUID);
+                        IEnumerable<cItemView> items = lcDataItemView.Where((myItemView) => myItemView.Guid == itemP.GUID);
 
                         if (items.Count() > 0)
                         {
@@ -79,7 +79,7 @@ namespace PCS
                     {
                         foreach (cParameter_RW myParameter_RW in itemI.Parameters)
                         {
-                            IEnumerable<cItemView> items = lcDataItemView.Where((myP) => myP.Guid == myParameter_RW.GUID);
+                            IEnumerable<cItemView> items = lcDataItemView.Where((myItemView) => myItemView.Guid == myParameter_RW.GUID);
                             if (items.Count() > 0)
                             {
                                 foreach (cItemView item in items)
@@ -93,7 +93,7 @@ namespace PCS
                                     // refresh. It must be read before item.Value is reassigned.
                                     var value_old = item.Value;
                                     object value_new = null;
-                                    object value_01 = null;
+                                    object value_only = null;
                                     switch (myParameter_RW.Kind)
                                     {
                                         case cParameter_RW.enKind.Binary:
@@ -107,12 +107,12 @@ namespace PCS
                                                 if (myParameter_RW.Value == null)
                                                 {
                                                     value_new = "";
-                                                    value_01 = "";
+                                                    value_only = "";
                                                 }
                                                 else
                                                 {
                                                     value_new = myParameter_RW.Value;
-                                                    value_01 = value_new;
+                                                    value_only = value_new;
                                                 }
                                             }
                                             else
@@ -122,7 +122,7 @@ namespace PCS
                                                 // appended, for example "Open" plus " " plus the
                                                 // unit string.
                                                 value_new = GetStringbyIDS(myParameter_RW.ValueDescription_IDS);
-                                                value_01 = value_new;
+                                                value_only = value_new;
                                                 if (myParameter_RW.Unit_IDS > 0)
                                                 {
                                                     value_new = value_new?.ToString() + " " + GetStringbyIDS(myParameter_RW.Unit_IDS);
@@ -145,7 +145,7 @@ namespace PCS
                                                 {
                                                     isID = false;
                                                     value_new = GetString("NOT_AVAILABLE");
-                                                    value_01 = "NOT_AVAILABLE";
+                                                    value_only = "NOT_AVAILABLE";
                                                 }
                                             }
                                             catch (Exception)
@@ -156,12 +156,12 @@ namespace PCS
                                                 if (myParameter_RW.Value == null)
                                                 {
                                                     value_new = GetString("NOT_AVAILABLE");
-                                                    value_01 = "NOT_AVAILABLE";
+                                                    value_only = "NOT_AVAILABLE";
                                                 }
                                                 else
                                                 {
                                                     value_new = myParameter_RW.Value;
-                                                    value_01 = value_new;
+                                                    value_only = value_new;
                                                     // Numeric values get a unit suffix only when
                                                     // Unit_IDS is positive. OnlyValue always keeps the
                                                     // bare value so it stays usable without the unit.
@@ -182,14 +182,14 @@ namespace PCS
                                         if (item.Value == null)
                                         {
                                             item.Value = value_new;
-                                            item.OnlyValue = value_01;
+                                            item.OnlyValue = value_only;
                                         }
                                         else
                                         {
                                             if (!item.Value.Equals(value_new))
                                             {
                                                 item.Value = value_new;
-                                                item.OnlyValue = value_01;
+                                                item.OnlyValue = value_only;
                                             }
                                         }
                                     }
