@@ -705,8 +705,7 @@ namespace PCS
                         }
                         break;
                     case EnACTFindorCreateUnlockFile.Success:
-                        Boolean lcToken = ShowChangePwd4Reset();
-                        if (lcToken)
+                        if (ShowChangePwd4Reset())
                         {
                             lcRc = true;
                         }
@@ -945,11 +944,10 @@ namespace PCS
 
                 // Load catalogue only BT
                 List<cItemCatalogue> lcListItemCatalogue = new List<cItemCatalogue>();
-                cCommon.enBrandType lcTmpBrandType = cCommon.enBrandType.BrandBT;
                 // The catalogue is loaded for BT whatever brand is currently selected, so the
                 // cross-reference descriptions always come from the BT catalogue. The BT and LG
                 // description strings are both copied from it.
-                lcRc = cCommon.AppController.GetCatalogue(lcTmpBrandType, ref lcListItemCatalogue, true);
+                lcRc = cCommon.AppController.GetCatalogue(cCommon.enBrandType.BrandBT, ref lcListItemCatalogue, true);
                 if (!lcRc)
                 {
                     throw new Exception("Error during load file DeviceDescription");

@@ -294,7 +294,7 @@ namespace PCS
 
                 // The curve statistics that are returned are not passed back to the caller. Only
                 // the point lists and the Icu bounds leave this method.
-                var myCurveStat = lcCMakeCurveWork.RunPointsCalc(ref DataPointsTC, ref DataPointsTG, ref DataPointsIDN, icuMin, IcuMax, false);
+                lcCMakeCurveWork.RunPointsCalc(ref DataPointsTC, ref DataPointsTG, ref DataPointsIDN, icuMin, IcuMax, false);
 
                 IcuMinOUT = icuMin;
                 IcuMaxOUT = IcuMax;

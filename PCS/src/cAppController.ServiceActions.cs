@@ -122,8 +122,7 @@ namespace PCS
                 // false.
                 if(ObjectSend.ContainsKey(cCommon.enTypeObject.NewDateTime))
                 {
-                    DateTime lcValue = (DateTime)ObjectSend[cCommon.enTypeObject.NewDateTime];
-                    lcNewCurrentDateTime = lcValue;                    
+                    lcNewCurrentDateTime = (DateTime)ObjectSend[cCommon.enTypeObject.NewDateTime];
                 }
                 return true;
             }
