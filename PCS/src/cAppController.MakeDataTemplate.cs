@@ -344,16 +344,11 @@ namespace PCS
 
 
 
-                var myFMI = from myI in lcMapItems.Item
-                            select myI;
                 // Second pass over the same map items: harmonic types tag existing item views with
                 // their phase and position instead of creating GUI entries.
-                foreach (cMapItem myI in myFMI)
+                foreach (cMapItem myI in lcMapItems.Item)
                 {
-                    cMapItem.enItemType myEnT;
-                    myEnT = myI.ItemType;
-
-                    switch (myEnT)
+                    switch (myI.ItemType)
                     {
                         case cMapItem.enItemType.HarmonicI1:
                         case cMapItem.enItemType.HarmonicI2:
@@ -476,8 +471,7 @@ namespace PCS
                         cFirmwareData cSDS = new cFirmwareData();
                         // Each sub-device gives one line "name (v. major.minor.revision)" ending
                         // in CRLF, for example "Meter (v. 1.2.3)".
-                        String myDescription = String.Format("{0} (v. {1}.{2}.{3})\r\n", cCommon.AppController.GetStringbyIDS(mySD.Description_IDS), mySD.VersionMajor, mySD.VersionMinor, mySD.VersionRevision);
-                        cSDS.Name = myDescription;
+                        cSDS.Name = String.Format("{0} (v. {1}.{2}.{3})\r\n", cCommon.AppController.GetStringbyIDS(mySD.Description_IDS), mySD.VersionMajor, mySD.VersionMinor, mySD.VersionRevision);
                         this.lcFirmwares.Add(cSDS);
                     }
 
