@@ -152,11 +152,11 @@ namespace PCS
                     {
                         if (lcmyDeviceHierarchies.Contains(myHierarchy.Id_Hierarchy))
                         {
-                            cHierarchies mylcHierarchies1 = new cHierarchies();
-                            mylcHierarchies1.Description = GetStringbyIDS(myHierarchy.Descri_IDS);
-                            mylcHierarchies1.Id_Hierarchy = myHierarchy.Id_Hierarchy;
-                            mylcHierarchies1.Hierarchy = new BindingList<cHierarchy>();
-                            this.lcListHierarchies.Add(mylcHierarchies1);
+                            cHierarchies myMainNode = new cHierarchies();
+                            myMainNode.Description = GetStringbyIDS(myHierarchy.Descri_IDS);
+                            myMainNode.Id_Hierarchy = myHierarchy.Id_Hierarchy;
+                            myMainNode.Hierarchy = new BindingList<cHierarchy>();
+                            this.lcListHierarchies.Add(myMainNode);
                         }
                     }
                     else
@@ -193,12 +193,12 @@ namespace PCS
                                     }
                                     else
                                     {
-                                        foreach (var myP in myToadd)
+                                        foreach (var myParentNode in myToadd)
                                         {
                                             cHierarchy cHR = new cHierarchy();
                                             cHR.Description = GetStringbyIDS(myHierarchy.Descri_IDS);
                                             cHR.Id_Hierarchy = myHierarchy.Id_Hierarchy;
-                                            myP.Hierarchy.Add(cHR);
+                                            myParentNode.Hierarchy.Add(cHR);
                                         }
                                     }
                                 }
