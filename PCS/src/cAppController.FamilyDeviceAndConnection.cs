@@ -451,13 +451,13 @@ namespace PCS
                 // Path file
                 String lcFilename = Path.Combine(lcAppPaths[cCommon.enPathName.ProgramData],
                     "PCS_FunctionAvailable.xml");
-                String lcSomecode = "";
+                String lcSummary = "";
                 FunctionbyUser lcClass = new FunctionbyUser();
                 // PopulateClass supplies the default contents. This method only adds the header
                 // text and chooses the file path.
                 lcClass.PopulateClass();
                 // Summary
-                lcSomecode = " \r\n" +
+                lcSummary = " \r\n" +
                             "                            PCS_FunctionAvailable.xml\r\n" +
                             "                            -----------------------------------------------------------\r\n" +
                             "                            TAG UserType USE ENUser\r\n" +
@@ -485,7 +485,7 @@ namespace PCS
                             "                            ";
 
                 // The return value is the success flag reported by Class2XML.
-                return Class2XML(lcClass, lcSomecode, lcFilename);
+                return Class2XML(lcClass, lcSummary, lcFilename);
             }
             catch (Exception ex)
             {
