@@ -112,7 +112,7 @@ namespace PCS
 		/// Each label is given the device's hardware IDs, for example "Name (A - B)". Both brand
 		/// labels are changed, and the text is appended on every load of the catalogue.
 		/// </summary>
-		public bool GetCatalogue(cCommon.enBrandType BrandIn, ref List<cItemCatalogue> ListCOM, bool LoadResetParam=false)
+		public bool GetCatalogue(cCommon.enBrandType BrandIn, ref List<cItemCatalogue> ListItemCatalogue, bool LoadResetParam=false)
 		{
 			bool bResult = false;
 			LogWriteEntry(GetType().Name, MethodBase.GetCurrentMethod().Name, "Start method", enLogLevel.Information);
@@ -141,7 +141,7 @@ namespace PCS
 				LogWriteEntry(GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message, ex.StackTrace, enLogLevel.Error);
 
 			}
-			ListCOM = Temp;
+			ListItemCatalogue = Temp;
 			return bResult;
 		}
 
