@@ -219,37 +219,37 @@ namespace PCS
                 // Controlla warning Tmx, Tgx,Tr
                 //-------------------------------
 
-                Dictionary<cCommon.ENWarningInOut, bool> dic1 = new Dictionary<cCommon.ENWarningInOut, bool>();
+                Dictionary<cCommon.ENWarningInOut, bool> lcWarningInOut = new Dictionary<cCommon.ENWarningInOut, bool>();
 
                 // A TMx warning means the requested Tmx was changed by the calculation (input
                 // differs from the Tm output). It is raised only with I2T off on the TC side. With
                 // I2T on it is always false.
                 if (lcCMakeCurveWork.Tmx_IN != lcCMakeCurveWork.Tm_OUT && !lcCMakeCurveWork.I2T_TC_IN)
                 {
-                    dic1.Add(cCommon.ENWarningInOut.TMx, true);
+                    lcWarningInOut.Add(cCommon.ENWarningInOut.TMx, true);
                 }
                 else
                 {
-                    dic1.Add(cCommon.ENWarningInOut.TMx, false);
+                    lcWarningInOut.Add(cCommon.ENWarningInOut.TMx, false);
                 }
                 // The same rule holds for TGx, with the TG I2T flag.
                 if (lcCMakeCurveWork.Tgx_IN != lcCMakeCurveWork.TG_OUT && !lcCMakeCurveWork.I2T_TG_IN)
                 {
-                    dic1.Add(cCommon.ENWarningInOut.TGx, true);
+                    lcWarningInOut.Add(cCommon.ENWarningInOut.TGx, true);
                 }
                 else
                 {
-                    dic1.Add(cCommon.ENWarningInOut.TGx, false);
+                    lcWarningInOut.Add(cCommon.ENWarningInOut.TGx, false);
                 }
                 // The TRx warning does not depend on an I2T flag. Any difference between requested
                 // and computed Trx raises it.
                 if (lcCMakeCurveWork.Trx_IN != lcCMakeCurveWork.Trx_OUT)
                 {
-                    dic1.Add(cCommon.ENWarningInOut.TRx, true);
+                    lcWarningInOut.Add(cCommon.ENWarningInOut.TRx, true);
                 }
                 else
                 {
-                    dic1.Add(cCommon.ENWarningInOut.TRx, false);
+                    lcWarningInOut.Add(cCommon.ENWarningInOut.TRx, false);
                 }
 
 
@@ -263,7 +263,7 @@ namespace PCS
                 listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsTC, lcCMakeCurveWork_DataPointsTC);
                 listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsTG, lcCMakeCurveWork_DataPointsTG);
                 listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_DataPointsIDN, lcCMakeCurveWork_DataPointsIDN);
-                listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_WarningInOut, dic1);
+                listTypeObjectReceive.Add(cCommon.enTypeObject.CMakeCurve_WarningInOut, lcWarningInOut);
                 listTypeObjectReceive.Add(cCommon.enTypeObject.RangeICU, lcRangeIcu);
                 listTypeObjectReceive.Add(cCommon.enTypeObject.IcuMin, lcIcuMin);
                 listTypeObjectReceive.Add(cCommon.enTypeObject.IcuMax, lcIcuMax);
@@ -405,11 +405,11 @@ namespace PCS
                         {
                             int CodObjDST = lcDeviceData.ObjectCode;
                             int CodObjSRC = lcCMakeCurveLoad.CodeObj;
-                            CAnCrossDevS10 result = lcCAnCrossDev.DeviceS10.Where(x => x.CodObj == CodObjDST).FirstOrDefault();
-                            if (result != null)
+                            CAnCrossDevS10 lcDeviceS10 = lcCAnCrossDev.DeviceS10.Where(x => x.CodObj == CodObjDST).FirstOrDefault();
+                            if (lcDeviceS10 != null)
                             {
-                                CAnCrossObj result2 = result.DeviceNotS10.Where(x => x.CodObj == CodObjSRC).FirstOrDefault();
-                                if (result2 == null)
+                                CAnCrossObj lcDeviceNotS10 = lcDeviceS10.DeviceNotS10.Where(x => x.CodObj == CodObjSRC).FirstOrDefault();
+                                if (lcDeviceNotS10 == null)
                                 {
                                     string message1 = string.Format(PCS.Properties.Resources.IDS_SWS10_NOT_COMPATIBLE, CodObjSRC.ToString("X"), CodObjDST.ToString("X"));
 
@@ -431,18 +431,18 @@ namespace PCS
                         }
                         // A different I3 or Icu only shows an information message and does not
                         // stop the load.
-                        bool t1 = false;
+                        bool lcIcuWarning = false;
                         if (lcCMakeCurveWork.I3_IN != lcCMakeCurveLoad.I3_IN)
                         {
-                            t1 = true;
+                            lcIcuWarning = true;
                         }
 
                         if (lcCMakeCurveLoad.Icu == -1 || lcCMakeCurveWork.Icu != lcCMakeCurveLoad.Icu)
                         {
-                            t1 = true;
+                            lcIcuWarning = true;
                         }
 
-                        if (t1)
+                        if (lcIcuWarning)
                         {
                             string message = string.Format(PCS.Properties.Resources.IDS_WARNING_ICU);
                             DialogResult dr1 = MessageBox.Show(message, AppController.GetString("ATTENZIONE"), MessageBoxButtons.OK, MessageBoxIcon.Information);
