@@ -532,7 +532,7 @@ namespace PCS
 
                 // Later steps cast lcCurrentForm to frmMain, so the main form is made current
                 // again here.
-                lcCurrentForm = (Form)lcfrmMain;
+                lcCurrentForm = lcfrmMain;
 
                 Dictionary<cCommon.enTypeObject, Object> lcObject = new Dictionary<cCommon.enTypeObject, object>();
 
@@ -641,7 +641,7 @@ namespace PCS
 
                 // PrepareOffLineData casts lcCurrentForm to frmMain, so this assignment has to
                 // come before that call.
-                lcCurrentForm = (Form)lcfrmMain;
+                lcCurrentForm = lcfrmMain;
 
                 lcDeviceData = new cDeviceData();
 
