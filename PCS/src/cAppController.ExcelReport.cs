@@ -138,21 +138,21 @@ namespace PCS
                 }
                 if (System.IO.File.Exists(FileExport))
                 {
-                    System.Drawing.Bitmap cBitmap = null;
-                    OfficeOpenXml.Drawing.ExcelPicture pharmacyPicture = null;
+                    System.Drawing.Bitmap logoBitmap = null;
+                    OfficeOpenXml.Drawing.ExcelPicture logoPicture = null;
                     int row = 0;
                     int col = 1;
-                    cBitmap = new System.Drawing.Bitmap(FileExport);
-                    if (cBitmap != null)
+                    logoBitmap = new System.Drawing.Bitmap(FileExport);
+                    if (logoBitmap != null)
                     {
-                        pharmacyPicture = workSheet.Drawings.AddPicture("pic" + row.ToString() + col.ToString(), cBitmap);
-                        pharmacyPicture.From.Column = col;  // column = 1, so picture column start is 1 (from excel file)
-                        pharmacyPicture.From.Row = row;     // row = 0, so picture row start is 0 (from excel file)
-                        pharmacyPicture.From.ColumnOff = Pixel2MTU(2);
-                        pharmacyPicture.From.RowOff = Pixel2MTU(2);
-                        pharmacyPicture.SetSize(100);
-                        pharmacyPicture.SetPosition(10, 640);
-                        cBitmap.Dispose();
+                        logoPicture = workSheet.Drawings.AddPicture("pic" + row.ToString() + col.ToString(), logoBitmap);
+                        logoPicture.From.Column = col;  // column = 1, so picture column start is 1 (from excel file)
+                        logoPicture.From.Row = row;     // row = 0, so picture row start is 0 (from excel file)
+                        logoPicture.From.ColumnOff = Pixel2MTU(2);
+                        logoPicture.From.RowOff = Pixel2MTU(2);
+                        logoPicture.SetSize(100);
+                        logoPicture.SetPosition(10, 640);
+                        logoBitmap.Dispose();
                     }
                 }
 
