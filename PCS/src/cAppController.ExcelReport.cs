@@ -227,14 +227,14 @@ namespace PCS
                                         select myHr;
                         if (idItems_H.Count() > 0)
                         {
-                            bool H_1 = false;
-                            foreach (cHierarchy rsQUERY_H in idItems_H)
+                            bool parentAdded = false;
+                            foreach (cHierarchy childHierarchy in idItems_H)
                             {
-                                if (!fullHierarchy.Contains(rsQUERY_H))
+                                if (!fullHierarchy.Contains(childHierarchy))
                                 {
                                     var idItems_M = from f in DeviceData.Functionality.Cast<cFunctionality>().SelectMany(myF => myF.Monitored_Item_Readable.Cast<cMonitored_Item_RW>(), (myF, myM) => new { myF, myM })
                                                     where f.myM.IsFavorite && f.myM.Visible
-                                                   && f.myM.Id_Hierarchy == rsQUERY_H.Id_Hierarchy
+                                                   && f.myM.Id_Hierarchy == childHierarchy.Id_Hierarchy
                                                    && f.myM.IsHidden == 0
                                                     select f.myM;
                                     if (idItems_M.Count() > 0)
@@ -255,14 +255,14 @@ namespace PCS
                                         }
                                         if (IsCheckAll)
                                         {
-                                            if (!H_1)
+                                            if (!parentAdded)
                                             {
-                                                // H_1 ensures the parent goes into the list once,
+                                                // parentAdded ensures the parent goes into the list once,
                                                 // ahead of its children, so the ordering pass below
                                                 // finds it as a root.
-                                                if (!fullHierarchy.Contains(myHierarchy)) fullHierarchy.Add(myHierarchy); H_1 = true;
+                                                if (!fullHierarchy.Contains(myHierarchy)) fullHierarchy.Add(myHierarchy); parentAdded = true;
                                             }
-                                            if (!fullHierarchy.Contains(rsQUERY_H)) fullHierarchy.Add(rsQUERY_H);
+                                            if (!fullHierarchy.Contains(childHierarchy)) fullHierarchy.Add(childHierarchy);
                                         }
                                     }
                                 }
@@ -273,7 +273,7 @@ namespace PCS
                 // Display order is taken from lcAn_Hierarchies by matching Id_Hierarchy. If
                 // several rows match, the last one wins. If none match, the heading keeps its
                 // current Order.
-                List<cHierarchy> myHTemp = new List<cHierarchy>();
+                List<cHierarchy> orderedHierarchy = new List<cHierarchy>();
                 foreach (cHierarchy itemH in fullHierarchy)
                 {
                     var rsQUERY_H = from myHr in lcAn_Hierarchies
@@ -298,7 +298,7 @@ namespace PCS
                 {
                     foreach (cHierarchy itemL0 in myH)
                     {
-                        myHTemp.Add(itemL0);
+                        orderedHierarchy.Add(itemL0);
                         var myH1 = from myHo in fullHierarchy
                                    where myHo.Id_Parent == itemL0.Id_Hierarchy
                                    orderby myHo.Order
@@ -307,7 +307,7 @@ namespace PCS
                         {
                             foreach (cHierarchy itemL1 in myH1)
                             {
-                                myHTemp.Add(itemL1);
+                                orderedHierarchy.Add(itemL1);
                                 var myH2 = from myHo in fullHierarchy
                                            where myHo.Id_Parent == itemL1.Id_Hierarchy
                                            orderby myHo.Order
@@ -316,7 +316,7 @@ namespace PCS
                                 {
                                     foreach (cHierarchy itemL2 in myH2)
                                     {
-                                        myHTemp.Add(itemL2);
+                                        orderedHierarchy.Add(itemL2);
                                     }
                                 }
                             }
@@ -325,9 +325,9 @@ namespace PCS
                 }
                 // The first HardCoded view entry, if any, adds one extra row under its own
                 // hierarchy (see below).
-                cItemView cIV = lcDataItemView.Where(x => x.Param1 == cItemView.ENParam1.HardCoded).FirstOrDefault();
+                cItemView hardCodedItem = lcDataItemView.Where(x => x.Param1 == cItemView.ENParam1.HardCoded).FirstOrDefault();
 
-                foreach (cHierarchy myHierarchy in myHTemp)
+                foreach (cHierarchy myHierarchy in orderedHierarchy)
                 {
                     var idItems = from f in DeviceData.Functionality.Cast<cFunctionality>().SelectMany(myF => myF.Monitored_Item_Readable.Cast<cMonitored_Item_RW>(), (myF, myM) => new { myF, myM })
                                   where f.myM.Id_Hierarchy == myHierarchy.Id_Hierarchy
@@ -429,21 +429,21 @@ namespace PCS
                                         gg++;
                                     }
                                 }
-                                if (cIV != null)
+                                if (hardCodedItem != null)
                                 {
                                     // The HardCoded row is appended only in its hierarchy, after
                                     // an item with Description_IDS 5081, and only when the rows
                                     // written so far equal the number of items. For example, 3
                                     // items writing one row each gives gg 3, which matches Count()
                                     // 3.
-                                    if (myHierarchy.Id_Hierarchy == cIV.Id_Hierarchy && itemD.Description_IDS == 5081)
+                                    if (myHierarchy.Id_Hierarchy == hardCodedItem.Id_Hierarchy && itemD.Description_IDS == 5081)
                                         if (idItems.Count() == gg)
                                         {
                                             rowIndex++;
                                             ColIdx = 1;
-                                            workSheet.Cells[rowIndex, ColIdx].Value = cIV.Text;
+                                            workSheet.Cells[rowIndex, ColIdx].Value = hardCodedItem.Text;
                                             ColIdx = 2;
-                                            workSheet.Cells[rowIndex, ColIdx].Value = cIV.Value;
+                                            workSheet.Cells[rowIndex, ColIdx].Value = hardCodedItem.Value;
                                             ColIdx = 3;
                                             workSheet.Cells[rowIndex, ColIdx].Value = "";
                                         }
