@@ -39,9 +39,9 @@ namespace PCS
                 workSheet.Column(3).Width = 10;
                 workSheet.Column(2).Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Center;
 
-                // colIndex is the last report column (description, value, unit). Fills and headers
-                // span columns 1 to colIndex.
-                int colIndex = 3;
+                // lastColumn is the last report column (description, value, unit). Fills and headers
+                // span columns 1 to lastColumn.
+                int lastColumn = 3;
                 int rowIndex = 1, ColIdx = 1;
 
                 workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetStringbyIDS(DeviceData.Description_IDS);
@@ -160,18 +160,18 @@ namespace PCS
                 // logo area included.
                 rowIndex++;
 
-                var fill = workSheet.Cells[1, 1, rowIndex, colIndex].Style.Fill;
+                var fill = workSheet.Cells[1, 1, rowIndex, lastColumn].Style.Fill;
                 fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
                 fill.BackgroundColor.SetColor(System.Drawing.Color.FromArgb(255, 255, 255));
 
                 // Column header row for the favourites table. The data rows below start right
                 // after it.
                 rowIndex++;
-                fill = workSheet.Cells[rowIndex, 1, rowIndex, colIndex].Style.Fill;
+                fill = workSheet.Cells[rowIndex, 1, rowIndex, lastColumn].Style.Fill;
                 fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
                 fill.BackgroundColor.SetColor(System.Drawing.Color.FromArgb(255, 217, 102));
-                workSheet.Cells[rowIndex, 1, rowIndex, colIndex].Style.Font.Size = 12;
-                workSheet.Cells[rowIndex, 1, rowIndex, colIndex].Style.Font.Bold = true;
+                workSheet.Cells[rowIndex, 1, rowIndex, lastColumn].Style.Font.Size = 12;
+                workSheet.Cells[rowIndex, 1, rowIndex, lastColumn].Style.Font.Bold = true;
 
                 ColIdx = 1;
                 workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetString("REPORT_DESCRI");
@@ -342,19 +342,19 @@ namespace PCS
                         rowIndex++;
                         ColIdx = 1;
                         workSheet.Cells[rowIndex, ColIdx].Value = myHierarchy.Descri;
-                        if (myHierarchy.Id_Parent == 0) CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(244, 176, 132));
-                        else CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(217, 217, 217));
+                        if (myHierarchy.Id_Parent == 0) CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(244, 176, 132));
+                        else CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(217, 217, 217));
                     }
                     else
                     {
-                        // gg counts parameter rows written for this heading across all its items.
-                        // gg2 holds the previous item's Description_IDS so that consecutive items
-                        // with the same description share one group header. IsF records that the
+                        // paramRowCount counts parameter rows written for this heading across all its items.
+                        // lastDescriptionIds holds the previous item's Description_IDS so that consecutive items
+                        // with the same description share one group header. IsHeadingWritten records that the
                         // heading row has been written.
-                        int gg = 0;
+                        int paramRowCount = 0;
                         string descri = "";
-                        bool IsF = false;
-                        int gg2 = 0;
+                        bool IsHeadingWritten = false;
+                        int lastDescriptionIds = 0;
                         foreach (cMonitored_Item_RW itemD in idItems)
                         {
                             bool IsVisible = true;
@@ -371,26 +371,26 @@ namespace PCS
                             {
                                 // The heading row is written lazily, before the first visible
                                 // item, so headings whose items all fail the rule produce no row.
-                                if (!IsF)
+                                if (!IsHeadingWritten)
                                 {
                                     rowIndex++;
                                     ColIdx = 1;
                                     workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetStringbyIDS(myHierarchy.Descri_IDS);
                                     if (myHierarchy.Id_Parent == 0)
-                                    { CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(244, 176, 132)); }
+                                    { CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(244, 176, 132)); }
                                     else
                                     {
-                                        CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(217, 217, 217));
+                                        CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(217, 217, 217));
                                         // The sub-level heading text is kept so that an item group
                                         // whose description repeats the heading does not get a
                                         // second identical header.
                                         descri = workSheet.Cells[rowIndex, ColIdx].Value.ToString();
                                     }
-                                    IsF = true;
+                                    IsHeadingWritten = true;
                                 }
                                 // A group header is written only when the description changes from
                                 // the previous item's and differs from the heading text.
-                                if (gg2 != itemD.Description_IDS)
+                                if (lastDescriptionIds != itemD.Description_IDS)
                                 {
                                     if (descri == cCommon.AppController.GetStringbyIDS(itemD.Description_IDS)) { }
                                     else
@@ -398,10 +398,10 @@ namespace PCS
                                         rowIndex++;
                                         ColIdx = 1;
                                         workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetStringbyIDS(itemD.Description_IDS);
-                                        CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(189, 215, 238));
+                                        CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(189, 215, 238));
                                     }
                                 }
-                                gg2 = itemD.Description_IDS;
+                                lastDescriptionIds = itemD.Description_IDS;
                                 foreach (cParameter_RW item in itemD.Parameters)
                                 {
                                     // Parameters with ValueDescription_IDS 5099 are never written,
@@ -426,7 +426,7 @@ namespace PCS
                                             workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetStringbyIDS(item.Unit_IDS);
                                         else
                                             workSheet.Cells[rowIndex, ColIdx].Value = "";
-                                        gg++;
+                                        paramRowCount++;
                                     }
                                 }
                                 if (hardCodedItem != null)
@@ -434,10 +434,10 @@ namespace PCS
                                     // The HardCoded row is appended only in its hierarchy, after
                                     // an item with Description_IDS 5081, and only when the rows
                                     // written so far equal the number of items. For example, 3
-                                    // items writing one row each gives gg 3, which matches Count()
+                                    // items writing one row each gives paramRowCount 3, which matches Count()
                                     // 3.
                                     if (myHierarchy.Id_Hierarchy == hardCodedItem.Id_Hierarchy && itemD.Description_IDS == 5081)
-                                        if (idItems.Count() == gg)
+                                        if (idItems.Count() == paramRowCount)
                                         {
                                             rowIndex++;
                                             ColIdx = 1;
