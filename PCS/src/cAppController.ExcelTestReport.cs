@@ -312,8 +312,7 @@ namespace PCS
         /// </summary>
         private int Pixel2MTU(int pixels)
         {
-            int mtu = pixels * 9525;
-            return mtu;
+            return pixels * 9525;
         }
         /// <summary>
         /// Styles the first cell bold, size 12 and centered, and fills the range from Cfrom to Cto
@@ -356,23 +355,23 @@ namespace PCS
                 // an earlier user.
                 FunctionAvailable = new Dictionary<cCommon.enFunctions, bool>();
                 FunctionAvailable.Clear();
-                foreach (cCommon.enFunctions b in (cCommon.enFunctions[])Enum.GetValues(typeof(cCommon.enFunctions)))
+                foreach (cCommon.enFunctions Function in (cCommon.enFunctions[])Enum.GetValues(typeof(cCommon.enFunctions)))
                 {
-                    FunctionAvailable.Add(b, false);
+                    FunctionAvailable.Add(Function, false);
                 }
                 // Only the first entry with a matching UserName is used. Duplicate entries for the
                 // same name are ignored.
-                FunctionUserAvailable Lusa = lcFunctionbyUser.FunctionsAvailable.Where(t => t. UserName == cCommon.AppConfigData.UserLogged).FirstOrDefault();
-                if (Lusa == null)
+                FunctionUserAvailable UserEntry = lcFunctionbyUser.FunctionsAvailable.Where(t => t. UserName == cCommon.AppConfigData.UserLogged).FirstOrDefault();
+                if (UserEntry == null)
                     return false;
-                foreach (PCS.FunctionAvailable b in Lusa.Functions)
+                foreach (PCS.FunctionAvailable GrantedFunction in UserEntry.Functions)
                 {
                     bool Enabled = true;
                     // Monitoring is the fallback target. A FunctionType that no case handles ends
                     // up enabling Monitoring.
                     cCommon.enFunctions ehFunction = cCommon.enFunctions.Monitoring;
 
-                    switch (b.FunctionType)
+                    switch (GrantedFunction.FunctionType)
                     {
                         case PCS.FunctionAvailable.ENFunctionType.Monitoring:
                             ehFunction = cCommon.enFunctions.Monitoring;
