@@ -222,13 +222,13 @@ namespace PCS
                     }
                     else
                     {
-                        var idItems_H = from myHr in DeviceData.Hierarchies.Cast<cHierarchy>()
+                        var childHierarchies = from myHr in DeviceData.Hierarchies.Cast<cHierarchy>()
                                         where (myHr.Id_Parent == myHierarchy.Id_Hierarchy)
                                         select myHr;
-                        if (idItems_H.Count() > 0)
+                        if (childHierarchies.Count() > 0)
                         {
                             bool parentAdded = false;
-                            foreach (cHierarchy childHierarchy in idItems_H)
+                            foreach (cHierarchy childHierarchy in childHierarchies)
                             {
                                 if (!fullHierarchy.Contains(childHierarchy))
                                 {
