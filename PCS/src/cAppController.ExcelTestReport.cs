@@ -122,15 +122,15 @@ namespace PCS
                 }
                 // One row per sub-device, showing its version as Major.Minor.Revision, for example
                 // "Ver. 1.2.3".
-                foreach ( Calravia.ModBusLibrary.cSubDeviceData c in DeviceData.SubDevice)
+                foreach ( Calravia.ModBusLibrary.cSubDeviceData subDevice in DeviceData.SubDevice)
                 {
                     row++;
                     index = 1;
-                    worksheet.Cells[row, index].Value = cCommon.AppController.GetStringbyIDS(c.Description_IDS);
+                    worksheet.Cells[row, index].Value = cCommon.AppController.GetStringbyIDS(subDevice.Description_IDS);
                     worksheet.Cells[row, index].Style.Font.Size = 12;
                     worksheet.Cells[row, index].Style.Font.Bold = true;
                     index = 2;
-                    worksheet.Cells[row, index].Value = string.Format("Ver. {0}.{1}.{2}", c.VersionMajor, c.VersionMinor, c.VersionRevision);
+                    worksheet.Cells[row, index].Value = string.Format("Ver. {0}.{1}.{2}", subDevice.VersionMajor, subDevice.VersionMinor, subDevice.VersionRevision);
                     worksheet.Cells[row, index].Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Center;
 
                 }
