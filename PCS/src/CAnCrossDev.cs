@@ -219,19 +219,19 @@ namespace PCS
 		{
 			get
 			{
-				int a = 0;
+				int parsedCode = 0;
 				try
 				{
 					if (CodObjStrHex != null)
 					{
-						a = System.Convert.ToInt32(CodObjStrHex, 16);
+						parsedCode = System.Convert.ToInt32(CodObjStrHex, 16);
 					}
 				}
 				catch (System.Exception)
 				{
 
 				}
-				return a;
+				return parsedCode;
 			}
 		}
 		/// <summary>
