@@ -39,9 +39,9 @@ namespace PCS
                 workSheet.Column(3).Width = 10;
                 workSheet.Column(2).Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Center;
 
-                // colIndex is the last report column (description, value, unit). Fills and headers
-                // span columns 1 to colIndex.
-                int colIndex = 3;
+                // lastColumn is the last report column (description, value, unit). Fills and headers
+                // span columns 1 to lastColumn.
+                int lastColumn = 3;
                 int rowIndex = 1, ColIdx = 1;
 
                 workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetStringbyIDS(DeviceData.Description_IDS);
@@ -138,21 +138,21 @@ namespace PCS
                 }
                 if (System.IO.File.Exists(FileExport))
                 {
-                    System.Drawing.Bitmap cBitmap = null;
-                    OfficeOpenXml.Drawing.ExcelPicture pharmacyPicture = null;
+                    System.Drawing.Bitmap logoBitmap = null;
+                    OfficeOpenXml.Drawing.ExcelPicture logoPicture = null;
                     int row = 0;
                     int col = 1;
-                    cBitmap = new System.Drawing.Bitmap(FileExport);
-                    if (cBitmap != null)
+                    logoBitmap = new System.Drawing.Bitmap(FileExport);
+                    if (logoBitmap != null)
                     {
-                        pharmacyPicture = workSheet.Drawings.AddPicture("pic" + row.ToString() + col.ToString(), cBitmap);
-                        pharmacyPicture.From.Column = col;  // column = 1, so picture column start is 1 (from excel file)
-                        pharmacyPicture.From.Row = row;     // row = 0, so picture row start is 0 (from excel file)
-                        pharmacyPicture.From.ColumnOff = Pixel2MTU(2);
-                        pharmacyPicture.From.RowOff = Pixel2MTU(2);
-                        pharmacyPicture.SetSize(100);
-                        pharmacyPicture.SetPosition(10, 640);
-                        cBitmap.Dispose();
+                        logoPicture = workSheet.Drawings.AddPicture("pic" + row.ToString() + col.ToString(), logoBitmap);
+                        logoPicture.From.Column = col;  // column = 1, so picture column start is 1 (from excel file)
+                        logoPicture.From.Row = row;     // row = 0, so picture row start is 0 (from excel file)
+                        logoPicture.From.ColumnOff = Pixel2MTU(2);
+                        logoPicture.From.RowOff = Pixel2MTU(2);
+                        logoPicture.SetSize(100);
+                        logoPicture.SetPosition(10, 640);
+                        logoBitmap.Dispose();
                     }
                 }
 
@@ -160,18 +160,18 @@ namespace PCS
                 // logo area included.
                 rowIndex++;
 
-                var fill = workSheet.Cells[1, 1, rowIndex, colIndex].Style.Fill;
+                var fill = workSheet.Cells[1, 1, rowIndex, lastColumn].Style.Fill;
                 fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
                 fill.BackgroundColor.SetColor(System.Drawing.Color.FromArgb(255, 255, 255));
 
                 // Column header row for the favourites table. The data rows below start right
                 // after it.
                 rowIndex++;
-                fill = workSheet.Cells[rowIndex, 1, rowIndex, colIndex].Style.Fill;
+                fill = workSheet.Cells[rowIndex, 1, rowIndex, lastColumn].Style.Fill;
                 fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
                 fill.BackgroundColor.SetColor(System.Drawing.Color.FromArgb(255, 217, 102));
-                workSheet.Cells[rowIndex, 1, rowIndex, colIndex].Style.Font.Size = 12;
-                workSheet.Cells[rowIndex, 1, rowIndex, colIndex].Style.Font.Bold = true;
+                workSheet.Cells[rowIndex, 1, rowIndex, lastColumn].Style.Font.Size = 12;
+                workSheet.Cells[rowIndex, 1, rowIndex, lastColumn].Style.Font.Bold = true;
 
                 ColIdx = 1;
                 workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetString("REPORT_DESCRI");
@@ -222,19 +222,19 @@ namespace PCS
                     }
                     else
                     {
-                        var idItems_H = from myHr in DeviceData.Hierarchies.Cast<cHierarchy>()
+                        var childHierarchies = from myHr in DeviceData.Hierarchies.Cast<cHierarchy>()
                                         where (myHr.Id_Parent == myHierarchy.Id_Hierarchy)
                                         select myHr;
-                        if (idItems_H.Count() > 0)
+                        if (childHierarchies.Count() > 0)
                         {
-                            bool H_1 = false;
-                            foreach (cHierarchy rsQUERY_H in idItems_H)
+                            bool parentAdded = false;
+                            foreach (cHierarchy childHierarchy in childHierarchies)
                             {
-                                if (!fullHierarchy.Contains(rsQUERY_H))
+                                if (!fullHierarchy.Contains(childHierarchy))
                                 {
                                     var idItems_M = from f in DeviceData.Functionality.Cast<cFunctionality>().SelectMany(myF => myF.Monitored_Item_Readable.Cast<cMonitored_Item_RW>(), (myF, myM) => new { myF, myM })
                                                     where f.myM.IsFavorite && f.myM.Visible
-                                                   && f.myM.Id_Hierarchy == rsQUERY_H.Id_Hierarchy
+                                                   && f.myM.Id_Hierarchy == childHierarchy.Id_Hierarchy
                                                    && f.myM.IsHidden == 0
                                                     select f.myM;
                                     if (idItems_M.Count() > 0)
@@ -255,14 +255,14 @@ namespace PCS
                                         }
                                         if (IsCheckAll)
                                         {
-                                            if (!H_1)
+                                            if (!parentAdded)
                                             {
-                                                // H_1 ensures the parent goes into the list once,
+                                                // parentAdded ensures the parent goes into the list once,
                                                 // ahead of its children, so the ordering pass below
                                                 // finds it as a root.
-                                                if (!fullHierarchy.Contains(myHierarchy)) fullHierarchy.Add(myHierarchy); H_1 = true;
+                                                if (!fullHierarchy.Contains(myHierarchy)) fullHierarchy.Add(myHierarchy); parentAdded = true;
                                             }
-                                            if (!fullHierarchy.Contains(rsQUERY_H)) fullHierarchy.Add(rsQUERY_H);
+                                            if (!fullHierarchy.Contains(childHierarchy)) fullHierarchy.Add(childHierarchy);
                                         }
                                     }
                                 }
@@ -273,7 +273,7 @@ namespace PCS
                 // Display order is taken from lcAn_Hierarchies by matching Id_Hierarchy. If
                 // several rows match, the last one wins. If none match, the heading keeps its
                 // current Order.
-                List<cHierarchy> myHTemp = new List<cHierarchy>();
+                List<cHierarchy> orderedHierarchy = new List<cHierarchy>();
                 foreach (cHierarchy itemH in fullHierarchy)
                 {
                     var rsQUERY_H = from myHr in lcAn_Hierarchies
@@ -298,7 +298,7 @@ namespace PCS
                 {
                     foreach (cHierarchy itemL0 in myH)
                     {
-                        myHTemp.Add(itemL0);
+                        orderedHierarchy.Add(itemL0);
                         var myH1 = from myHo in fullHierarchy
                                    where myHo.Id_Parent == itemL0.Id_Hierarchy
                                    orderby myHo.Order
@@ -307,7 +307,7 @@ namespace PCS
                         {
                             foreach (cHierarchy itemL1 in myH1)
                             {
-                                myHTemp.Add(itemL1);
+                                orderedHierarchy.Add(itemL1);
                                 var myH2 = from myHo in fullHierarchy
                                            where myHo.Id_Parent == itemL1.Id_Hierarchy
                                            orderby myHo.Order
@@ -316,7 +316,7 @@ namespace PCS
                                 {
                                     foreach (cHierarchy itemL2 in myH2)
                                     {
-                                        myHTemp.Add(itemL2);
+                                        orderedHierarchy.Add(itemL2);
                                     }
                                 }
                             }
@@ -325,9 +325,9 @@ namespace PCS
                 }
                 // The first HardCoded view entry, if any, adds one extra row under its own
                 // hierarchy (see below).
-                cItemView cIV = lcDataItemView.Where(x => x.Param1 == cItemView.ENParam1.HardCoded).FirstOrDefault();
+                cItemView hardCodedItem = lcDataItemView.Where(x => x.Param1 == cItemView.ENParam1.HardCoded).FirstOrDefault();
 
-                foreach (cHierarchy myHierarchy in myHTemp)
+                foreach (cHierarchy myHierarchy in orderedHierarchy)
                 {
                     var idItems = from f in DeviceData.Functionality.Cast<cFunctionality>().SelectMany(myF => myF.Monitored_Item_Readable.Cast<cMonitored_Item_RW>(), (myF, myM) => new { myF, myM })
                                   where f.myM.Id_Hierarchy == myHierarchy.Id_Hierarchy
@@ -342,19 +342,19 @@ namespace PCS
                         rowIndex++;
                         ColIdx = 1;
                         workSheet.Cells[rowIndex, ColIdx].Value = myHierarchy.Descri;
-                        if (myHierarchy.Id_Parent == 0) CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(244, 176, 132));
-                        else CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(217, 217, 217));
+                        if (myHierarchy.Id_Parent == 0) CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(244, 176, 132));
+                        else CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(217, 217, 217));
                     }
                     else
                     {
-                        // gg counts parameter rows written for this heading across all its items.
-                        // gg2 holds the previous item's Description_IDS so that consecutive items
-                        // with the same description share one group header. IsF records that the
+                        // paramRowCount counts parameter rows written for this heading across all its items.
+                        // lastDescriptionIds holds the previous item's Description_IDS so that consecutive items
+                        // with the same description share one group header. IsHeadingWritten records that the
                         // heading row has been written.
-                        int gg = 0;
+                        int paramRowCount = 0;
                         string descri = "";
-                        bool IsF = false;
-                        int gg2 = 0;
+                        bool IsHeadingWritten = false;
+                        int lastDescriptionIds = 0;
                         foreach (cMonitored_Item_RW itemD in idItems)
                         {
                             bool IsVisible = true;
@@ -371,26 +371,26 @@ namespace PCS
                             {
                                 // The heading row is written lazily, before the first visible
                                 // item, so headings whose items all fail the rule produce no row.
-                                if (!IsF)
+                                if (!IsHeadingWritten)
                                 {
                                     rowIndex++;
                                     ColIdx = 1;
                                     workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetStringbyIDS(myHierarchy.Descri_IDS);
                                     if (myHierarchy.Id_Parent == 0)
-                                    { CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(244, 176, 132)); }
+                                    { CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(244, 176, 132)); }
                                     else
                                     {
-                                        CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(217, 217, 217));
+                                        CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(217, 217, 217));
                                         // The sub-level heading text is kept so that an item group
                                         // whose description repeats the heading does not get a
                                         // second identical header.
                                         descri = workSheet.Cells[rowIndex, ColIdx].Value.ToString();
                                     }
-                                    IsF = true;
+                                    IsHeadingWritten = true;
                                 }
                                 // A group header is written only when the description changes from
                                 // the previous item's and differs from the heading text.
-                                if (gg2 != itemD.Description_IDS)
+                                if (lastDescriptionIds != itemD.Description_IDS)
                                 {
                                     if (descri == cCommon.AppController.GetStringbyIDS(itemD.Description_IDS)) { }
                                     else
@@ -398,10 +398,10 @@ namespace PCS
                                         rowIndex++;
                                         ColIdx = 1;
                                         workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetStringbyIDS(itemD.Description_IDS);
-                                        CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, colIndex, System.Drawing.Color.FromArgb(189, 215, 238));
+                                        CreateHeader(workSheet, rowIndex, rowIndex, ColIdx, lastColumn, System.Drawing.Color.FromArgb(189, 215, 238));
                                     }
                                 }
-                                gg2 = itemD.Description_IDS;
+                                lastDescriptionIds = itemD.Description_IDS;
                                 foreach (cParameter_RW item in itemD.Parameters)
                                 {
                                     // Parameters with ValueDescription_IDS 5099 are never written,
@@ -426,24 +426,24 @@ namespace PCS
                                             workSheet.Cells[rowIndex, ColIdx].Value = cCommon.AppController.GetStringbyIDS(item.Unit_IDS);
                                         else
                                             workSheet.Cells[rowIndex, ColIdx].Value = "";
-                                        gg++;
+                                        paramRowCount++;
                                     }
                                 }
-                                if (cIV != null)
+                                if (hardCodedItem != null)
                                 {
                                     // The HardCoded row is appended only in its hierarchy, after
                                     // an item with Description_IDS 5081, and only when the rows
                                     // written so far equal the number of items. For example, 3
-                                    // items writing one row each gives gg 3, which matches Count()
+                                    // items writing one row each gives paramRowCount 3, which matches Count()
                                     // 3.
-                                    if (myHierarchy.Id_Hierarchy == cIV.Id_Hierarchy && itemD.Description_IDS == 5081)
-                                        if (idItems.Count() == gg)
+                                    if (myHierarchy.Id_Hierarchy == hardCodedItem.Id_Hierarchy && itemD.Description_IDS == 5081)
+                                        if (idItems.Count() == paramRowCount)
                                         {
                                             rowIndex++;
                                             ColIdx = 1;
-                                            workSheet.Cells[rowIndex, ColIdx].Value = cIV.Text;
+                                            workSheet.Cells[rowIndex, ColIdx].Value = hardCodedItem.Text;
                                             ColIdx = 2;
-                                            workSheet.Cells[rowIndex, ColIdx].Value = cIV.Value;
+                                            workSheet.Cells[rowIndex, ColIdx].Value = hardCodedItem.Value;
                                             ColIdx = 3;
                                             workSheet.Cells[rowIndex, ColIdx].Value = "";
                                         }
