@@ -349,7 +349,7 @@ namespace PCS
 
         #region "Stato"
 
-        private bool F(cCommon.enFunctions Function)
+        private bool HasFunction(cCommon.enFunctions Function)
         {
             bool lcValue;
             return this.lcFunctions != null && this.lcFunctions.TryGetValue(Function, out lcValue) && lcValue;
@@ -361,27 +361,27 @@ namespace PCS
         private void UpdateCommands()
         {
             bool lcDev = this.lcDeviceFound && !this.lcOffLine;
-            bool lcWrite = lcDev && this.lcIsHPDevice && (F(cCommon.enFunctions.WriteHPConfig) || F(cCommon.enFunctions.WriteHPConfigWithPIN));
+            bool lcWrite = lcDev && this.lcIsHPDevice && (HasFunction(cCommon.enFunctions.WriteHPConfig) || HasFunction(cCommon.enFunctions.WriteHPConfigWithPIN));
             bool lcCurve = this.lcIsHPDevice && this.lcCurveReady;
             this.mnuOffLine.Enabled = !this.lcOffLine;
             this.mnuExitOffLine.Enabled = this.lcOffLine;
-            this.mnuStart.Enabled = lcDev && F(cCommon.enFunctions.Monitoring) && !this.lcMonitoring;
+            this.mnuStart.Enabled = lcDev && HasFunction(cCommon.enFunctions.Monitoring) && !this.lcMonitoring;
             this.mnuStop.Enabled = lcDev && this.lcMonitoring;
-            this.mnuReadHP.Enabled = lcDev && this.lcIsHPDevice && F(cCommon.enFunctions.Monitoring);
+            this.mnuReadHP.Enabled = lcDev && this.lcIsHPDevice && HasFunction(cCommon.enFunctions.Monitoring);
             this.mnuWriteHP.Enabled = lcWrite && lcCurve;
             this.mnuFactoryReset.Enabled = lcWrite;
             this.mnuCurveLoad.Enabled = lcCurve;
             this.mnuCurveSave.Enabled = lcCurve;
             this.mnuCurveUndo.Enabled = lcCurve;
-            this.mnuEnergyFlow.Enabled = lcDev && (F(cCommon.enFunctions.WriteHPConfig) || F(cCommon.enFunctions.WriteHPConfigWithPIN)) && this.mnuEnergyFlow.DropDownItems.Count > 0;
-            this.mnuTest.Enabled = lcDev && F(cCommon.enFunctions.Test);
-            this.mnuReport.Enabled = lcDev && F(cCommon.enFunctions.Report);
-            this.mnuClock.Enabled = lcDev && F(cCommon.enFunctions.UpdateDateTime);
-            this.mnuUpgrade.Enabled = lcDev && F(cCommon.enFunctions.UpdateFirmware);
-            this.mnuChangePin.Enabled = lcDev && F(cCommon.enFunctions.ChangePIN);
-            this.picTC.Visible = this.lcOffLine || F(cCommon.enFunctions.CurveIn_Available);
-            this.picTG.Visible = this.lcOffLine || F(cCommon.enFunctions.CurveIg_Available);
-            this.picIDN.Visible = this.lcOffLine || F(cCommon.enFunctions.CurveIDn_Available);
+            this.mnuEnergyFlow.Enabled = lcDev && (HasFunction(cCommon.enFunctions.WriteHPConfig) || HasFunction(cCommon.enFunctions.WriteHPConfigWithPIN)) && this.mnuEnergyFlow.DropDownItems.Count > 0;
+            this.mnuTest.Enabled = lcDev && HasFunction(cCommon.enFunctions.Test);
+            this.mnuReport.Enabled = lcDev && HasFunction(cCommon.enFunctions.Report);
+            this.mnuClock.Enabled = lcDev && HasFunction(cCommon.enFunctions.UpdateDateTime);
+            this.mnuUpgrade.Enabled = lcDev && HasFunction(cCommon.enFunctions.UpdateFirmware);
+            this.mnuChangePin.Enabled = lcDev && HasFunction(cCommon.enFunctions.ChangePIN);
+            this.picTC.Visible = this.lcOffLine || HasFunction(cCommon.enFunctions.CurveIn_Available);
+            this.picTG.Visible = this.lcOffLine || HasFunction(cCommon.enFunctions.CurveIg_Available);
+            this.picIDN.Visible = this.lcOffLine || HasFunction(cCommon.enFunctions.CurveIDn_Available);
             this.lblMonitoring.Text = this.lcMonitoring ? Resources.IDS_FRMMAIN_LBLCOMM_CAPTION : "";
         }
 
