@@ -147,9 +147,9 @@ namespace PCS
                         Calravia.ModBusLibrary.cTest.enTestType myTipoTest = cTest.enTestType.ASSE_MOTORE;
                         // If several tests share the id, the last match supplies the name and
                         // type.
-                        var Mmy = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
-                        if (Mmy.Count() > 0)
-                            foreach (cTest cT in Mmy)
+                        var myMatches = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
+                        if (myMatches.Count() > 0)
+                            foreach (cTest cT in myMatches)
                             {
                                 strTestName = cT.Name;
                                 myTipoTest = (cTest.enTestType)cT.Id_Test;
@@ -281,9 +281,9 @@ namespace PCS
             {
                 Calravia.ModBusLibrary.cTest myTest = null;
                 // If several tests share the id, the last match is the one sent.
-                var Mmy = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
-                if (Mmy.Count() > 0)
-                    foreach (cTest cT in Mmy)
+                var myMatches = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
+                if (myMatches.Count() > 0)
+                    foreach (cTest cT in myMatches)
                     {
                         myTest = cT;
                     }
@@ -391,9 +391,9 @@ namespace PCS
                 PRPCommand.Visible = false;
                 // If no test matches the id, this empty cTest is used and its name is shown.
                 myTest = new cTest();
-                var Mmy = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == ID_Test);
-                if (Mmy.Count() > 0)
-                    foreach (cTest cT in Mmy)
+                var myMatches = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == ID_Test);
+                if (myMatches.Count() > 0)
+                    foreach (cTest cT in myMatches)
                     {
                         myTest = cT;
                         break;
