@@ -85,8 +85,7 @@ namespace PCS
                                     // selection id in place.
                                     if (ArrTest.Count > 0)
                                     {
-                                        cTest myTest = (cTest)ArrTest[0];
-                                        lcIdTestSelected = myTest.Id_Test;
+                                        lcIdTestSelected = ((cTest)ArrTest[0]).Id_Test;
                                         LoadParamTest(lcIdTestSelected);
                                     }
                                 }
@@ -568,8 +567,8 @@ namespace PCS
             {
                 cTestParams cTestPars = new cTestParams();
                 cTestPars.ID_Test = ID_Test;
-                cTestPars.LSB = (byte)LSB;
-                cTestPars.MSB = (byte)MSB;
+                cTestPars.LSB = LSB;
+                cTestPars.MSB = MSB;
                 cTestPars.TypeTest = TypeTest;
 
                 Dictionary<cCommon.enTypeObject, object> dicObject = new Dictionary<cCommon.enTypeObject, object>();
