@@ -85,8 +85,7 @@ namespace PCS
                                     // selection id in place.
                                     if (ArrTest.Count > 0)
                                     {
-                                        cTest myTest = (cTest)ArrTest[0];
-                                        lcIdTestSelected = myTest.Id_Test;
+                                        lcIdTestSelected = ((cTest)ArrTest[0]).Id_Test;
                                         LoadParamTest(lcIdTestSelected);
                                     }
                                 }
@@ -147,9 +146,9 @@ namespace PCS
                         Calravia.ModBusLibrary.cTest.enTestType myTipoTest = cTest.enTestType.ASSE_MOTORE;
                         // If several tests share the id, the last match supplies the name and
                         // type.
-                        var Mmy = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
-                        if (Mmy.Count() > 0)
-                            foreach (cTest cT in Mmy)
+                        var myMatches = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
+                        if (myMatches.Count() > 0)
+                            foreach (cTest cT in myMatches)
                             {
                                 strTestName = cT.Name;
                                 myTipoTest = (cTest.enTestType)cT.Id_Test;
@@ -281,9 +280,9 @@ namespace PCS
             {
                 Calravia.ModBusLibrary.cTest myTest = null;
                 // If several tests share the id, the last match is the one sent.
-                var Mmy = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
-                if (Mmy.Count() > 0)
-                    foreach (cTest cT in Mmy)
+                var myMatches = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == lcIdTestSelected);
+                if (myMatches.Count() > 0)
+                    foreach (cTest cT in myMatches)
                     {
                         myTest = cT;
                     }
@@ -391,9 +390,9 @@ namespace PCS
                 PRPCommand.Visible = false;
                 // If no test matches the id, this empty cTest is used and its name is shown.
                 myTest = new cTest();
-                var Mmy = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == ID_Test);
-                if (Mmy.Count() > 0)
-                    foreach (cTest cT in Mmy)
+                var myMatches = lcTests.Cast<cTest>().Where(myT => myT.Id_Test == ID_Test);
+                if (myMatches.Count() > 0)
+                    foreach (cTest cT in myMatches)
                     {
                         myTest = cT;
                         break;
@@ -568,8 +567,8 @@ namespace PCS
             {
                 cTestParams cTestPars = new cTestParams();
                 cTestPars.ID_Test = ID_Test;
-                cTestPars.LSB = (byte)LSB;
-                cTestPars.MSB = (byte)MSB;
+                cTestPars.LSB = LSB;
+                cTestPars.MSB = MSB;
                 cTestPars.TypeTest = TypeTest;
 
                 Dictionary<cCommon.enTypeObject, object> dicObject = new Dictionary<cCommon.enTypeObject, object>();
