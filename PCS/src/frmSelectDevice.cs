@@ -345,8 +345,7 @@ namespace PCS
                                             this.cmdNext.Image = Resources.close1;
                                             this.cmdNext.Enabled = true;
                                             this.cmdChangePwd.Visible = false;
-                                            string myPwd = frm.NewPwd;
-                                            cCommon.AppConfigData.ModBusLib_Pwd = myPwd;
+                                            cCommon.AppConfigData.ModBusLib_Pwd = frm.NewPwd;
                                             // This tag lets the next click on the confirm button
                                             // skip the password dialog. It is only ever reset to
                                             // an empty string in the constructor.
