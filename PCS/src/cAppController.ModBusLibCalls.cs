@@ -213,7 +213,7 @@ namespace PCS
                             switch (vlCurrent.Unit.ToUpperInvariant())
                             {
                                 case "KA":
-                                    vlIcu = (double)vlCurrent.Value * (double)1000;
+                                    vlIcu = (double)vlCurrent.Value * 1000;
                                     break;
                                 case "A":
                                     vlIcu = (double)vlCurrent.Value;
@@ -625,7 +625,7 @@ namespace PCS
                 // Tm=0.1 and Im=6 give 144*0.1/36 = 0.4. Im = 0 yields infinity or NaN, not an
                 // exception.
                 if (vlCMakeCurve.I2T_TC_IN)
-                    vlCMakeCurve.TmxI2T_IN = Math.Pow(vlCMakeCurve.Ir_IN * (double)12, 2) * vlCMakeCurve.Tm_IN / Math.Pow(vlCMakeCurve.Im_IN, 2);
+                    vlCMakeCurve.TmxI2T_IN = Math.Pow(vlCMakeCurve.Ir_IN * 12, 2) * vlCMakeCurve.Tm_IN / Math.Pow(vlCMakeCurve.Im_IN, 2);
                 else
                     vlCMakeCurve.TmxNoI2T_IN = vlCMakeCurve.Tm_IN;
 
@@ -662,7 +662,7 @@ namespace PCS
                 vlCMakeCurve.Tg_IN = vlVal;
 
                 if (vlCMakeCurve.I2T_TG_IN == true)
-                    vlCMakeCurve.TgxI2T_IN = vlCMakeCurve.Tg_IN * Math.Pow((double)12, 2);
+                    vlCMakeCurve.TgxI2T_IN = vlCMakeCurve.Tg_IN * Math.Pow(12, 2);
                 else
                     vlCMakeCurve.TgxNoI2T_IN = vlCMakeCurve.Tg_IN;
 
